@@ -1,0 +1,40 @@
+using Android.Content;
+using Android.Text.Method;
+using Android.Views;
+using Android.Widget;
+using Client.UI.Portable.Interfaces.ViewModels.Containers;
+using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using Cirrious.MvvmCross.Binding.Droid.Views;
+
+namespace Client.UI.Android.Classes.Adapters
+{
+    internal class FeedViewListAdapter : MvxAdapter
+    {
+        public FeedViewListAdapter(Context context)
+            : base(context)
+        {
+        }
+
+        public FeedViewListAdapter(Context context, IMvxAndroidBindingContext bindingContext)
+            : base(context, bindingContext)
+        {
+        }
+
+        protected override IMvxListItemView CreateBindableView(object dataContext, int templateId)
+        {
+            var rv = base.CreateBindableView(dataContext, templateId);
+            var view = rv as View;
+            if (view != null)
+            {
+                var txv = view.FindViewById<TextView>(Resource.Id.Body);
+                txv.MovementMethod = LinkMovementMethod.Instance;
+
+                var commentsListView = view.FindViewById<MvxListView>(Resource.Id.CommentsListView);
+
+                commentsListView.Adapter = new PostCommentsAdapter(Context, BindingContext);
+            }
+
+            return rv;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using Android.Content;
+using Android.Text.Method;
+using Android.Widget;
+using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using Cirrious.MvvmCross.Binding.Droid.Views;
+
+namespace Client.UI.Android.Classes.Adapters
+{
+    internal class PostCommentsAdapter : MvxAdapter
+    {
+        public PostCommentsAdapter(Context context): base(context)
+        {
+        }
+
+        public PostCommentsAdapter(Context context, IMvxAndroidBindingContext bindingContext) : base(context, bindingContext)
+        {
+        }
+
+        protected override IMvxListItemView CreateBindableView(object dataContext, int templateId)
+        {
+            var v = base.CreateBindableView(dataContext, templateId);
+            var view = v as global::Android.Views.View;
+            if (view != null)
+            {
+                var txv = view.FindViewById<TextView>(Resource.Id.Comment_For_Post_Body);
+                txv.MovementMethod = LinkMovementMethod.Instance;
+            }
+
+            return v;
+        }
+    }
+}

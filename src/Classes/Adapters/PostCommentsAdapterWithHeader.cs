@@ -1,0 +1,56 @@
+using System.Diagnostics;
+using Android.Content;
+using Android.Text.Method;
+using Android.Views;
+using Android.Widget;
+using Client.UI.Android.Customization;
+using Client.UI.Portable.Interfaces.ViewModels.Containers;
+using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using Cirrious.MvvmCross.Binding.Droid.Views;
+
+namespace Client.UI.Android.Classes.Adapters
+{
+    internal class PostCommentsAdapterWithHeader : MvxAdapter
+    {
+        public PostCommentsAdapterWithHeader(Context context): base(context)
+        {
+        }
+
+        public PostCommentsAdapterWithHeader(Context context, IMvxAndroidBindingContext bindingContext) : base(context, bindingContext)
+        {
+        }
+
+        protected override View GetView(int position, View convertView, ViewGroup parent, int templateId)
+        {
+            if (ItemsSource == null)
+            {
+                Trace.WriteLine("GetView called when ItemsSource is null");
+                return null;
+            }
+
+            var item = GetRawItem(position);
+
+            if (0 == position)
+            {
+                templateId = Resource.Layout.HeaderPostLayout;
+            }
+
+            var v = GetBindableView(convertView, item, templateId);
+
+            return v;
+        }
+
+        protected override IMvxListItemView CreateBindableView(object dataContext, int templateId)
+        {
+            var v = base.CreateBindableView(dataContext, templateId);
+            var view = v as View;
+            if (view != null)
+            {
+                var txv = view.FindViewById<TextView>(Resource.Id.Comment_For_Post_Body);
+                txv.MovementMethod = LinkMovementMethod.Instance;
+            }
+
+            return v;
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Client.Core.Portable.Interfaces;
+using Com.Pelteno.Nanohttpdserver;
+using Client.Core.Portable.Helpers;
+using Cirrious.CrossCore;
+
+namespace Client.UI.Android.Classes
+{
+	public class AndroidHttpServer : NanoHTTPD
+	{
+		private readonly IContentReaderResolver _contentReaderResolver;
+
+		public AndroidHttpServer() : base(AndroidUriHelper.LocalServerPort)
+		{
+		    _contentReaderResolver = Mvx.Resolve<IContentReaderResolver>();
+		}
+
+	    public override Response Serve(NanoHTTPD.IHTTPSession session)
+		{
+			try
+			{
+				var uri = session.Uri.StartsWith ("/catalog") ? "pelteno:/" + session.Uri : "azbundle://" + session.Uri;
+				var mimeType = MimeTypeHelper.FromPath(uri);
+
+			    var reader = _contentReaderResolver.Resolve(uri, mimeType);
+				var source = reader.ReadContent(uri).WaitResult();
+				var contentLength = reader.ReadContentSize(uri).WaitResult();
+				if (contentLength < 0)
+				{
+					contentLength = (int)source.Length;
+				}
+
+			    var dataStream = source;
+
+				Response responce;
+
+				var rx = new Regex("bytes=(?<from>\\d*)-(?<to>\\d*)");
+				if (session.Headers.ContainsKey("range") && session.Headers["range"] != null && rx.IsMatch(session.Headers["range"]))
+				{
+					var range = session.Headers["range"];
+					var match = rx.Match(range);
+					var rangeFrom = match.Groups["from"].ToString();
+					var rangeTo = match.Groups["to"].ToString();
+
+					var startFrom = !String.IsNullOrEmpty(rangeFrom) ? Int64.Parse(rangeFrom) : -1;
+					var endAt = !String.IsNullOrEmpty(rangeTo) ? Int64.Parse(rangeTo) : -1;
+					if (startFrom == -1 && endAt != -1)
+					{
+						startFrom = contentLength - endAt;
+						endAt = contentLength - 1;
+					}
+					else if (startFrom != -1 && endAt == -1)
+					{
+						endAt = contentLength - 1;
+					}
+
+					if (startFrom < 0 || endAt >= contentLength || startFrom > endAt)
+					{
+						source.Close();
+						return new Response(Response.Status.RangeNotSatisfiable, "", "");
+					}
+
+					long seek = startFrom;
+					var buffer = new byte[65536];
+					var seekLength = 0;
+					while (seekLength < seek)
+					{
+						var read = source.Read(buffer, 0, (int)Math.Min(buffer.Length, seek - seekLength));
+						seekLength += read;
+					}
+
+					var rangeData = new byte[endAt - startFrom + 1];
+					source.Read(rangeData, 0, rangeData.Length);
+					source.Close();
+
+					dataStream = new MemoryStream(rangeData);
+
+					responce = new Response(Response.Status.PartialContent, mimeType, dataStream);
+					responce.AddHeader("content-range", string.Format("bytes {0}-{1}/{2}", startFrom, endAt, contentLength));
+
+				}
+				else
+				{
+
+					if (contentLength != dataStream.Length)
+					{
+						dataStream.SetLength(contentLength);
+					}
+
+					responce = new Response(Response.Status.Ok, mimeType, dataStream);
+
+				}
+
+
+				responce.AddHeader("Content-Length", dataStream.Length.ToString(CultureInfo.InvariantCulture));
+				responce.AddHeader("Connection", "close");
+
+				return responce;
+
+			}
+			catch (Exception )
+			{
+				return new Response(Response.Status.NotFound, "", "");
+			}
+
+		}
+	}
+}
