@@ -10,12 +10,12 @@ Device.Launch(typeof(Client.UI.Android.AndroidApp).Assembly, folder);
 string screen = null;
 for (var i = 0; i < 100; i++)
 {
-    Thread.Sleep(200);
-    var now = Device.Screen();
-    if (now == screen && Device.TopActivity is Client.UI.Android.Views.MainView)
-    {
-        break;
-    }
-    screen = now;
+	Thread.Sleep(200);
+	var now = Device.Screen();
+	if (now == screen && Device.TopActivity is Client.UI.Android.Views.MainView)
+	{
+		break;
+	}
+	screen = now;
 }
 Console.WriteLine(Device.Screen());

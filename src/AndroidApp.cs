@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using Android.App;
 using Client.BundleServices.Portable.Interfaces;
@@ -21,9 +22,7 @@ using Client.UI.Android.Customization;
 using Cirrious.CrossCore;
 using Client.BundleServices.Android.Classes;
 using Client.BundleServices.Portable.Classes;
-using Client.BundleServices.Android.Bootstrap;
 using Client.Security.Portable.Providers;
-using Client.Security.Android.Bootsrap;
 using Client.Security.Android.Classes;
 
 namespace Client.UI.Android
@@ -113,6 +112,8 @@ namespace Client.UI.Android
 
 			Mvx.LazyConstructAndRegisterSingleton<IPageFactory, AndroidPageFactory>();
 			Mvx.LazyConstructAndRegisterSingleton<IFragmentHost, Classes.FragmentHost>();
+			Mvx.RegisterSingleton<Func<ITab, History>>(tab => new AndroidHistory(tab));
+			Mvx.LazyConstructAndRegisterSingleton<IExternalTarget, AndroidExternalTarget>();
 		}
 
 		protected virtual void RegisterCacheServices()

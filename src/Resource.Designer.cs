@@ -246,6 +246,9 @@ namespace Client.UI.Android {
             // aapt resource value: 0x7f020021
             public const int splash = 2130837537;
             
+            // aapt resource value: 0x7f020022
+            public const int File = 2130837538;
+            
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

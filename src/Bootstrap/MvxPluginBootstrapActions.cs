@@ -3,8 +3,6 @@ using Cirrious.CrossCore.Plugins;
 using Cirrious.MvvmCross.Plugins.Visibility;
 using Cirrious.MvvmCross.Plugins.Color;
 using Cirrious.MvvmCross.Plugins.PictureChooser;
-using Client.UI.Android.Classes.StateStorage;
-using Client.UI.Portable.Interfaces.StateStorage;
 using Client.UI.Portable.Interfaces;
 
 namespace Client.UI.Android.Bootstrap

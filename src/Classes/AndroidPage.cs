@@ -20,7 +20,7 @@ namespace Client.UI.Android.Classes
 {
 	public class AndroidPage : Page
 	{
-		public const int FrameLayoutId = Resource.Id.MainPage_Content;
+		public const int FrameLayoutId = Resource.Id.MainViewContentFrameLayout;
 
 		private readonly IMvxMainThreadDispatcher _mainThreadDispatcher;
 

@@ -61,9 +61,9 @@ namespace Client.UI.Android.Views
 		{
 			View view;
 
-			view = Activity.LayoutInflater.Inflate (Resource.Layout.SelectOpenFile, null);
+			view = Activity.LayoutInflater.Inflate (Resource.Layout.OpenFileView, null);
 
-			_listView = view.FindViewById<global::Android.Widget.ListView> (Resource.Id.listViewFiles);
+			_listView = view.FindViewById<global::Android.Widget.ListView> (Resource.Id.OpenFileViewListView);
 			_listView.ItemClick += (sender, e) => {
 				var f = (File)_fileAdapter.GetItem (e.Position);
 				if (f.IsDirectory) {
@@ -75,7 +75,7 @@ namespace Client.UI.Android.Views
 				}
 			};
 
-			_buttonUp = view.FindViewById<Button> (Resource.Id.buttonUp);
+			_buttonUp = view.FindViewById<Button> (Resource.Id.OpenFileViewButton);
 			_buttonUp.Click += (sender, e) => {
 				File currFile = new File (_currentPath);
 				File parentFile = currFile.ParentFile;
@@ -86,15 +86,15 @@ namespace Client.UI.Android.Views
 				}
 			};
 
-			var titleView = Activity.LayoutInflater.Inflate (Resource.Layout.OpenFileViewTitle, null);
-			_title = titleView.FindViewById<TextView> (Resource.Id.textViewTitle);
+			var titleView = Activity.LayoutInflater.Inflate (Resource.Layout.TitleOpenFileView, null);
+			_title = titleView.FindViewById<TextView> (Resource.Id.TitleOpenFileViewTextView);
 
 			RebuildFiles ();
 
 			var builder = new AlertDialog.Builder (Activity)
 				.SetCustomTitle (titleView)
 				.SetView (view)
-				.SetPositiveButton (Resource.String.Select, PositiveButtonClick)
+				.SetPositiveButton (Resource.String.select, PositiveButtonClick)
 				.SetNegativeButton (Resource.String.Cancel, NegativeButtonClick);
 
 			_dialog = builder.Create ();
@@ -234,9 +234,9 @@ namespace Client.UI.Android.Views
 			{
 				// Every row is inflated anew; convertView is not reused.
 				var inflater = (LayoutInflater)_context.GetSystemService (Context.LayoutInflaterService);
-				View rowView = inflater.Inflate(Resource.Layout.File, null);				
-				var textView = rowView.FindViewById<TextView> (Resource.Id.textViewFile);
-				var imageView = rowView.FindViewById<ImageView> (Resource.Id.imageViewFileIcon);
+				View rowView = inflater.Inflate(Resource.Layout.ItemListOpenFileView, null);				
+				var textView = rowView.FindViewById<TextView> (Resource.Id.ItemListOpenFileViewTextView);
+				var imageView = rowView.FindViewById<ImageView> (Resource.Id.ItemListOpenFileViewImageView);
 
 				var file = (File)GetItem(position);				
 

@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Cirrious.MvvmCross.Droid.Views;
+using Client.UI.Android.Classes.Adapters;
 using Client.UI.Android.Customization;
 using Com.Pelteno.Pdf;
 
@@ -27,7 +28,8 @@ namespace Client.UI.Android.Views
 			// Items and the scroll position are shared through OutlineViewData rather than passed
 			// in the intent.
 			_items = OutlineViewData.Get ().Items;
-			_list.Adapter = new OutlineAdapter (LayoutInflater, _items);
+			_list.Adapter = new OutlineAdapter (this, _items);
+			_list.SetSelection (OutlineViewData.Get ().Position);
 			_list.DividerHeight = 0; 
 			_list.OnItemClickListener = this;
 

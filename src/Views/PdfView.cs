@@ -169,12 +169,12 @@ namespace Client.UI.Android.Views
         #region Initialization
         public override global::Android.Views.View OnCreateView(global::Android.Views.LayoutInflater inflater, global::Android.Views.ViewGroup container, Bundle savedInstanceState)
         {
-            var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.view_pdf);
+            var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.PdfView);
 
-            _pdfViewContainer = view.FindViewById<RelativeLayout>(Resource.Id.layout_pdf_view);
-            _seekBarLayout = view.FindViewById<RelativeLayout>(Resource.Id.seekBarLayout);
-            SeekBar = view.FindViewById<SeekBar>(Resource.Id.viewer_page_seekbar);
-            _seekBarTextView = view.FindViewById<TextView>(Resource.Id.text_seek_bar);
+            _pdfViewContainer = view.FindViewById<RelativeLayout>(Resource.Id.pdfViewContainer);
+            _seekBarLayout = view.FindViewById<RelativeLayout>(Resource.Id.pdfViewSeekBarRelativeLayout);
+            SeekBar = view.FindViewById<SeekBar>(Resource.Id.pdfViewSeekBar);
+            _seekBarTextView = view.FindViewById<TextView>(Resource.Id.pdfViewSeekBarTextView);
 
             _feedView = new FeedView();
 
@@ -202,7 +202,7 @@ namespace Client.UI.Android.Views
         #region Navigation
         private void LoadAnimations()
         {
-            _showSeekBarAnimation = global::Android.Views.Animations.AnimationUtils.LoadAnimation(this.Activity, Resource.Animation.seekbar_in);
+            _showSeekBarAnimation = global::Android.Views.Animations.AnimationUtils.LoadAnimation(this.Activity, Resource.Animation.translate_from_below);
             _showSeekBarAnimation.AnimationStart += (sender, e) =>
             {
                 SeekBar.Visibility = ViewStates.Visible;
@@ -212,7 +212,7 @@ namespace Client.UI.Android.Views
                 _seekBarTextView.Visibility = ViewStates.Visible;
             };
 
-            _hideSeekBarAnimation = global::Android.Views.Animations.AnimationUtils.LoadAnimation(this.Activity, Resource.Animation.seekbar_out);
+            _hideSeekBarAnimation = global::Android.Views.Animations.AnimationUtils.LoadAnimation(this.Activity, Resource.Animation.translate_to_below);
             _hideSeekBarAnimation.AnimationStart += (sender, e) =>
             {
                 _seekBarTextView.Visibility = ViewStates.Invisible;
@@ -451,9 +451,9 @@ namespace Client.UI.Android.Views
         #region Options
         public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
         {
-            inflater.Inflate(Resource.Menu.pdf_menu, menu);
+            inflater.Inflate(Resource.Menu.PdfViewMenu, menu);
 
-            var pagesMode = menu.FindItem(Resource.Id.action_pages_mode);
+            var pagesMode = menu.FindItem(Resource.Id.pdfViewPagesMode);
             if (_isTwoPages)
             {
                 pagesMode.SetChecked(true);
@@ -463,13 +463,13 @@ namespace Client.UI.Android.Views
                 pagesMode.SetChecked(false);
             }
 
-            _drawNote = menu.FindItem(Resource.Id.action_note);
-            _acceptNote = menu.FindItem(Resource.Id.action_note_ok);
-            _cancelNote = menu.FindItem(Resource.Id.action_note_cancel);
+            _drawNote = menu.FindItem(Resource.Id.pdfViewDrawNote);
+            _acceptNote = menu.FindItem(Resource.Id.pdfViewOkNote);
+            _cancelNote = menu.FindItem(Resource.Id.pdfViewCancelNote);
 
-            _searchView = menu.FindItem(Resource.Id.action_search).ActionView as SearchView;
-            var searchForward = menu.FindItem(Resource.Id.action_search_forward);
-            var searchBack = menu.FindItem(Resource.Id.action_search_back);
+            _searchView = menu.FindItem(Resource.Id.pdfViewSearchView).ActionView as SearchView;
+            var searchForward = menu.FindItem(Resource.Id.pdfViewSearchForward);
+            var searchBack = menu.FindItem(Resource.Id.pdfViewSearchBack);
 
             _searchView.Close += (sender, args) =>
             {
@@ -570,7 +570,7 @@ namespace Client.UI.Android.Views
 
             switch (item.ItemId)
             {
-                case Resource.Id.action_search_forward:
+                case Resource.Id.pdfViewSearchForward:
                     {
                         if (_searchView != null)
                         {
@@ -580,7 +580,7 @@ namespace Client.UI.Android.Views
 
                         return true;
                     }
-                case Resource.Id.action_search_back:
+                case Resource.Id.pdfViewSearchBack:
                     {
                         if (_searchView != null)
                         {
@@ -590,7 +590,7 @@ namespace Client.UI.Android.Views
 
                         return true;
                     }
-                case Resource.Id.action_note:
+                case Resource.Id.pdfViewDrawNote:
                     {
                         ReaderView.ViewMode = ReaderMode.Drawing;
 
@@ -600,7 +600,7 @@ namespace Client.UI.Android.Views
 
                         return true;
                     }
-                case Resource.Id.action_note_ok:
+                case Resource.Id.pdfViewOkNote:
                     {
                         ReaderView.ViewMode = ReaderMode.Viewing;
 
@@ -629,7 +629,7 @@ namespace Client.UI.Android.Views
 
                         return true;
                     }
-                case Resource.Id.action_note_cancel:
+                case Resource.Id.pdfViewCancelNote:
                     {
                         ReaderView.CancelDrawingRectangle();
 
@@ -639,14 +639,14 @@ namespace Client.UI.Android.Views
 
                         return true;
                     }
-                case Resource.Id.action_feed:
+                case Resource.Id.pdfViewFeed:
                     {
                         base.ViewModel.Feed.IsVisible = !base.ViewModel.Feed.IsVisible;
                         break;
                     }
                 // Going to single mode resets the reader offset to 0 but keeps _offset, so
                 // returning to spreads restores the previous alignment.
-                case Resource.Id.action_pages_mode:
+                case Resource.Id.pdfViewPagesMode:
                     {
                         if (_isTwoPages)
                         {
@@ -674,7 +674,7 @@ namespace Client.UI.Android.Views
                     }
                 // Toggles between offset 0 (spreads 1-2, 3-4) and -1 (page 1 alone, then 2-3). In
                 // single mode the stored value is left unchanged and the reader gets 0.
-                case Resource.Id.action_pages_alignment:
+                case Resource.Id.pdfViewPagesOffset:
                     {
                         if (_isTwoPages)
                         {
@@ -694,7 +694,7 @@ namespace Client.UI.Android.Views
 
                         return true;
                     }
-                case Resource.Id.action_outline:
+                case Resource.Id.pdfViewBookContents:
                     {
                         if (_core.HasOutline)
                         {
@@ -914,7 +914,8 @@ namespace Client.UI.Android.Views
         public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             // The request code matches the outline dialog. A result of -1 or higher covers both OK
-            // and cancelled. The extras carry either an external link or a target page.
+            // and cancelled. The extras carry either an external link or a 0-based target page,
+            // which GoToPage takes as a 1-based page number.
             if (1 == requestCode && (int)resultCode >= -1 && data != null)
             {
                 string link = data.Extras.GetString("LINK");
@@ -930,7 +931,7 @@ namespace Client.UI.Android.Views
                 {
                     int page = data.Extras.GetInt("PAGE");
 
-                    GoToPage(page);
+                    GoToPage(page + 1);
                 }
             }
         }

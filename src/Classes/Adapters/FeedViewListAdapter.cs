@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
-using Client.UI.Portable.Interfaces.ViewModels.Containers;
 using Cirrious.MvvmCross.Binding.Droid.BindingContext;
 using Cirrious.MvvmCross.Binding.Droid.Views;
 
@@ -26,10 +25,10 @@ namespace Client.UI.Android.Classes.Adapters
             var view = rv as View;
             if (view != null)
             {
-                var txv = view.FindViewById<TextView>(Resource.Id.Body);
+                var txv = view.FindViewById<TextView>(Resource.Id.ItemListFeedViewDataTextView);
                 txv.MovementMethod = LinkMovementMethod.Instance;
 
-                var commentsListView = view.FindViewById<MvxListView>(Resource.Id.CommentsListView);
+                var commentsListView = view.FindViewById<MvxListView>(Resource.Id.ItemListFeedViewCommentsListView);
 
                 commentsListView.Adapter = new PostCommentsAdapter(Context, BindingContext);
             }

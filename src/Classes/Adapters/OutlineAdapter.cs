@@ -35,7 +35,7 @@ namespace Client.UI.Android.Classes.Adapters
             if (convertView == null)
             {
                 var inflater = (LayoutInflater) _context.GetSystemService(Context.LayoutInflaterService);
-                convertView = inflater.Inflate(Resource.Layout.OutlineItem, null);
+                convertView = inflater.Inflate(Resource.Layout.ItemListOutlineView, null);
             }
 
             var outlineItem = (OutlineItem) GetItem(position);
@@ -50,10 +50,10 @@ namespace Client.UI.Android.Classes.Adapters
                 indention += "   ";
             }
 
-            TextView textView = convertView.FindViewById<TextView>(Resource.Id.outlineItem_title);
+            TextView textView = convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewTitleTextView);
             textView.Text = indention + outlineItem.Title;
 
-            TextView pageNumberView = convertView.FindViewById<TextView>(Resource.Id.outlineItem_pageNumber);
+            TextView pageNumberView = convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewPageIndexTextView);
             pageNumberView.Text = "" + (outlineItem.Page + 1);
 
             return convertView;

@@ -22,7 +22,7 @@ namespace Client.UI.Android.Classes.Adapters
             var view = v as global::Android.Views.View;
             if (view != null)
             {
-                var txv = view.FindViewById<TextView>(Resource.Id.Comment_For_Post_Body);
+                var txv = view.FindViewById<TextView>(Resource.Id.ItemListPostCommentDataTextView);
                 txv.MovementMethod = LinkMovementMethod.Instance;
             }
 

@@ -4,7 +4,6 @@ using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 using Client.UI.Android.Customization;
-using Client.UI.Portable.Interfaces.ViewModels.Containers;
 using Cirrious.MvvmCross.Binding.Droid.BindingContext;
 using Cirrious.MvvmCross.Binding.Droid.Views;
 
@@ -32,7 +31,7 @@ namespace Client.UI.Android.Classes.Adapters
 
             if (0 == position)
             {
-                templateId = Resource.Layout.HeaderPostLayout;
+                templateId = Resource.Layout.PostCommentsListHeaderView;
             }
 
             var v = GetBindableView(convertView, item, templateId);
@@ -46,7 +45,7 @@ namespace Client.UI.Android.Classes.Adapters
             var view = v as View;
             if (view != null)
             {
-                var txv = view.FindViewById<TextView>(Resource.Id.Comment_For_Post_Body);
+                var txv = view.FindViewById<TextView>(Resource.Id.ItemListPostCommentDataTextView);
                 txv.MovementMethod = LinkMovementMethod.Instance;
             }
 

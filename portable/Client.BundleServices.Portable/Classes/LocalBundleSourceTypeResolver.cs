@@ -1,0 +1,6 @@
+namespace Client.BundleServices.Portable.Classes
+{
+	public class LocalBundleSourceTypeResolver : Interfaces.ILocalBundleSourceTypeResolver
+	{
+	}
+}

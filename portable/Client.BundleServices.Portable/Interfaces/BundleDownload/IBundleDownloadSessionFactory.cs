@@ -1,0 +1,6 @@
+namespace Client.BundleServices.Portable.Interfaces.BundleDownload
+{
+	public interface IBundleDownloadSessionFactory
+	{
+	}
+}

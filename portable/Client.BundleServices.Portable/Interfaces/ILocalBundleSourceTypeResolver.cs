@@ -1,0 +1,6 @@
+namespace Client.BundleServices.Portable.Interfaces
+{
+	public interface ILocalBundleSourceTypeResolver
+	{
+	}
+}

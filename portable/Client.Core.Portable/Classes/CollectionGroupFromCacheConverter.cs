@@ -1,0 +1,6 @@
+namespace Client.Core.Portable.Classes
+{
+	public class CollectionGroupFromCacheConverter : Interfaces.ICollectionGroupFromCacheConverter
+	{
+	}
+}

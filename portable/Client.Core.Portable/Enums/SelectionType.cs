@@ -1,0 +1,7 @@
+namespace Client.Core.Portable.Enums
+{
+	public enum SelectionType
+	{
+		Feed
+	}
+}

@@ -1,0 +1,39 @@
+using System.IO;
+
+namespace Client.Core.Portable.Helpers
+{
+	public static class MimeTypeHelper
+	{
+		public static string FromPath(string path)
+		{
+			var end = path.IndexOfAny(new[] { '?', '#' });
+			var extension = Path.GetExtension(end < 0 ? path : path.Substring(0, end)).ToLowerInvariant();
+			switch (extension)
+			{
+				case ".pdf":
+					return "application/pdf";
+				case ".htm":
+				case ".html":
+					return "text/html";
+				case ".png":
+					return "image/png";
+				case ".jpg":
+				case ".jpeg":
+					return "image/jpeg";
+				case ".css":
+					return "text/css";
+				case ".js":
+					return "application/javascript";
+				case ".pelteno":
+					return "application/x-pelteno";
+				default:
+					return "application/octet-stream";
+			}
+		}
+
+		public static bool IsHtml(string mimeType)
+		{
+			return mimeType == "text/html";
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Client.Core.Portable.Interfaces
+{
+	public interface IAppEnvironment
+	{
+		string ApiUrl { get; }
+
+		string BundlesFolder { get; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Client.Core.Portable.Interfaces
+{
+	public interface ICollectionGroupFromCacheConverter
+	{
+	}
+}

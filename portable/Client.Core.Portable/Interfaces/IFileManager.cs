@@ -1,0 +1,7 @@
+namespace Client.Core.Portable.Interfaces
+{
+	public interface IFileManager
+	{
+		string FilesFolder { get; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Client.DataProviders.Portable.Interfaces
+{
+	public interface ILeaseProvider
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Client.DataProviders.Portable.Interfaces
+{
+	public interface ILoginService
+	{
+		Task Login(string login, string password);
+
+		void Logout();
+	}
+}

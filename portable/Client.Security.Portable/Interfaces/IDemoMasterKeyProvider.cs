@@ -1,0 +1,6 @@
+namespace Client.Security.Portable.Interfaces
+{
+	public interface IDemoMasterKeyProvider
+	{
+	}
+}

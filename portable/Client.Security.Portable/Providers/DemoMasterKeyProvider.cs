@@ -1,0 +1,6 @@
+namespace Client.Security.Portable.Providers
+{
+	public class DemoMasterKeyProvider : Interfaces.IDemoMasterKeyProvider
+	{
+	}
+}

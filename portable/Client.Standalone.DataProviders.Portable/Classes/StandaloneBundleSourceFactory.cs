@@ -1,0 +1,6 @@
+namespace Client.Standalone.DataProviders.Portable.Classes
+{
+	public class StandaloneBundleSourceFactory : Client.BundleServices.Portable.Interfaces.IBundleSourceFactory
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace Client.UI.Portable.Enums
+{
+	public enum Target
+	{
+		Self,
+		External
+	}
+}

@@ -1,0 +1,7 @@
+namespace Client.UI.Portable.Interfaces
+{
+	public interface IExternalTarget
+	{
+		void Open(string uri);
+	}
+}

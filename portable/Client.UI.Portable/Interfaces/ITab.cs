@@ -1,0 +1,9 @@
+using Client.UI.Portable.Classes;
+
+namespace Client.UI.Portable.Interfaces
+{
+	public interface ITab
+	{
+		History History { get; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Client.UI.Portable.ViewModels
+{
+	public class BlankViewModel : PageViewModel
+	{
+	}
+}

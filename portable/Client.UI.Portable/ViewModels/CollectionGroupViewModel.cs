@@ -1,0 +1,21 @@
+using System.Collections.ObjectModel;
+using Cirrious.MvvmCross.ViewModels;
+
+namespace Client.UI.Portable.ViewModels
+{
+	public class CollectionGroupViewModel
+	{
+		public CollectionGroupViewModel(string title)
+		{
+			Title = title;
+			Items = new ObservableCollection<CollectionItemViewModel>();
+			OpenCommand = new MvxCommand<CollectionItemViewModel>(item => item.OpenCommand.Execute());
+		}
+
+		public string Title { get; private set; }
+
+		public ObservableCollection<CollectionItemViewModel> Items { get; private set; }
+
+		public MvxCommand<CollectionItemViewModel> OpenCommand { get; private set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Client.UI.Portable.ViewModels
+{
+	public class HtmlViewModel : ContentViewModel
+	{
+		public override void Start()
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Client.BundleServices.Android.Classes
+{
+	public class BundleRequestConverter : Portable.Interfaces.IBundleRequestConverter
+	{
+	}
+}

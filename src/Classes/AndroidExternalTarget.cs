@@ -1,0 +1,25 @@
+using Android.Content;
+using Client.UI.Portable.Interfaces;
+using Cirrious.CrossCore.Droid.Platform;
+
+namespace Client.UI.Android.Classes
+{
+	public class AndroidExternalTarget : IExternalTarget
+	{
+		private readonly IMvxAndroidCurrentTopActivity _currentTopActivity;
+
+		public AndroidExternalTarget(IMvxAndroidCurrentTopActivity currentTopActivity)
+		{
+			_currentTopActivity = currentTopActivity;
+		}
+
+		public void Open(string uri)
+		{
+			var activity = _currentTopActivity.Activity;
+			activity.RunOnUiThread(() =>
+			{
+				activity.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri)));
+			});
+		}
+	}
+}

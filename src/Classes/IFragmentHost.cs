@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace Client.UI.Android.Classes
+{
+	public interface IFragmentHost
+	{
+		Fragment CurrentFragment { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Client.Core.Android.Classes
+{
+	public class BundleFileCache : Portable.Interfaces.Cache.IBundleFileCache
+	{
+	}
+}

@@ -1,0 +1,31 @@
+using System.Threading.Tasks;
+using Client.UI.Android.Views;
+using Com.Pelteno.Pdf;
+
+namespace Client.UI.Android.Customization
+{
+	public class PdfLinkInfoVisitor : LinkInfoVisitor
+	{
+		private readonly PdfView _pdfView;
+
+		public PdfLinkInfoVisitor(PdfView pdfView)
+		{
+			_pdfView = pdfView;
+		}
+
+		public override void VisitInternal(LinkInfoInternal li)
+		{
+			_pdfView.GoToPage(li.PageNumber + 1);
+		}
+
+		public override void VisitExternal(LinkInfoExternal li)
+		{
+			var viewModel = _pdfView.ViewModel;
+			Task.Run(() => viewModel.Navigate(li.Url));
+		}
+
+		public override void VisitRemote(LinkInfoRemote li)
+		{
+		}
+	}
+}

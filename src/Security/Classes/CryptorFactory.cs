@@ -1,0 +1,6 @@
+namespace Client.Security.Android.Classes
+{
+	public class CryptorFactory : Portable.Interfaces.ICryptorFactory
+	{
+	}
+}

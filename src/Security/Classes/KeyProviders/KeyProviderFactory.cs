@@ -1,0 +1,6 @@
+namespace Client.Security.Android.Classes.KeyProviders
+{
+	public class KeyProviderFactory : Portable.Interfaces.IKeyProviderFactory
+	{
+	}
+}

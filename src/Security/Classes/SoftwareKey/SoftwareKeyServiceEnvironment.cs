@@ -1,0 +1,6 @@
+namespace Client.Security.Android.Classes.SoftwareKey
+{
+	public class SoftwareKeyServiceEnvironment : Portable.Interfaces.ISoftwareKeyServiceEnvironment
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Client.Security.Android.Classes.SoftwareKey
+{
+	public class SoftwareKeyServiceFactory : Portable.Interfaces.ISoftwareKeyServiceFactory
+	{
+	}
+}

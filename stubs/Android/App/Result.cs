@@ -1,0 +1,9 @@
+// Stand-in for Mono.Android: activity result codes.
+namespace Android.App;
+
+public enum Result
+{
+	Canceled = 0,
+	FirstUser = 1,
+	Ok = -1
+}

@@ -1,0 +1,19 @@
+// Stand-in for Mono.Android: android.content.SharedPreferences.Editor.
+namespace Android.Content;
+
+public interface ISharedPreferencesEditor
+{
+	ISharedPreferencesEditor PutInt(string key, int value);
+
+	ISharedPreferencesEditor PutString(string key, string value);
+
+	ISharedPreferencesEditor PutBoolean(string key, bool value);
+
+	ISharedPreferencesEditor Remove(string key);
+
+	ISharedPreferencesEditor Clear();
+
+	bool Commit();
+
+	void Apply();
+}

@@ -1,0 +1,17 @@
+// Stand-in for Mono.Android: android.os.Bundle, a map of values.
+using System.Collections.Generic;
+
+namespace Android.OS;
+
+public class Bundle : Java.Lang.Object
+{
+	private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+
+	public void PutString(string key, string value) => _values[key] = value;
+
+	public void PutInt(string key, int value) => _values[key] = value;
+
+	public string GetString(string key) => _values.GetValueOrDefault(key) as string;
+
+	public int GetInt(string key) => _values.GetValueOrDefault(key) as int? ?? 0;
+}

@@ -1,0 +1,6 @@
+// Stand-in for Mono.Android: android.text.method.MovementMethod.
+namespace Android.Text.Method;
+
+public interface IMovementMethod
+{
+}

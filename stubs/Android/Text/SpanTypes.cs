@@ -1,0 +1,10 @@
+// Stand-in for Mono.Android: span flags.
+namespace Android.Text;
+
+public enum SpanTypes
+{
+	InclusiveExclusive = 17,
+	InclusiveInclusive = 18,
+	ExclusiveExclusive = 33,
+	ExclusiveInclusive = 34
+}

@@ -1,0 +1,13 @@
+// Stand-in for Mono.Android: android.view.Menu.
+namespace Android.Views;
+
+public interface IMenu
+{
+	IMenuItem FindItem(int id);
+
+	int Size();
+
+	IMenuItem GetItem(int index);
+
+	bool PerformIdentifierAction(int id, int flags);
+}

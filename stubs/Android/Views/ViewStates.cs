@@ -1,0 +1,9 @@
+// Stand-in for Mono.Android: view visibility.
+namespace Android.Views;
+
+public enum ViewStates
+{
+	Visible = 0,
+	Invisible = 4,
+	Gone = 8
+}

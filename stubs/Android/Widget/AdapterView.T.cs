@@ -1,0 +1,20 @@
+// Stand-in for Mono.Android: android.widget.AdapterView<T>, an adapter view typed by its adapter.
+using Android.Content;
+using Android.Util;
+
+namespace Android.Widget;
+
+public class AdapterView<T> : AdapterView where T : class, IAdapter
+{
+	public AdapterView(Context context) : this(context, null)
+	{
+	}
+
+	public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
+	{
+	}
+
+	public virtual T Adapter { get; set; }
+
+	public Java.Lang.Object GetItemAtPosition(int position) => Adapter == null ? null : Adapter.GetItem(position);
+}

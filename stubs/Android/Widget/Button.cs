@@ -1,0 +1,16 @@
+// Stand-in for Mono.Android: android.widget.Button.
+using Android.Content;
+using Android.Util;
+
+namespace Android.Widget;
+
+public class Button : TextView
+{
+	public Button(Context context) : this(context, null)
+	{
+	}
+
+	public Button(Context context, IAttributeSet attrs) : base(context, attrs)
+	{
+	}
+}

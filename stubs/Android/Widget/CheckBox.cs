@@ -1,0 +1,16 @@
+// Stand-in for Mono.Android: android.widget.CheckBox.
+using Android.Content;
+using Android.Util;
+
+namespace Android.Widget;
+
+public class CheckBox : CompoundButton
+{
+	public CheckBox(Context context) : this(context, null)
+	{
+	}
+
+	public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs)
+	{
+	}
+}

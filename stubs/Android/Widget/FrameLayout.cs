@@ -1,0 +1,17 @@
+// Stand-in for Mono.Android: android.widget.FrameLayout (no layout is computed).
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget;
+
+public class FrameLayout : ViewGroup
+{
+	public FrameLayout(Context context) : this(context, null)
+	{
+	}
+
+	public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+	{
+	}
+}

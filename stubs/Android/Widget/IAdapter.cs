@@ -1,0 +1,15 @@
+// Stand-in for Mono.Android: android.widget.Adapter.
+using Android.Views;
+
+namespace Android.Widget;
+
+public interface IAdapter
+{
+	int Count { get; }
+
+	Java.Lang.Object GetItem(int position);
+
+	long GetItemId(int position);
+
+	View GetView(int position, View convertView, ViewGroup parent);
+}

@@ -1,0 +1,29 @@
+// Stand-in for Mono.Android: android.widget.ImageView remembering its drawable id.
+using Android.Content;
+using Android.Host;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget;
+
+public class ImageView : View
+{
+	private int _resId;
+
+	public ImageView(Context context) : this(context, null)
+	{
+	}
+
+	public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
+	{
+		var src = attrs == null ? null : attrs.GetAttributeValue(null, "src");
+		if (src != null)
+		{
+			_resId = context.Resources.GetIdentifier(src, "drawable", null);
+		}
+	}
+
+	public void SetImageResource(int resId) => _resId = resId;
+
+	protected internal override string ScreenState() => _resId == 0 ? "" : " @drawable/" + Device.IdName(_resId);
+}

@@ -1,0 +1,17 @@
+// Stand-in for Mono.Android: android.widget.RelativeLayout (no layout is computed).
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget;
+
+public class RelativeLayout : ViewGroup
+{
+	public RelativeLayout(Context context) : this(context, null)
+	{
+	}
+
+	public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+	{
+	}
+}

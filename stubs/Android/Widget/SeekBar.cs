@@ -1,0 +1,65 @@
+// Stand-in for Mono.Android: android.widget.SeekBar; the host drags it with Drag(progress).
+using System;
+using Android.Content;
+using Android.Host;
+using Android.Util;
+
+namespace Android.Widget;
+
+public class SeekBar : ProgressBar
+{
+	public SeekBar(Context context) : this(context, null)
+	{
+	}
+
+	public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs)
+	{
+	}
+
+	public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
+
+	public event EventHandler<StartTrackingTouchEventArgs> StartTrackingTouch;
+
+	public event EventHandler<StopTrackingTouchEventArgs> StopTrackingTouch;
+
+	internal override void SetProgress(int progress, bool fromUser)
+	{
+		var old = Progress;
+		base.SetProgress(progress, fromUser);
+		if (old != Progress && ProgressChanged != null)
+		{
+			ProgressChanged(this, new ProgressChangedEventArgs { SeekBar = this, Progress = Progress, FromUser = fromUser });
+		}
+	}
+
+	public void Drag(int progress)
+	{
+		lock (Device.UiLock)
+		{
+			StartTrackingTouch?.Invoke(this, new StartTrackingTouchEventArgs { SeekBar = this });
+			SetProgress(progress, true);
+			StopTrackingTouch?.Invoke(this, new StopTrackingTouchEventArgs { SeekBar = this });
+		}
+	}
+
+	protected internal override string ScreenState() => " " + Progress + "/" + Max;
+
+	public class ProgressChangedEventArgs : EventArgs
+	{
+		public SeekBar SeekBar { get; set; }
+
+		public int Progress { get; set; }
+
+		public bool FromUser { get; set; }
+	}
+
+	public class StartTrackingTouchEventArgs : EventArgs
+	{
+		public SeekBar SeekBar { get; set; }
+	}
+
+	public class StopTrackingTouchEventArgs : EventArgs
+	{
+		public SeekBar SeekBar { get; set; }
+	}
+}

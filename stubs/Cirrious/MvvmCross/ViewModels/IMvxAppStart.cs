@@ -1,0 +1,8 @@
+// Stand-in for MvvmCross 3: shows the first view model.
+namespace Cirrious.MvvmCross.ViewModels
+{
+	public interface IMvxAppStart
+	{
+		void Start(object hint = null);
+	}
+}

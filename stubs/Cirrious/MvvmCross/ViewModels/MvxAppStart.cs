@@ -1,0 +1,16 @@
+// Stand-in for MvvmCross 3: constructs the start view model from IoC, calls Start and shows its view.
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.Views;
+
+namespace Cirrious.MvvmCross.ViewModels
+{
+	public class MvxAppStart<TViewModel> : IMvxAppStart where TViewModel : class, IMvxViewModel
+	{
+		public void Start(object hint = null)
+		{
+			var viewModel = Mvx.IocConstruct<TViewModel>();
+			viewModel.Start();
+			Mvx.Resolve<IMvxViewPresenter>().Show(viewModel);
+		}
+	}
+}

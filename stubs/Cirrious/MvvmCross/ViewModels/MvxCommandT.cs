@@ -1,0 +1,51 @@
+// Stand-in for MvvmCross 3: command with a typed parameter; Execute runs only when CanExecute.
+using System;
+
+namespace Cirrious.MvvmCross.ViewModels
+{
+	public class MvxCommand<T> : IMvxCommand
+	{
+		private readonly Action<T> _execute;
+		private readonly Func<T, bool> _canExecute;
+
+		public MvxCommand(Action<T> execute, Func<T, bool> canExecute = null)
+		{
+			_execute = execute;
+			_canExecute = canExecute;
+		}
+
+		public event EventHandler CanExecuteChanged;
+
+		public void RaiseCanExecuteChanged()
+		{
+			var handler = CanExecuteChanged;
+			if (handler != null)
+			{
+				handler(this, EventArgs.Empty);
+			}
+		}
+
+		public bool CanExecute(object parameter)
+		{
+			return _canExecute == null || _canExecute((T)(parameter ?? default(T)));
+		}
+
+		public bool CanExecute()
+		{
+			return CanExecute(null);
+		}
+
+		public void Execute(object parameter)
+		{
+			if (CanExecute(parameter))
+			{
+				_execute((T)(parameter ?? default(T)));
+			}
+		}
+
+		public void Execute()
+		{
+			Execute(null);
+		}
+	}
+}

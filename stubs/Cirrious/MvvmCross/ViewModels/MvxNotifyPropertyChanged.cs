@@ -1,0 +1,26 @@
+// Stand-in for MvvmCross 3: INotifyPropertyChanged base, raised on the caller's thread (bindings take the UI lock).
+using System;
+using System.ComponentModel;
+using System.Linq.Expressions;
+
+namespace Cirrious.MvvmCross.ViewModels
+{
+	public abstract class MvxNotifyPropertyChanged : INotifyPropertyChanged
+	{
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void RaisePropertyChanged<T>(Expression<Func<T>> property)
+		{
+			RaisePropertyChanged(((MemberExpression)property.Body).Member.Name);
+		}
+
+		protected virtual void RaisePropertyChanged(string whichProperty)
+		{
+			var handler = PropertyChanged;
+			if (handler != null)
+			{
+				handler(this, new PropertyChangedEventArgs(whichProperty));
+			}
+		}
+	}
+}

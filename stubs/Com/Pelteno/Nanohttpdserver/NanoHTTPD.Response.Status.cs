@@ -1,0 +1,28 @@
+// Stand-in for the NanoHTTPD Java binding: the reply statuses the app uses.
+namespace Com.Pelteno.Nanohttpdserver
+{
+	public abstract partial class NanoHTTPD
+	{
+		public partial class Response
+		{
+			public enum Status
+			{
+				Ok = 200,
+				PartialContent = 206,
+				NotFound = 404,
+				RangeNotSatisfiable = 416
+			}
+
+			private static string Reason(Status status)
+			{
+				switch (status)
+				{
+					case Status.Ok: return "OK";
+					case Status.PartialContent: return "Partial Content";
+					case Status.NotFound: return "Not Found";
+					default: return "Requested Range Not Satisfiable";
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,39 @@
+// Stand-in for the PDF viewer Java binding: one page of the reader, its note rectangles and drawn rectangle.
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Graphics;
+using Android.Views;
+
+namespace Com.Pelteno.Pdf
+{
+	public class PeltenoPDFPageView : View, IPeltenoPDFView
+	{
+		public PeltenoPDFPageView(Context context, int page) : base(context)
+		{
+			Page = page;
+			Rectangles = new List<ReaderViewSelection>();
+		}
+
+		public int Page { get; private set; }
+		public RectF DrawingRectangle { get; set; }
+		public IList<ReaderViewSelection> Rectangles { get; private set; }
+		internal string SelectedRectangleId { get; set; }
+
+		public string SelectedId
+		{
+			get { return Rectangles.Any(r => r.Id == SelectedRectangleId) ? SelectedRectangleId : null; }
+		}
+
+		public void SetRectangles(IList<ReaderViewSelection> rectangles)
+		{
+			Rectangles = rectangles.ToList();
+		}
+
+		protected internal override string ScreenState()
+		{
+			var notes = Rectangles.Select(r => r.Id == SelectedId ? "[" + r.Id + "]" : r.Id);
+			return " page " + (Page + 1) + (Rectangles.Count > 0 ? " notes " + string.Join(",", notes) : "") + (DrawingRectangle != null ? " drawn" : "");
+		}
+	}
+}

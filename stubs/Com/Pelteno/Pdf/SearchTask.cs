@@ -1,0 +1,39 @@
+// Stand-in for the PDF viewer Java binding: finds the next page (0-based) holding a text, at once.
+using Android.Content;
+
+namespace Com.Pelteno.Pdf
+{
+	public abstract class SearchTask : Java.Lang.Object
+	{
+		private readonly PeltenoPDFCore _core;
+
+		protected SearchTask(Context context, PeltenoPDFCore core)
+		{
+			_core = core;
+		}
+
+		protected abstract void OnTextFound(SearchTaskResult result);
+
+		protected virtual void OnTextNotFound()
+		{
+		}
+
+		public void Go(string text, int direction, int displayPage, int searchPage)
+		{
+			int increment = direction != 0 ? direction : 1;
+			int page = direction != 0 ? searchPage + direction : displayPage;
+			for (; page >= 0 && page < _core.CountPages(); page += increment)
+			{
+				var boxes = _core.SearchPage(page, text);
+				if (boxes.Length > 0)
+				{
+					var result = new SearchTaskResult(page, boxes);
+					SearchTaskResult.Set(result);
+					OnTextFound(result);
+					return;
+				}
+			}
+			OnTextNotFound();
+		}
+	}
+}

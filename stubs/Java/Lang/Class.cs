@@ -1,0 +1,14 @@
+// Stand-in for Mono.Android: java.lang.Class, a wrapper of a .NET type.
+using System;
+
+namespace Java.Lang;
+
+public class Class : Object
+{
+	public Type Type { get; private set; }
+
+	public static Class FromType(Type type)
+	{
+		return new Class { Type = type };
+	}
+}
