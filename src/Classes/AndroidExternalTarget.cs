@@ -16,10 +16,7 @@ namespace Client.UI.Android.Classes
 		public void Open(string uri)
 		{
 			var activity = _currentTopActivity.Activity;
-			activity.RunOnUiThread(() =>
-			{
-				activity.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri)));
-			});
+			activity.RunOnUiThread(() => activity.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri))));
 		}
 	}
 }

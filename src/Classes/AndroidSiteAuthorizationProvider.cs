@@ -32,7 +32,7 @@ namespace Client.UI.Android.Classes
 									+ ";expires=" + cookie.Expires
 									+ ";";
 
-				cookieManager.SetCookie("http://api.bookshop.example/1.0/admin/sso_login.json", cookieString);
+				cookieManager.SetCookie(Mvx.Resolve<IAppEnvironment>().ApiUrl + "1.0/admin/sso_login.json", cookieString);
 				global::Android.Webkit.CookieSyncManager.Instance.StartSync();
 			}
 		}

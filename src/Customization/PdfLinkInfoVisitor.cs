@@ -13,16 +13,9 @@ namespace Client.UI.Android.Customization
 			_pdfView = pdfView;
 		}
 
-		public override void VisitInternal(LinkInfoInternal li)
-		{
-			_pdfView.GoToPage(li.PageNumber + 1);
-		}
+		public override void VisitInternal(LinkInfoInternal li) => _pdfView.GoToPage(li.PageNumber + 1);
 
-		public override void VisitExternal(LinkInfoExternal li)
-		{
-			var viewModel = _pdfView.ViewModel;
-			Task.Run(() => viewModel.Navigate(li.Url));
-		}
+		public override void VisitExternal(LinkInfoExternal li) => Task.Run(() => _pdfView.ViewModel.Navigate(li.Url));
 
 		public override void VisitRemote(LinkInfoRemote li)
 		{

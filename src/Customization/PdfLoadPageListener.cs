@@ -13,10 +13,6 @@ namespace Client.UI.Android.Customization
 			_pdfView = pdfView;
 		}
 
-		public void OnLoadPage(IPeltenoPDFView page)
-		{
-			var pageNumber = page.GetPageNumber();
-			_pdfView.DrawSelections(page, _pdfView.ViewModel.Selections.Where(x => x.PageNumber == pageNumber));
-		}
+		public void OnLoadPage(IPeltenoPDFView page) => _pdfView.DrawSelections(page, _pdfView.ViewModel.Selections.Where(x => x.PageNumber == page.GetPageNumber()));
 	}
 }

@@ -18,12 +18,7 @@ namespace Client.UI.Android.Customization
 
 		protected override void OnTextFound(SearchTaskResult result)
 		{
-			var pdfView = Mvx.Resolve<IFragmentHost>().CurrentFragment as PdfView;
-			if (pdfView != null)
-			{
-				pdfView.GoToPage(result.PageNumber + 1);
-			}
-
+			(Mvx.Resolve<IFragmentHost>().CurrentFragment as PdfView)?.GoToPage(result.PageNumber + 1);
 			_readerView.ResetupChildren();
 		}
 	}

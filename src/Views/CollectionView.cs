@@ -12,17 +12,13 @@ namespace Client.UI.Android.Views
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.CollectionView);
-
-			var listView = view.FindViewById<MvxListView>(Resource.Id.CollectionViewListView);
-			listView.Adapter = new CollectionGroupAdapter(Activity, (IMvxAndroidBindingContext)BindingContext);
-
+			view.FindViewById<MvxListView>(Resource.Id.CollectionViewListView).Adapter = new CollectionGroupAdapter(Activity, (IMvxAndroidBindingContext)BindingContext);
 			return view;
 		}
 
 		public override void OnResume()
 		{
 			base.OnResume();
-
 			ViewModel.History.CurrentPage.IsShouldNotBeRemoved = true;
 		}
 	}

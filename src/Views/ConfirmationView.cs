@@ -15,22 +15,11 @@ namespace Client.UI.Android.Views
 
 		public Func<Task> NoTask { get; set; }
 
-		public override Dialog OnCreateDialog(Bundle savedInstanceState)
-		{
-			return new AlertDialog.Builder(Activity)
-				.SetTitle(Title)
-				.SetMessage(Text)
-				.SetPositiveButton(Resource.String.yes, (sender, e) => Run(YesTask))
-				.SetNegativeButton(Resource.String.no, (sender, e) => Run(NoTask))
-				.Create();
-		}
-
-		private static void Run(Func<Task> task)
-		{
-			if (task != null)
-			{
-				Task.Run(task);
-			}
-		}
+		public override Dialog OnCreateDialog(Bundle savedInstanceState) => new AlertDialog.Builder(Activity)
+			.SetTitle(Title)
+			.SetMessage(Text)
+			.SetPositiveButton(Resource.String.yes, (sender, e) => Task.Run(YesTask))
+			.SetNegativeButton(Resource.String.no, (sender, e) => Task.Run(NoTask ?? (() => Task.CompletedTask)))
+			.Create();
 	}
 }

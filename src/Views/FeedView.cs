@@ -14,23 +14,17 @@ namespace Client.UI.Android.Views
 		{
 			var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.FeedView);
 			var bindingContext = (IMvxAndroidBindingContext)BindingContext;
-
-			var postsListView = view.FindViewById<MvxListView>(Resource.Id.FeedViewListView);
-			postsListView.Adapter = new FeedViewListAdapter(Activity, bindingContext);
-
+			view.FindViewById<MvxListView>(Resource.Id.FeedViewListView).Adapter = new FeedViewListAdapter(Activity, bindingContext);
 			var threadListView = view.FindViewById<MvxListView>(Resource.Id.PostCommentsListView);
 			threadListView.Adapter = new PostCommentsAdapterWithHeader(Activity, bindingContext);
-			((ListView)threadListView).ItemClick += OnThreadItemClick;
-
-			return view;
-		}
-
-		private void OnThreadItemClick(object sender, AdapterView.ItemClickEventArgs e)
-		{
-			if (e.Position == 0)
+			((ListView)threadListView).ItemClick += (sender, e) =>
 			{
-				ViewModel.ClosePostCommand.Execute(null);
-			}
+				if (e.Position == 0)
+				{
+					ViewModel.ClosePostCommand.Execute();
+				}
+			};
+			return view;
 		}
 	}
 }

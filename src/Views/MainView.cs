@@ -15,17 +15,12 @@ namespace Client.UI.Android.Views
 	{
 		private AndroidHttpServer _httpServer;
 
-		public new MainViewModel ViewModel
-		{
-			get { return (MainViewModel)base.ViewModel; }
-			set { base.ViewModel = value; }
-		}
+		public new MainViewModel ViewModel => (MainViewModel)base.ViewModel;
 
 		protected override void OnCreate(Bundle bundle)
 		{
 			base.OnCreate(bundle);
 			SetContentView(Resource.Layout.MainView);
-
 			_httpServer = new AndroidHttpServer();
 			try
 			{
@@ -39,12 +34,7 @@ namespace Client.UI.Android.Views
 
 		protected override void OnDestroy()
 		{
-			if (_httpServer != null)
-			{
-				_httpServer.Stop();
-				_httpServer = null;
-			}
-
+			_httpServer.Stop();
 			base.OnDestroy();
 		}
 
@@ -59,31 +49,20 @@ namespace Client.UI.Android.Views
 			switch (item.ItemId)
 			{
 				case Resource.Id.GeneralMenuOpenFile:
-					{
-						var dialog = new OpenFileView();
-						dialog.FileSelected += (sender, e) => Task.Run(() => ViewModel.OpenFile(dialog.FilePath));
-						dialog.Show(FragmentManager, "OpenFileView");
-						return true;
-					}
+					var dialog = new OpenFileView();
+					dialog.FileSelected += (sender, e) => Task.Run(() => ViewModel.OpenFile(dialog.FilePath));
+					dialog.Show(FragmentManager, "OpenFileView");
+					return true;
 				case Resource.Id.GeneralMenuLogout:
-					{
-						Task.Run(() => ViewModel.Logout());
-						return true;
-					}
+					Task.Run(ViewModel.Logout);
+					return true;
 			}
-
 			return base.OnOptionsItemSelected(item);
 		}
 
 		public override void OnBackPressed()
 		{
-			var page = Mvx.Resolve<IFragmentHost>().CurrentFragment as PageView;
-			if (page != null && !page.ShouldGoBack())
-			{
-				return;
-			}
-
-			if (!ViewModel.History.GoBack())
+			if ((Mvx.Resolve<IFragmentHost>().CurrentFragment as PageView)?.ShouldGoBack() != false && !ViewModel.History.GoBack())
 			{
 				Finish();
 			}
@@ -91,7 +70,7 @@ namespace Client.UI.Android.Views
 
 		public void LockFeedView(FeedView feedView)
 		{
-			if (feedView != null && feedView.IsAdded)
+			if (feedView.IsAdded)
 			{
 				FragmentManager.BeginTransaction().Remove(feedView).Commit();
 			}
@@ -99,7 +78,7 @@ namespace Client.UI.Android.Views
 
 		public void UnlockFeedView(FeedView feedView)
 		{
-			if (feedView != null && !feedView.IsAdded)
+			if (!feedView.IsAdded)
 			{
 				FragmentManager.BeginTransaction().Add(Resource.Id.MainViewRightDrawerFrameLayout, feedView).Commit();
 			}

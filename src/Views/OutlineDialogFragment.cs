@@ -7,8 +7,6 @@ namespace Client.UI.Android.Views
 {
 	public class OutlineDialogFragment : DialogFragment
 	{
-		private const int OutlineRequestCode = 1;
-
 		private readonly OutlineItem[] _items;
 
 		public OutlineDialogFragment(OutlineItem[] items)
@@ -19,18 +17,13 @@ namespace Client.UI.Android.Views
 		public override void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
-
 			OutlineViewData.Get().Items = _items;
-			StartActivityForResult(new Intent(Activity, typeof(OutlineView)), OutlineRequestCode);
+			StartActivityForResult(new Intent(Activity, typeof(OutlineView)), 1);
 		}
 
 		public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
 		{
-			if (TargetFragment != null)
-			{
-				TargetFragment.OnActivityResult(TargetRequestCode, resultCode, data);
-			}
-
+			TargetFragment?.OnActivityResult(TargetRequestCode, resultCode, data);
 			Dismiss();
 		}
 	}

@@ -18,76 +18,49 @@ namespace Server
 		{
 			var urls = Array.IndexOf(args, "--urls");
 			var app = Start(args[0], urls >= 0 ? args[urls + 1] : "http://127.0.0.1:5080");
-			Console.WriteLine("Bookshop API server on " + string.Join(", ", app.Urls));
+			Console.WriteLine("Bookshop API server on " + app.Urls.First());
 			app.WaitForShutdown();
 		}
 
 		public static WebApplication Start(string dataFolder, string url)
 		{
 			var folder = Path.GetFullPath(dataFolder);
-			var accounts = JsonNode.Parse(File.ReadAllText(Path.Combine(folder, "accounts.json"))).AsArray();
-			var posts = JsonNode.Parse(File.ReadAllText(Path.Combine(folder, "posts.json"))).AsObject();
+			JsonNode Read(string name) => JsonNode.Parse(File.ReadAllText(Path.Combine(folder, name)));
+			var accounts = Read("accounts.json").AsArray();
+			var posts = Read("posts.json");
 			var catalog = Path.Combine(folder, "catalog") + Path.DirectorySeparatorChar;
 			var tokens = new ConcurrentDictionary<string, string>();
-
 			var builder = WebApplication.CreateBuilder();
-			builder.Logging.SetMinimumLevel(LogLevel.Warning);
+			builder.Logging.ClearProviders();
 			var app = builder.Build();
 			app.Urls.Add(url);
-
 			IResult Error(int status, string message) => Results.Json(new { error = message }, statusCode: status);
-			bool Valid(string token) => token != null && tokens.ContainsKey(token);
+			IResult Checked(string token, Func<IResult> result) => tokens.ContainsKey(token ?? "") ? result() : Error(401, "Invalid token.");
 
 			app.MapPost("/1.0/login.json", async (HttpRequest request) =>
 			{
-				var form = request.HasFormContentType ? await request.ReadFormAsync() : null;
-				string login = form?["login"], password = form?["password"];
-				if (string.IsNullOrEmpty(login) || !accounts.Any(a => (string)a["login"] == login && (string)a["password"] == password))
+				var form = await request.ReadFormAsync();
+				if (!accounts.Any(a => (string)a["login"] == form["login"] && (string)a["password"] == form["password"]))
 				{
 					return Error(401, "Wrong login or password.");
 				}
 				var token = Guid.NewGuid().ToString();
-				tokens[token] = login;
+				tokens[token] = form["login"];
 				return Results.Json(new { token });
 			});
-
-			app.MapGet("/1.0/admin/sso_login.json", (HttpContext context, string token) =>
+			app.MapGet("/1.0/admin/sso_login.json", (HttpContext context, string token) => Checked(token, () =>
 			{
-				if (!Valid(token))
-				{
-					return Error(401, "Invalid token.");
-				}
-				context.Response.Headers.Append("Set-Cookie", "site_session=" + Guid.NewGuid().ToString("N") + "; domain=" + context.Request.Host.Host
-					+ "; path=/; expires=" + DateTime.UtcNow.AddDays(30).ToString("R"));
-				return Results.Json(new { ok = true });
-			});
-
-			app.MapGet("/1.0/posts.json", (string token, string document) =>
-			{
-				if (!Valid(token))
-				{
-					return Error(401, "Invalid token.");
-				}
-				var list = document != null ? posts[document] : null;
-				return Results.Text(list?.ToJsonString() ?? "[]", "application/json");
-			});
-
+				context.Response.Headers.Append("Set-Cookie", "site_session=" + Guid.NewGuid().ToString("N") + "; domain=" + context.Request.Host.Host + "; path=/; expires=" + DateTime.UtcNow.AddDays(30).ToString("R"));
+				return Results.Ok();
+			}));
+			app.MapGet("/1.0/posts.json", (string token, string document) => Checked(token, () => Results.Text(posts[document]?.ToJsonString() ?? "[]", "application/json")));
 			app.MapGet("/1.0/catalog/{**path}", (string path) =>
 			{
-				var file = Path.GetFullPath(Path.Combine(catalog, path ?? ""));
-				if (!file.StartsWith(catalog) || !File.Exists(file))
-				{
-					return Results.NotFound();
-				}
-				if (!new FileExtensionContentTypeProvider().TryGetContentType(file, out var type))
-				{
-					type = "application/octet-stream";
-				}
-				return Results.File(file, type);
+				var file = Path.GetFullPath(Path.Combine(catalog, path));
+				new FileExtensionContentTypeProvider().TryGetContentType(file, out var type);
+				return file.StartsWith(catalog) && File.Exists(file) ? Results.File(file, type) : Results.NotFound();
 			});
-
 			app.MapPost("/1.0/bundles/bind.json", () => Error(403, "The licence for this bundle cannot be granted to this device."));
-
 			app.StartAsync().GetAwaiter().GetResult();
 			return app;
 		}

@@ -16,38 +16,24 @@ namespace Client.Core.Portable.Classes
 			_bundlesFolder = bundlesFolder;
 		}
 
-		public Task<Stream> ReadContent(string uri)
+		public Task<Stream> ReadContent(string uri) => Task.Run(() => WithEntry(uri, entry =>
 		{
-			return Task.Run(() => WithEntry(uri, entry =>
+			using (var source = entry.Open())
 			{
 				var data = new MemoryStream();
-				using (var source = entry.Open())
-				{
-					source.CopyTo(data);
-				}
+				source.CopyTo(data);
 				return StreamConverter.ToStream(data.ToArray());
-			}));
-		}
+			}
+		}));
 
-		public Task<int> ReadContentSize(string uri)
-		{
-			return Task.Run(() => WithEntry(uri, entry => (int)entry.Length));
-		}
+		public Task<int> ReadContentSize(string uri) => Task.Run(() => WithEntry(uri, entry => (int)entry.Length));
 
 		private T WithEntry<T>(string uri, Func<ZipArchiveEntry, T> action)
 		{
-			var path = ContentReaderResolver.PathOf(uri).TrimStart('/');
-			var slash = path.IndexOf('/');
-			var bundle = slash < 0 ? path : path.Substring(0, slash);
-			var entryName = slash < 0 ? string.Empty : path.Substring(slash + 1);
-			using (var archive = ZipFile.OpenRead(Path.Combine(_bundlesFolder, bundle + ".pelteno")))
+			var path = new Uri(uri).LocalPath.Split('/', 3);
+			using (var archive = ZipFile.OpenRead(Path.Combine(_bundlesFolder, path[1] + ".pelteno")))
 			{
-				var entry = archive.GetEntry(entryName);
-				if (entry == null)
-				{
-					throw new FileNotFoundException("No " + entryName + " in bundle " + bundle, uri);
-				}
-				return action(entry);
+				return action(archive.GetEntry(path.Length > 2 ? path[2] : "") ?? throw new FileNotFoundException(uri));
 			}
 		}
 	}

@@ -8,25 +8,14 @@ namespace Client.Core.Portable.Classes
 	{
 		public IContentReader Resolve(string uri, string mimeType)
 		{
-			var scheme = uri.Substring(0, Math.Max(uri.IndexOf(':'), 0)).ToLowerInvariant();
-			switch (scheme)
+			var environment = Mvx.Resolve<IAppEnvironment>();
+			switch (uri.Split(':')[0].ToLowerInvariant())
 			{
-				case "file":
-					return new FileContentReader();
-				case "azbundle":
-					return new BundleContentReader(Mvx.Resolve<IAppEnvironment>().BundlesFolder);
-				case "pelteno":
-					return new CatalogContentReader(Mvx.Resolve<IAppEnvironment>().ApiUrl);
-				default:
-					throw new NotSupportedException("No content reader for " + uri);
+				case "file": return new FileContentReader();
+				case "azbundle": return new BundleContentReader(environment.BundlesFolder);
+				case "pelteno": return new CatalogContentReader(environment.ApiUrl);
+				default: throw new NotSupportedException(uri);
 			}
-		}
-
-		internal static string PathOf(string uri)
-		{
-			var path = uri.Substring(uri.IndexOf(':') + 1);
-			var end = path.IndexOfAny(new[] { '?', '#' });
-			return Uri.UnescapeDataString(end < 0 ? path : path.Substring(0, end));
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Threading.Tasks;
 using Client.Core.Portable.Helpers;
@@ -7,20 +8,8 @@ namespace Client.Core.Portable.Classes
 {
 	public class FileContentReader : IContentReader
 	{
-		public async Task<Stream> ReadContent(string uri)
-		{
-			return StreamConverter.ToStream(await File.ReadAllBytesAsync(PathOf(uri)));
-		}
+		public async Task<Stream> ReadContent(string uri) => StreamConverter.ToStream(await File.ReadAllBytesAsync(new Uri(uri).LocalPath));
 
-		public Task<int> ReadContentSize(string uri)
-		{
-			return Task.FromResult((int)new FileInfo(PathOf(uri)).Length);
-		}
-
-		private static string PathOf(string uri)
-		{
-			var path = ContentReaderResolver.PathOf(uri);
-			return path.StartsWith("//") ? path.Substring(path.IndexOf('/', 2)) : path;
-		}
+		public Task<int> ReadContentSize(string uri) => Task.FromResult((int)new FileInfo(new Uri(uri).LocalPath).Length);
 	}
 }

@@ -6,34 +6,20 @@ namespace Client.Core.Portable.Helpers
 	{
 		public static string FromPath(string path)
 		{
-			var end = path.IndexOfAny(new[] { '?', '#' });
-			var extension = Path.GetExtension(end < 0 ? path : path.Substring(0, end)).ToLowerInvariant();
-			switch (extension)
+			switch (Path.GetExtension(path.Split('?', '#')[0]).ToLowerInvariant())
 			{
-				case ".pdf":
-					return "application/pdf";
+				case ".pdf": return "application/pdf";
 				case ".htm":
-				case ".html":
-					return "text/html";
-				case ".png":
-					return "image/png";
+				case ".html": return "text/html";
+				case ".png": return "image/png";
 				case ".jpg":
-				case ".jpeg":
-					return "image/jpeg";
-				case ".css":
-					return "text/css";
-				case ".js":
-					return "application/javascript";
-				case ".pelteno":
-					return "application/x-pelteno";
-				default:
-					return "application/octet-stream";
+				case ".jpeg": return "image/jpeg";
+				case ".css": return "text/css";
+				case ".js": return "application/javascript";
+				default: return "application/octet-stream";
 			}
 		}
 
-		public static bool IsHtml(string mimeType)
-		{
-			return mimeType == "text/html";
-		}
+		public static bool IsHtml(string mimeType) => mimeType == "text/html";
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -6,30 +7,15 @@ namespace Client.Core.Portable.Helpers
 {
 	public static class UriHelper
 	{
-		public static string EncodedUri(string uri)
-		{
-			var builder = new StringBuilder();
-			foreach (var b in Encoding.UTF8.GetBytes(uri))
-			{
-				if (b > 32 && b < 127 && "\"<>\\^`{|}".IndexOf((char)b) < 0)
-				{
-					builder.Append((char)b);
-				}
-				else
-				{
-					builder.Append('%').Append(b.ToString("X2"));
-				}
-			}
-			return builder.ToString();
-		}
+		public static string EncodedUri(string uri) => string.Concat(Encoding.UTF8.GetBytes(uri)
+			.Select(b => b > 32 && b < 127 && "\"<>\\^`{|}".IndexOf((char)b) < 0 ? ((char)b).ToString() : "%" + b.ToString("X2")));
 
 		public static PdfRequest ParsePdfRequest(string uri, bool ignoreErrors)
 		{
-			var match = Regex.Match(uri ?? string.Empty, "[?&]page=([^&#]*)");
-			var pageIndex = 0;
-			if (match.Success && !int.TryParse(match.Groups[1].Value, out pageIndex) && !ignoreErrors)
+			var page = Regex.Match(uri, "[?&]page=([^&#]*)").Groups[1].Value;
+			if (!int.TryParse(page, out var pageIndex) && page != "" && !ignoreErrors)
 			{
-				throw new FormatException("Bad page number in " + uri);
+				throw new FormatException(uri);
 			}
 			return new PdfRequest { PageIndex = pageIndex };
 		}

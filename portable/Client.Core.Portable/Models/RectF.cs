@@ -6,26 +6,16 @@ namespace Client.Core.Portable.Models
 		{
 			Left = x;
 			Top = y;
-			Width = width;
-			Height = height;
+			Right = x + width;
+			Bottom = y + height;
 		}
 
-		public float Left { get; private set; }
+		public float Left { get; }
 
-		public float Top { get; private set; }
+		public float Top { get; }
 
-		public float Width { get; private set; }
+		public float Right { get; }
 
-		public float Height { get; private set; }
-
-		public float Right
-		{
-			get { return Left + Width; }
-		}
-
-		public float Bottom
-		{
-			get { return Top + Height; }
-		}
+		public float Bottom { get; }
 	}
 }

@@ -19,14 +19,9 @@ namespace Client.DataProviders.Portable.Classes
 
 		public virtual async Task AuthorizeOnSite()
 		{
-			_appState.SiteCookie = _userCredentialsProvider.IsSignedIn
-				? await Mvx.Resolve<IV10RestApi>().GetSiteCookie(_userCredentialsProvider.Token)
-				: null;
+			_appState.SiteCookie = await Mvx.Resolve<IV10RestApi>().GetSiteCookie(_userCredentialsProvider.Token);
 		}
 
-		protected Cookie GetSiteCookie()
-		{
-			return _appState.SiteCookie;
-		}
+		protected Cookie GetSiteCookie() => _appState.SiteCookie;
 	}
 }

@@ -14,14 +14,8 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 			_fileManager = fileManager;
 		}
 
-		public string ApiUrl
-		{
-			get { return (Environment.GetEnvironmentVariable("API_URL") ?? "http://api.bookshop.example").TrimEnd('/') + "/"; }
-		}
+		public string ApiUrl => (Environment.GetEnvironmentVariable("API_URL") ?? "http://api.bookshop.example").TrimEnd('/') + "/";
 
-		public string BundlesFolder
-		{
-			get { return Directory.CreateDirectory(Path.Combine(_fileManager.FilesFolder, "bundles")).FullName; }
-		}
+		public string BundlesFolder => Directory.CreateDirectory(Path.Combine(_fileManager.FilesFolder, "bundles")).FullName;
 	}
 }

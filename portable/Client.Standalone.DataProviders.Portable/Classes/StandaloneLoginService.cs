@@ -1,32 +1,18 @@
 using System.Threading.Tasks;
 using Client.Core.Portable.Interfaces;
 using Client.DataProviders.Portable.Interfaces;
+using Cirrious.CrossCore;
 
 namespace Client.Standalone.DataProviders.Portable.Classes
 {
 	public class StandaloneLoginService : ILoginService
 	{
-		private readonly IAuthorizationProvider _authorizationProvider;
-		private readonly IUserCredentialsManager _userCredentialsManager;
-		private readonly ISiteAuthorizationProvider _siteAuthorizationProvider;
-
-		public StandaloneLoginService(IAuthorizationProvider authorizationProvider, IUserCredentialsManager userCredentialsManager, ISiteAuthorizationProvider siteAuthorizationProvider)
-		{
-			_authorizationProvider = authorizationProvider;
-			_userCredentialsManager = userCredentialsManager;
-			_siteAuthorizationProvider = siteAuthorizationProvider;
-		}
-
 		public async Task Login(string login, string password)
 		{
-			var token = await _authorizationProvider.Login(login, password);
-			_userCredentialsManager.Save(login, token);
-			await _siteAuthorizationProvider.AuthorizeOnSite();
+			Mvx.Resolve<IUserCredentialsManager>().Save(login, await Mvx.Resolve<IAuthorizationProvider>().Login(login, password));
+			await Mvx.Resolve<ISiteAuthorizationProvider>().AuthorizeOnSite();
 		}
 
-		public void Logout()
-		{
-			_userCredentialsManager.Clear();
-		}
+		public void Logout() => Mvx.Resolve<IUserCredentialsManager>().Clear();
 	}
 }

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Json;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Client.Core.Portable.Interfaces;
@@ -14,7 +14,6 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 {
 	public class V10RestApi : IV10RestApi, IAuthorizationProvider
 	{
-		private static readonly JsonSerializerOptions JsonOptions = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
 		private readonly HttpClient _httpClient;
 
 		public V10RestApi(IAppEnvironment appEnvironment)
@@ -24,88 +23,36 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
 		public async Task<string> Login(string login, string password)
 		{
-			using (var response = await Send("1.0/login.json", "login", login, "password", password))
-			{
-				return JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement.GetProperty("token").GetString();
-			}
+			var response = await Send("1.0/login.json", "login", login, "password", password);
+			return (await response.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("token").GetString();
 		}
 
 		public async Task<Cookie> GetSiteCookie(string token)
 		{
-			using (var response = await Send("1.0/admin/sso_login.json?token=" + Uri.EscapeDataString(token)))
-			{
-				IEnumerable<string> headers;
-				return response.Headers.TryGetValues("Set-Cookie", out headers) ? ParseCookie(headers.First()) : null;
-			}
+			var response = await Send("1.0/admin/sso_login.json?token=" + Uri.EscapeDataString(token));
+			var cookies = new CookieContainer();
+			cookies.SetCookies(_httpClient.BaseAddress, response.Headers.GetValues("Set-Cookie").First());
+			return cookies.GetCookies(_httpClient.BaseAddress)[0];
 		}
 
 		public async Task<IList<Post>> GetPosts(string token, string document)
 		{
-			var path = "1.0/posts.json?token=" + Uri.EscapeDataString(token ?? string.Empty) + "&document=" + Uri.EscapeDataString(document);
-			using (var response = await Send(path))
-			{
-				return JsonSerializer.Deserialize<List<Post>>(await response.Content.ReadAsStringAsync(), JsonOptions);
-			}
+			var response = await Send("1.0/posts.json?token=" + Uri.EscapeDataString(token) + "&document=" + Uri.EscapeDataString(document));
+			return await response.Content.ReadFromJsonAsync<List<Post>>();
 		}
 
-		public async Task BindBundle(string token, string bundle, string deviceId)
-		{
-			using (await Send("1.0/bundles/bind.json", "token", token, "bundle", bundle, "device", deviceId))
-			{
-			}
-		}
+		public Task BindBundle(string token, string bundle, string deviceId) => Send("1.0/bundles/bind.json", "token", token, "bundle", bundle, "device", deviceId);
 
 		private async Task<HttpResponseMessage> Send(string path, params string[] form)
 		{
-			var request = new HttpRequestMessage(form.Length == 0 ? HttpMethod.Get : HttpMethod.Post, path);
-			if (form.Length > 0)
+			var response = await (form.Length == 0 ? _httpClient.GetAsync(path)
+				: _httpClient.PostAsync(path, new FormUrlEncodedContent(Enumerable.Range(0, form.Length / 2).ToDictionary(i => form[2 * i], i => form[2 * i + 1]))));
+			if (!response.IsSuccessStatusCode)
 			{
-				var fields = new List<KeyValuePair<string, string>>();
-				for (var i = 0; i < form.Length; i += 2)
-				{
-					fields.Add(new KeyValuePair<string, string>(form[i], form[i + 1] ?? string.Empty));
-				}
-				request.Content = new FormUrlEncodedContent(fields);
+				var text = await response.Content.ReadAsStringAsync();
+				throw new Exception(text.StartsWith("{") ? JsonDocument.Parse(text).RootElement.GetProperty("error").GetString() : response.ReasonPhrase);
 			}
-			var response = await _httpClient.SendAsync(request);
-			if (response.IsSuccessStatusCode)
-			{
-				return response;
-			}
-			var message = response.ReasonPhrase;
-			try
-			{
-				message = JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement.GetProperty("error").GetString();
-			}
-			catch (Exception)
-			{
-			}
-			response.Dispose();
-			throw new Exception(message);
-		}
-
-		private static Cookie ParseCookie(string header)
-		{
-			var parts = header.Split(';').Select(part => part.Split(new[] { '=' }, 2)).Where(pair => pair.Length == 2).ToList();
-			var cookie = new Cookie(parts[0][0].Trim(), parts[0][1].Trim());
-			foreach (var pair in parts.Skip(1))
-			{
-				var name = pair[0].Trim().ToLowerInvariant();
-				var value = pair[1].Trim();
-				if (name == "domain")
-				{
-					cookie.Domain = value;
-				}
-				else if (name == "path")
-				{
-					cookie.Path = value;
-				}
-				else if (name == "expires")
-				{
-					cookie.Expires = DateTime.Parse(value, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
-				}
-			}
-			return cookie;
+			return response;
 		}
 	}
 }

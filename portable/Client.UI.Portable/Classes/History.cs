@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Client.UI.Portable.Interfaces;
 
@@ -10,10 +11,7 @@ namespace Client.UI.Portable.Classes
 
 		public History(ITab tab)
 		{
-			Tab = tab;
 		}
-
-		public ITab Tab { get; private set; }
 
 		public IPage CurrentPage
 		{
@@ -21,36 +19,23 @@ namespace Client.UI.Portable.Classes
 			{
 				lock (_pages)
 				{
-					return _pages.Count > 0 ? _pages[_pages.Count - 1] : null;
+					return _pages.LastOrDefault();
 				}
 			}
 		}
 
 		public void Push(IPage page)
 		{
-			IPage removed = null;
+			var current = CurrentPage;
 			lock (_pages)
 			{
-				var current = CurrentPage;
-				if (current != null)
-				{
-					current.IsActive = false;
-					if (!current.IsShouldNotBeRemoved)
-					{
-						_pages.Remove(current);
-						removed = current;
-					}
-				}
-
 				_pages.Add(page);
-				page.IsActive = true;
 			}
-
-			if (removed != null)
+			if (current != null)
 			{
-				UiThread.Run(removed.Dispose);
+				Close(current, !current.IsShouldNotBeRemoved);
 			}
-			UiThread.Run(page.Show);
+			Open(page);
 		}
 
 		public bool GoBack()
@@ -62,16 +47,11 @@ namespace Client.UI.Portable.Classes
 				{
 					return false;
 				}
-
-				current = _pages[_pages.Count - 1];
-				_pages.Remove(current);
-				current.IsActive = false;
-				previous = CurrentPage;
-				previous.IsActive = true;
+				current = _pages[^1];
+				previous = _pages[^2];
 			}
-
-			UiThread.Run(current.Dispose);
-			UiThread.Run(previous.Show);
+			Close(current, true);
+			Open(previous);
 			previous.ViewModel.Resume();
 			return true;
 		}
@@ -81,17 +61,29 @@ namespace Client.UI.Portable.Classes
 			List<IPage> pages;
 			lock (_pages)
 			{
-				pages = new List<IPage>(_pages);
-				_pages.Clear();
+				pages = _pages.ToList();
 			}
+			pages.ForEach(page => Close(page, true));
+			return Task.CompletedTask;
+		}
 
-			foreach (var page in pages)
+		private void Close(IPage page, bool remove)
+		{
+			page.IsActive = false;
+			if (remove)
 			{
-				page.IsActive = false;
+				lock (_pages)
+				{
+					_pages.Remove(page);
+				}
 				UiThread.Run(page.Dispose);
 			}
+		}
 
-			return Task.CompletedTask;
+		private void Open(IPage page)
+		{
+			page.IsActive = true;
+			UiThread.Run(page.Show);
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Client.Core.Portable.Helpers;
 using Client.Standalone.DataProviders.Portable.Interfaces;
 using Client.UI.Portable.Enums;
 using Client.UI.Portable.Interfaces;
@@ -11,38 +10,27 @@ namespace Client.UI.Portable.Classes
 {
 	public class Navigator : INavigator
 	{
-		private const string BundlePrefix = "azbundle:///";
-
-		public Navigator()
-		{
-			Tab = new Tab(Mvx.Resolve<Func<ITab, History>>());
-		}
-
-		public ITab Tab { get; private set; }
+		public ITab Tab { get; } = new Tab(Mvx.Resolve<Func<ITab, History>>());
 
 		public async Task Navigate(string uri, Target target = Target.Self)
 		{
 			try
 			{
-				var colon = uri.IndexOf(':');
-				var scheme = colon > 0 ? uri.Substring(0, colon).ToLowerInvariant() : "";
-				if (target == Target.External || (scheme != "file" && scheme != "azbundle" && scheme != "pelteno"))
+				var scheme = uri.Split(':')[0].ToLowerInvariant();
+				if (target == Target.External || scheme != "file" && scheme != "azbundle" && scheme != "pelteno")
 				{
 					Mvx.Resolve<IExternalTarget>().Open(uri);
 					return;
 				}
 
-				if (scheme == "file" && MimeTypeHelper.FromPath(uri) == "application/x-pelteno")
+				var path = new Uri(uri).LocalPath;
+				if (scheme == "file" && path.EndsWith(".pelteno", StringComparison.OrdinalIgnoreCase))
 				{
-					uri = await Mvx.Resolve<IStandaloneBundleManager>().Import(new Uri(uri).LocalPath);
+					uri = await Mvx.Resolve<IStandaloneBundleManager>().Import(path);
 				}
-				else if (scheme == "azbundle")
+				else if (scheme == "azbundle" && !path.Trim('/').Contains('/'))
 				{
-					var path = uri.Substring(colon + 1).Trim('/');
-					if (!path.Contains("/"))
-					{
-						uri = BundlePrefix + path + "/index.html";
-					}
+					uri = "azbundle:///" + uri.Substring(9).Trim('/') + "/index.html";
 				}
 
 				var page = Mvx.Resolve<IPageFactory>().Create();

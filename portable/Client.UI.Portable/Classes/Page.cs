@@ -30,8 +30,7 @@ namespace Client.UI.Portable.Classes
 
 		public virtual void Load(string uri, History history)
 		{
-			var viewModelType = _viewModelTypeResolver.Resolve(uri)
-				?? _contentViewModelTypeResolver.Resolve(MimeTypeHelper.FromPath(uri));
+			var viewModelType = _viewModelTypeResolver.Resolve(uri) ?? _contentViewModelTypeResolver.Resolve(MimeTypeHelper.FromPath(uri));
 			ViewType = _viewsContainer.GetViewType(viewModelType);
 			ViewModel = (PageViewModel)Mvx.IocConstruct(viewModelType);
 			ViewModel.Uri = uri;

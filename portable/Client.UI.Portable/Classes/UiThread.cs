@@ -1,4 +1,5 @@
 using System;
+using Client.UI.Portable.Interfaces;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
 
@@ -6,22 +7,8 @@ namespace Client.UI.Portable.Classes
 {
 	public static class UiThread
 	{
-		public static void Run(Action action)
-		{
-			IMvxMainThreadDispatcher dispatcher;
-			if (Mvx.TryResolve(out dispatcher))
-			{
-				dispatcher.RequestMainThreadAction(action);
-			}
-			else
-			{
-				action();
-			}
-		}
+		public static void Run(Action action) => Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(action);
 
-		public static void ShowError(string text)
-		{
-			Run(() => Mvx.Resolve<Interfaces.IUserInteractionService>().ShowErrorMessage(text));
-		}
+		public static void ShowError(string text) => Run(() => Mvx.Resolve<IUserInteractionService>().ShowErrorMessage(text));
 	}
 }

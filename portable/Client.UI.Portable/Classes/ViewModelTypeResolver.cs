@@ -8,15 +8,8 @@ namespace Client.UI.Portable.Classes
 	{
 		public Type Resolve(string uri)
 		{
-			switch (uri.TrimEnd('/').ToLowerInvariant())
-			{
-				case "pelteno:/login":
-					return typeof(LoginViewModel);
-				case "pelteno:/collection":
-					return typeof(CollectionViewModel);
-				default:
-					return null;
-			}
+			uri = uri.TrimEnd('/').ToLowerInvariant();
+			return uri == MainViewModel.LoginUri ? typeof(LoginViewModel) : uri == MainViewModel.CollectionUri ? typeof(CollectionViewModel) : null;
 		}
 	}
 }

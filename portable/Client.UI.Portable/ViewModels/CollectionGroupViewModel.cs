@@ -8,14 +8,12 @@ namespace Client.UI.Portable.ViewModels
 		public CollectionGroupViewModel(string title)
 		{
 			Title = title;
-			Items = new ObservableCollection<CollectionItemViewModel>();
-			OpenCommand = new MvxCommand<CollectionItemViewModel>(item => item.OpenCommand.Execute());
 		}
 
-		public string Title { get; private set; }
+		public string Title { get; }
 
-		public ObservableCollection<CollectionItemViewModel> Items { get; private set; }
+		public ObservableCollection<CollectionItemViewModel> Items { get; } = new ObservableCollection<CollectionItemViewModel>();
 
-		public MvxCommand<CollectionItemViewModel> OpenCommand { get; private set; }
+		public MvxCommand<CollectionItemViewModel> OpenCommand { get; } = new MvxCommand<CollectionItemViewModel>(item => item.OpenCommand.Execute());
 	}
 }

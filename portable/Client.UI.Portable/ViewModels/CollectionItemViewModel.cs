@@ -14,92 +14,42 @@ namespace Client.UI.Portable.ViewModels
 	public class CollectionItemViewModel : MvxViewModel
 	{
 		private readonly CollectionGroupViewModel _group;
-		private bool _isBound;
-		private bool _isBindProcess;
-		private bool _isDeleteProcess;
 
 		public CollectionItemViewModel(string name, CollectionGroupViewModel group)
 		{
 			Name = name;
 			_group = group;
 			OpenCommand = new MvxCommand(() => Mvx.Resolve<INavigator>().Navigate("azbundle:///" + Name + "/index.html"));
-			DeleteCommand = new MvxCommand(AskDelete, () => !IsDeleteProcess);
+			DeleteCommand = new MvxCommand(() => Mvx.Resolve<IUserInteractionService>().ShowDialog(AppStrings.DeleteBundleTitle, string.Format(AppStrings.DeleteBundleText, Title), Delete), () => !IsDeleteProcess);
 			BindCommand = new MvxCommand(() => Task.Run(Bind), () => !IsBindProcess);
 			UnbindCommand = new MvxCommand(() => IsBound = false);
 		}
 
-		public string Name { get; private set; }
+		public string Name { get; }
 
-		public string Title
-		{
-			get { return Name; }
-		}
+		public string Title => Name;
 
-		public bool IsBound
-		{
-			get { return _isBound; }
-			private set
-			{
-				_isBound = value;
-				RaisePropertyChanged(() => IsBound);
-				RaisePropertyChanged(() => IsCanBind);
-				RaisePropertyChanged(() => IsCanUnbind);
-			}
-		}
+		public bool IsBound { get; private set; }
 
-		public bool IsCanDelete
-		{
-			get { return true; }
-		}
+		public bool IsCanDelete => true;
 
-		public bool IsCanBind
-		{
-			get { return !_isBound; }
-		}
+		public bool IsCanBind => !IsBound;
 
-		public bool IsCanUnbind
-		{
-			get { return _isBound; }
-		}
+		public bool IsCanUnbind => IsBound;
 
-		public bool IsDeleteProcess
-		{
-			get { return _isDeleteProcess; }
-			private set
-			{
-				_isDeleteProcess = value;
-				RaisePropertyChanged(() => IsDeleteProcess);
-			}
-		}
+		public bool IsDeleteProcess { get; private set; }
 
-		public bool IsBindProcess
-		{
-			get { return _isBindProcess; }
-			private set
-			{
-				_isBindProcess = value;
-				RaisePropertyChanged(() => IsBindProcess);
-			}
-		}
+		public bool IsBindProcess { get; private set; }
 
-		public bool IsUnbindProcess
-		{
-			get { return false; }
-		}
+		public bool IsUnbindProcess => false;
 
-		public MvxCommand OpenCommand { get; private set; }
+		public MvxCommand OpenCommand { get; }
 
-		public MvxCommand DeleteCommand { get; private set; }
+		public MvxCommand DeleteCommand { get; }
 
-		public MvxCommand BindCommand { get; private set; }
+		public MvxCommand BindCommand { get; }
 
-		public MvxCommand UnbindCommand { get; private set; }
-
-		private void AskDelete()
-		{
-			Mvx.Resolve<IUserInteractionService>().ShowDialog(
-				AppStrings.DeleteBundleTitle, string.Format(AppStrings.DeleteBundleText, Title), Delete);
-		}
+		public MvxCommand UnbindCommand { get; }
 
 		private async Task Delete()
 		{
@@ -121,8 +71,7 @@ namespace Client.UI.Portable.ViewModels
 			IsBindProcess = true;
 			try
 			{
-				var deviceId = Mvx.Resolve<IDeviceInfoProvider>().DeviceId;
-				await Mvx.Resolve<IV10RestApiSoftwareKeyProvider>().RequestLicence(Name, deviceId);
+				await Mvx.Resolve<IV10RestApiSoftwareKeyProvider>().RequestLicence(Name, Mvx.Resolve<IDeviceInfoProvider>().DeviceId);
 				IsBound = true;
 			}
 			catch (Exception ex)

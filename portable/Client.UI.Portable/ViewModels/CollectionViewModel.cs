@@ -1,6 +1,4 @@
-using System;
 using System.Collections.ObjectModel;
-using System.Threading.Tasks;
 using Client.DataProviders.Portable.Interfaces;
 using Portable.Localization;
 
@@ -16,44 +14,18 @@ namespace Client.UI.Portable.ViewModels
 			_collectionProvider = collectionProvider;
 		}
 
-		public ObservableCollection<CollectionGroupViewModel> Groups
+		public ObservableCollection<CollectionGroupViewModel> Groups { get => _groups; private set => Set(ref _groups, value, () => Groups); }
+
+		public override void Start() => Load(async () =>
 		{
-			get { return _groups; }
-			private set
+			var group = new CollectionGroupViewModel(AppStrings.CollectionTitle);
+			foreach (var name in await _collectionProvider.GetBundles())
 			{
-				_groups = value;
-				RaisePropertyChanged(() => Groups);
+				group.Items.Add(new CollectionItemViewModel(name, group));
 			}
-		}
+			Groups = new ObservableCollection<CollectionGroupViewModel> { group };
+		}, ErrorMessages.AtCollectionLoading);
 
-		public override void Start()
-		{
-			IsLoading = true;
-			Task.Run(Load);
-		}
-
-		public override void Resume()
-		{
-			Start();
-		}
-
-		private async Task Load()
-		{
-			try
-			{
-				var group = new CollectionGroupViewModel(AppStrings.CollectionTitle);
-				foreach (var name in await _collectionProvider.GetBundles())
-				{
-					group.Items.Add(new CollectionItemViewModel(name, group));
-				}
-
-				Groups = new ObservableCollection<CollectionGroupViewModel> { group };
-				IsLoading = false;
-			}
-			catch (Exception ex)
-			{
-				HandleError(ex, ErrorMessages.AtCollectionLoading);
-			}
-		}
+		public override void Resume() => Start();
 	}
 }

@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Threading.Tasks;
 using Client.Core.Portable.Helpers;
 using Client.Core.Portable.Interfaces;
 using Cirrious.CrossCore;
@@ -12,41 +10,16 @@ namespace Client.UI.Portable.ViewModels
 	{
 		private byte[] _data;
 
-		public byte[] Data
-		{
-			get { return _data; }
-			set
-			{
-				_data = value;
-				RaisePropertyChanged(() => Data);
-			}
-		}
+		public byte[] Data { get => _data; set => Set(ref _data, value, () => Data); }
 
-		public override void Start()
+		public override void Start() => Load(async () =>
 		{
-			IsLoading = true;
-			Task.Run(Load);
-		}
-
-		private async Task Load()
-		{
-			try
+			using (var stream = await Mvx.Resolve<IContentReaderResolver>().Resolve(Uri, MimeTypeHelper.FromPath(Uri)).ReadContent(Uri))
+			using (var memory = new MemoryStream())
 			{
-				var uri = Uri;
-				var reader = Mvx.Resolve<IContentReaderResolver>().Resolve(uri, MimeTypeHelper.FromPath(uri));
-				using (var stream = await reader.ReadContent(uri))
-				using (var memory = new MemoryStream())
-				{
-					await stream.CopyToAsync(memory);
-					Data = memory.ToArray();
-				}
-
-				IsLoading = false;
+				await stream.CopyToAsync(memory);
+				Data = memory.ToArray();
 			}
-			catch (Exception ex)
-			{
-				HandleError(ex, ErrorMessages.AtContentLoading);
-			}
-		}
+		}, ErrorMessages.AtContentLoading);
 	}
 }

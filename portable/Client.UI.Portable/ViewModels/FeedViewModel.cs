@@ -1,7 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Threading.Tasks;
+using System.Linq;
 using Client.Core.Portable.Models;
 using Client.DataProviders.Portable.Interfaces;
 using Cirrious.CrossCore;
@@ -24,83 +23,29 @@ namespace Client.UI.Portable.ViewModels
 
 		public string Document { get; set; }
 
-		public ObservableCollection<Post> Posts
-		{
-			get { return _posts; }
-			private set
-			{
-				_posts = value;
-				RaisePropertyChanged(() => Posts);
-			}
-		}
+		public ObservableCollection<Post> Posts { get => _posts; private set => Set(ref _posts, value, () => Posts); }
 
-		public bool IsVisible
-		{
-			get { return _isVisible; }
-			set
-			{
-				_isVisible = value;
-				RaisePropertyChanged(() => IsVisible);
-			}
-		}
+		public bool IsVisible { get => _isVisible; set => Set(ref _isVisible, value, () => IsVisible); }
 
 		public Post SelectedPost
 		{
-			get { return _selectedPost; }
+			get => _selectedPost;
 			set
 			{
-				_selectedPost = value;
-				RaisePropertyChanged(() => SelectedPost);
+				Set(ref _selectedPost, value, () => SelectedPost);
 				RaisePropertyChanged(() => ThreadItems);
 				RaisePropertyChanged(() => IsThreadOpen);
 			}
 		}
 
-		public bool IsThreadOpen
-		{
-			get { return _selectedPost != null; }
-		}
+		public bool IsThreadOpen => _selectedPost != null;
 
-		public IList<object> ThreadItems
-		{
-			get
-			{
-				var items = new List<object>();
-				if (_selectedPost != null)
-				{
-					items.Add(_selectedPost);
-					if (_selectedPost.Comments != null)
-					{
-						items.AddRange(_selectedPost.Comments);
-					}
-				}
+		public IList<object> ThreadItems => IsThreadOpen ? _selectedPost.Comments.Prepend<object>(_selectedPost).ToList() : new List<object>();
 
-				return items;
-			}
-		}
+		public MvxCommand<Post> OpenPostCommand { get; }
 
-		public MvxCommand<Post> OpenPostCommand { get; private set; }
+		public MvxCommand ClosePostCommand { get; }
 
-		public MvxCommand ClosePostCommand { get; private set; }
-
-		public override void Start()
-		{
-			IsLoading = true;
-			Task.Run(Load);
-		}
-
-		private async Task Load()
-		{
-			try
-			{
-				var posts = await Mvx.Resolve<ISocialProvider>().GetPosts(Document);
-				Posts = new ObservableCollection<Post>(posts);
-				IsLoading = false;
-			}
-			catch (Exception ex)
-			{
-				HandleError(ex, ErrorMessages.AtFeedLoading);
-			}
-		}
+		public override void Start() => Load(async () => Posts = new ObservableCollection<Post>(await Mvx.Resolve<ISocialProvider>().GetPosts(Document)), ErrorMessages.AtFeedLoading);
 	}
 }

@@ -18,27 +18,11 @@ namespace Client.UI.Portable.ViewModels
 			SignInCommand = new MvxCommand(() => Task.Run(SignIn), () => !IsLoading);
 		}
 
-		public string Login
-		{
-			get { return _login; }
-			set
-			{
-				_login = value;
-				RaisePropertyChanged(() => Login);
-			}
-		}
+		public string Login { get => _login; set => Set(ref _login, value, () => Login); }
 
-		public string Password
-		{
-			get { return _password; }
-			set
-			{
-				_password = value;
-				RaisePropertyChanged(() => Password);
-			}
-		}
+		public string Password { get => _password; set => Set(ref _password, value, () => Password); }
 
-		public MvxCommand SignInCommand { get; private set; }
+		public MvxCommand SignInCommand { get; }
 
 		private async Task SignIn()
 		{

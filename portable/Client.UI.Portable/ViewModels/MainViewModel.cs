@@ -23,16 +23,9 @@ namespace Client.UI.Portable.ViewModels
 			_loginService = loginService;
 		}
 
-		public History History
-		{
-			get { return _navigator.Tab.History; }
-		}
+		public History History => _navigator.Tab.History;
 
-		public override void Start()
-		{
-			var uri = _credentials.IsSignedIn ? CollectionUri : LoginUri;
-			Task.Run(() => _navigator.Navigate(uri));
-		}
+		public override void Start() => Task.Run(() => _navigator.Navigate(_credentials.IsSignedIn ? CollectionUri : LoginUri));
 
 		public async Task Logout()
 		{
@@ -41,9 +34,6 @@ namespace Client.UI.Portable.ViewModels
 			await _navigator.Navigate(LoginUri);
 		}
 
-		public Task OpenFile(string path)
-		{
-			return _navigator.Navigate("file://" + path);
-		}
+		public Task OpenFile(string path) => _navigator.Navigate("file://" + path);
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Client.UI.Portable.Classes;
 using Client.UI.Portable.Interfaces;
@@ -12,27 +13,11 @@ namespace Client.UI.Portable.ViewModels
 		private string _uri;
 		private bool _isLoading;
 
-		public string Uri
-		{
-			get { return _uri; }
-			set
-			{
-				_uri = value;
-				RaisePropertyChanged(() => Uri);
-			}
-		}
+		public string Uri { get => _uri; set => Set(ref _uri, value, () => Uri); }
 
 		public History History { get; set; }
 
-		public bool IsLoading
-		{
-			get { return _isLoading; }
-			set
-			{
-				_isLoading = value;
-				RaisePropertyChanged(() => IsLoading);
-			}
-		}
+		public bool IsLoading { get => _isLoading; set => Set(ref _isLoading, value, () => IsLoading); }
 
 		public void HandleError(Exception ex, string message)
 		{
@@ -40,10 +25,7 @@ namespace Client.UI.Portable.ViewModels
 			UiThread.ShowError(message + ": " + ex.Message);
 		}
 
-		public Task Navigate(string uri)
-		{
-			return Mvx.Resolve<INavigator>().Navigate(uri);
-		}
+		public Task Navigate(string uri) => Mvx.Resolve<INavigator>().Navigate(uri);
 
 		public virtual void Resume()
 		{
@@ -51,6 +33,29 @@ namespace Client.UI.Portable.ViewModels
 
 		public virtual void Stop()
 		{
+		}
+
+		protected void Set<T>(ref T field, T value, Expression<Func<T>> property)
+		{
+			field = value;
+			RaisePropertyChanged(property);
+		}
+
+		protected void Load(Func<Task> load, string error)
+		{
+			IsLoading = true;
+			Task.Run(async () =>
+			{
+				try
+				{
+					await load();
+					IsLoading = false;
+				}
+				catch (Exception ex)
+				{
+					HandleError(ex, error);
+				}
+			});
 		}
 	}
 }

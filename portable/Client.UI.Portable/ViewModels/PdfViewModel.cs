@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.IO;
 using Client.Core.Portable.Interfaces;
 using Client.Core.Portable.Models;
 using Cirrious.CrossCore;
@@ -8,29 +9,17 @@ namespace Client.UI.Portable.ViewModels
 {
 	public class PdfViewModel : ContentViewModel
 	{
-		private readonly IUserCredentialsProvider _credentials;
-
-		public PdfViewModel(IUserCredentialsProvider credentials)
-		{
-			_credentials = credentials;
-			Feed = new FeedViewModel();
-			Selections = new ObservableCollection<PdfSelectionViewModel>();
-		}
-
 		public event EventHandler NewSelectionCleared;
 
 		public event EventHandler ActiveSelectionChanged;
 
 		public event EventHandler<PageEventArgs> CurrentPageChanged;
 
-		public FeedViewModel Feed { get; private set; }
+		public FeedViewModel Feed { get; } = new FeedViewModel();
 
-		public bool IsFeedAllowed
-		{
-			get { return _credentials.IsSignedIn; }
-		}
+		public bool IsFeedAllowed => Mvx.Resolve<IUserCredentialsProvider>().IsSignedIn;
 
-		public ObservableCollection<PdfSelectionViewModel> Selections { get; private set; }
+		public ObservableCollection<PdfSelectionViewModel> Selections { get; } = new ObservableCollection<PdfSelectionViewModel>();
 
 		public PdfSelectionViewModel NewSelection { get; set; }
 
@@ -38,36 +27,26 @@ namespace Client.UI.Portable.ViewModels
 
 		public override void Start()
 		{
-			Feed.Uri = Uri;
-			Feed.History = History;
-			Feed.Document = System.Uri.UnescapeDataString(Uri.Split('?', '#')[0].TrimEnd('/').Split('/')[^1]);
+			Feed.Document = Path.GetFileName(new Uri(Uri).LocalPath);
 			if (IsFeedAllowed)
 			{
 				Feed.Start();
 			}
-
 			base.Start();
 		}
 
 		public void AcceptSelection()
 		{
-			var selection = NewSelection;
-			if (selection == null)
-			{
-				return;
-			}
-
-			selection.Id = selection.Id ?? Guid.NewGuid().ToString("N");
 			foreach (var item in Selections)
 			{
 				item.IsActive = false;
 			}
-
-			selection.IsActive = true;
-			Selections.Add(selection);
-			ActiveSelection = selection;
+			ActiveSelection = NewSelection;
+			ActiveSelection.Id ??= Guid.NewGuid().ToString("N");
+			ActiveSelection.IsActive = true;
+			Selections.Add(ActiveSelection);
 			ActiveSelectionChanged?.Invoke(this, EventArgs.Empty);
-			CurrentPageChanged?.Invoke(this, new PageEventArgs(selection.PageNumberAsInt));
+			CurrentPageChanged?.Invoke(this, new PageEventArgs(ActiveSelection.PageNumberAsInt));
 			NewSelection = null;
 			NewSelectionCleared?.Invoke(this, EventArgs.Empty);
 		}

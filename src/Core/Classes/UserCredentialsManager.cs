@@ -6,37 +6,14 @@ namespace Client.Core.Android.Classes
 {
 	public class UserCredentialsManager : IUserCredentialsManager
 	{
-		private const string LoginKey = "Login";
-		private const string TokenKey = "Token";
+		public string Token => Preferences.GetString("Token", null);
 
-		public string Login
-		{
-			get { return Preferences.GetString(LoginKey, null); }
-		}
+		public bool IsSignedIn => !string.IsNullOrEmpty(Token);
 
-		public string Token
-		{
-			get { return Preferences.GetString(TokenKey, null); }
-		}
+		private static ISharedPreferences Preferences => Application.Context.GetSharedPreferences("Credentials", FileCreationMode.Private);
 
-		public bool IsSignedIn
-		{
-			get { return !string.IsNullOrEmpty(Token); }
-		}
+		public void Save(string login, string token) => Preferences.Edit().PutString("Login", login).PutString("Token", token).Commit();
 
-		private static ISharedPreferences Preferences
-		{
-			get { return Application.Context.GetSharedPreferences("Credentials", FileCreationMode.Private); }
-		}
-
-		public void Save(string login, string token)
-		{
-			Preferences.Edit().PutString(LoginKey, login).PutString(TokenKey, token).Commit();
-		}
-
-		public void Clear()
-		{
-			Preferences.Edit().Clear().Commit();
-		}
+		public void Clear() => Preferences.Edit().Clear().Commit();
 	}
 }

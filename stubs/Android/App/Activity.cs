@@ -11,15 +11,13 @@ namespace Android.App;
 public class Activity : Context
 {
 	private FragmentManager _fragmentManager;
-	private LayoutInflater _layoutInflater;
-	private bool _menuDirty = true;
+	internal bool MenuDirty = true;
 	internal Activity Caller;
 	internal Fragment CallerFragment;
 	internal int RequestCode = -1;
 	internal Result ResultCode = Result.Canceled;
 	internal Intent ResultData;
 	internal bool Resumed;
-	internal bool Stopped;
 
 	public Intent Intent { get; set; }
 
@@ -29,21 +27,13 @@ public class Activity : Context
 
 	internal Menu OptionsMenu { get; private set; }
 
-	public FragmentManager FragmentManager => _fragmentManager ?? (_fragmentManager = new FragmentManager(this));
+	public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
 
-	public LayoutInflater LayoutInflater => _layoutInflater ?? (_layoutInflater = new LayoutInflater(this));
+	public LayoutInflater LayoutInflater => new LayoutInflater(this);
 
 	public MenuInflater MenuInflater => new MenuInflater(this);
 
-	public Application Application => (Application)ApplicationContext;
-
-	public override object GetSystemService(string name) => name == LayoutInflaterService ? LayoutInflater : base.GetSystemService(name);
-
 	protected virtual void OnCreate(Bundle savedInstanceState)
-	{
-	}
-
-	protected virtual void OnStart()
 	{
 	}
 
@@ -52,10 +42,6 @@ public class Activity : Context
 	}
 
 	protected virtual void OnPause()
-	{
-	}
-
-	protected virtual void OnStop()
 	{
 	}
 
@@ -77,27 +63,22 @@ public class Activity : Context
 	{
 		lock (Device.UiLock)
 		{
-			_menuDirty = true;
+			MenuDirty = true;
 			UpdateMenu();
 		}
 	}
 
-	internal void MarkMenuDirty() => _menuDirty = true;
-
 	internal void UpdateMenu()
 	{
-		if (!_menuDirty || !Resumed)
+		if (!MenuDirty || !Resumed)
 		{
 			return;
 		}
-		_menuDirty = false;
+		MenuDirty = false;
 		var fragments = FragmentManager.Added.Where(f => f.HasMenu).ToList();
 		var menu = new Menu(item => OnOptionsItemSelected(item) || fragments.Any(f => f.IsAdded && f.OnOptionsItemSelected(item)));
 		var show = OnCreateOptionsMenu(menu);
-		foreach (var f in fragments)
-		{
-			f.OnCreateOptionsMenu(menu, MenuInflater);
-		}
+		fragments.ForEach(f => f.OnCreateOptionsMenu(menu, MenuInflater));
 		OptionsMenu = show || fragments.Count > 0 ? menu : null;
 	}
 
@@ -117,13 +98,9 @@ public class Activity : Context
 		}
 	}
 
-	public override void StartActivity(Intent intent) => Device.Start(intent, this, -1, null);
-
 	public void StartActivityForResult(Intent intent, int requestCode) => Device.Start(intent, this, requestCode, null);
 
-	public void SetResult(Result resultCode) => SetResult(resultCode, null);
-
-	public void SetResult(Result resultCode, Intent data)
+	public void SetResult(Result resultCode, Intent data = null)
 	{
 		ResultCode = resultCode;
 		ResultData = data;
@@ -134,20 +111,14 @@ public class Activity : Context
 	internal void PerformCreate()
 	{
 		OnCreate(null);
-		OnStart();
 		PerformResume();
 	}
 
 	internal void PerformResume()
 	{
-		if (Stopped)
-		{
-			Stopped = false;
-			OnStart();
-		}
 		Resumed = true;
 		OnResume();
-		FragmentManager.DispatchResume();
+		FragmentManager.SetResumed(true);
 		UpdateMenu();
 	}
 
@@ -155,25 +126,15 @@ public class Activity : Context
 	{
 		if (Resumed)
 		{
-			FragmentManager.DispatchPause();
+			FragmentManager.SetResumed(false);
 			Resumed = false;
 			OnPause();
 		}
 	}
 
-	internal void PerformStop()
-	{
-		PerformPause();
-		if (!Stopped)
-		{
-			Stopped = true;
-			OnStop();
-		}
-	}
-
 	internal void PerformDestroy()
 	{
-		PerformStop();
+		PerformPause();
 		FragmentManager.DispatchDestroy();
 		foreach (var dialog in Device.Dialogs.Where(d => d.Context == this).ToList())
 		{
@@ -182,15 +143,15 @@ public class Activity : Context
 		OnDestroy();
 	}
 
-	internal void DeliverResult(int requestCode, Result resultCode, Intent data, Fragment fragment)
+	internal void DeliverResult(Activity finished)
 	{
-		if (fragment == null)
+		if (finished.CallerFragment == null)
 		{
-			OnActivityResult(requestCode, resultCode, data);
+			OnActivityResult(finished.RequestCode, finished.ResultCode, finished.ResultData);
 		}
 		else
 		{
-			fragment.OnActivityResult(requestCode, resultCode, data);
+			finished.CallerFragment.OnActivityResult(finished.RequestCode, finished.ResultCode, finished.ResultData);
 		}
 	}
 }

@@ -10,9 +10,5 @@ public sealed class ActivityAttribute : Attribute
 
 	public bool NoHistory { get; set; }
 
-	public string Label { get; set; }
-
-	public string Icon { get; set; }
-
 	public string Theme { get; set; }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Mono.Android: android.app.AlertDialog and its Builder; a button click runs its handler and dismisses.
 using System;
 using System.Collections.Generic;
-using System.Text;
+using System.Linq;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
@@ -10,99 +10,55 @@ namespace Android.App;
 
 public class AlertDialog : Dialog
 {
-	private readonly SortedDictionary<int, Button> _buttons = new SortedDictionary<int, Button>(Comparer<int>.Create((a, b) => b.CompareTo(a)));
-	private string _message;
+	private readonly Dictionary<int, Button> _buttons = new Dictionary<int, Button>();
+	private TextView _message;
 	private View _customTitle;
 
 	protected AlertDialog(Context context) : base(context)
 	{
 	}
 
-	public string Message => _message;
+	public string Message => _message?.Text;
 
-	public Button GetButton(int whichButton)
-	{
-		Button button;
-		return _buttons.TryGetValue(whichButton, out button) ? button : null;
-	}
+	public Button GetButton(int whichButton) => _buttons.GetValueOrDefault(whichButton);
 
-	private void AddButton(int which, string text, EventHandler<DialogClickEventArgs> handler)
-	{
-		var button = new Button(Context) { Text = text };
-		button.Click += (sender, e) =>
-		{
-			handler?.Invoke(this, new DialogClickEventArgs(which));
-			Dismiss();
-		};
-		_buttons[which] = button;
-	}
-
-	internal override void Dump(StringBuilder sb)
-	{
-		sb.Append("AlertDialog").AppendLine(Title == null ? "" : " \"" + Title + "\"");
-		if (_customTitle != null)
-		{
-			_customTitle.Dump(sb, 1);
-		}
-		if (_message != null)
-		{
-			sb.Append("  \"").Append(_message).AppendLine("\"");
-		}
-		if (ContentView != null)
-		{
-			ContentView.Dump(sb, 1);
-		}
-		foreach (var button in _buttons.Values)
-		{
-			button.Dump(sb, 1);
-		}
-	}
+	internal override IEnumerable<View> Views() => new[] { _customTitle, _message, ContentView }.Concat(_buttons.Values);
 
 	public class Builder
 	{
-		private readonly Context _context;
-		private readonly List<Action<AlertDialog>> _steps = new List<Action<AlertDialog>>();
+		private readonly AlertDialog _dialog;
 
-		public Builder(Context context) => _context = context;
+		public Builder(Context context) => _dialog = new AlertDialog(context);
 
-		private Builder Step(Action<AlertDialog> step)
+		private Builder Step(Action step)
 		{
-			_steps.Add(step);
+			step();
 			return this;
 		}
 
-		public Builder SetTitle(string title) => Step(d => d.SetTitle(title));
-
-		public Builder SetTitle(int titleId) => SetTitle(_context.GetString(titleId));
-
-		public Builder SetMessage(string message) => Step(d => d._message = message);
-
-		public Builder SetCustomTitle(View view) => Step(d => d._customTitle = view);
-
-		public Builder SetView(View view) => Step(d => d.SetContentView(view));
-
-		public Builder SetCancelable(bool cancelable) => this;
-
-		public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.AddButton((int)DialogButtonType.Positive, text, handler));
-
-		public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(_context.GetString(textId), handler);
-
-		public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.AddButton((int)DialogButtonType.Negative, text, handler));
-
-		public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(_context.GetString(textId), handler);
-
-		public AlertDialog Create()
+		private Builder Button(DialogButtonType which, int textId, EventHandler<DialogClickEventArgs> handler) => Step(() =>
 		{
-			var dialog = new AlertDialog(_context);
-			_steps.ForEach(s => s(dialog));
-			return dialog;
-		}
+			var button = new Button(_dialog.Context, null) { Text = _dialog.Context.Resources.GetString(textId) };
+			button.Click += (sender, e) =>
+			{
+				handler(_dialog, new DialogClickEventArgs((int)which));
+				_dialog.Dismiss();
+			};
+			_dialog._buttons[(int)which] = button;
+		});
 
-		public AlertDialog Show()
-		{
-			var dialog = Create();
-			dialog.Show();
-			return dialog;
-		}
+		public Builder SetTitle(string title) => Step(() => _dialog.SetTitle(title));
+
+		public Builder SetMessage(string message) => Step(() => _dialog._message = new TextView(_dialog.Context, null) { Text = message });
+
+		public Builder SetCustomTitle(View view) => Step(() => _dialog._customTitle = view);
+
+		public Builder SetView(View view) => Step(() => _dialog.SetContentView(view));
+
+		public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Positive, textId, handler);
+
+		public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Negative, textId, handler);
+
+		public AlertDialog Create() => _dialog;
 	}
 }

@@ -7,10 +7,4 @@ namespace Android.App;
 public sealed class ApplicationAttribute : Attribute
 {
 	public bool LargeHeap { get; set; }
-
-	public string Label { get; set; }
-
-	public string Icon { get; set; }
-
-	public string Theme { get; set; }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android: android.app.Dialog; shown dialogs are listed in Device.Dialogs.
 using System;
+using System.Collections.Generic;
 using System.Text;
 using Android.Content;
 using Android.Host;
@@ -11,9 +12,7 @@ public class Dialog : Java.Lang.Object
 {
 	public Dialog(Context context) => Context = context;
 
-	public Context Context { get; private set; }
-
-	public bool IsShowing { get; private set; }
+	public Context Context { get; }
 
 	public string Title { get; private set; }
 
@@ -23,44 +22,40 @@ public class Dialog : Java.Lang.Object
 
 	public void SetTitle(string title) => Title = title;
 
-	public virtual void SetContentView(View view) => ContentView = view;
+	public void SetContentView(View view) => ContentView = view;
 
-	public View FindViewById(int id) => ContentView == null ? null : ContentView.FindViewById(id);
-
-	public virtual void Show()
+	public void Show()
 	{
 		lock (Device.UiLock)
 		{
-			if (!IsShowing)
+			if (!Device.Dialogs.Contains(this))
 			{
-				IsShowing = true;
 				Device.Dialogs.Add(this);
 			}
 		}
 	}
 
-	public virtual void Dismiss()
+	public void Dismiss()
 	{
 		lock (Device.UiLock)
 		{
-			if (!IsShowing)
+			if (Device.Dialogs.Remove(this))
 			{
-				return;
+				DismissEvent?.Invoke(this, EventArgs.Empty);
 			}
-			IsShowing = false;
-			Device.Dialogs.Remove(this);
-			DismissEvent?.Invoke(this, EventArgs.Empty);
 		}
 	}
 
 	public void Cancel() => Dismiss();
 
-	internal virtual void Dump(StringBuilder sb)
+	internal void Dump(StringBuilder sb)
 	{
 		sb.Append(GetType().Name).AppendLine(Title == null ? "" : " \"" + Title + "\"");
-		if (ContentView != null)
+		foreach (var view in Views())
 		{
-			ContentView.Dump(sb, 1);
+			view?.Dump(sb, 1);
 		}
 	}
+
+	internal virtual IEnumerable<View> Views() => new[] { ContentView };
 }

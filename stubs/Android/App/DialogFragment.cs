@@ -14,22 +14,11 @@ public class DialogFragment : Fragment
 
 	public int Show(FragmentTransaction transaction, string tag) => transaction.Add(this, tag).Commit();
 
-	public virtual void Dismiss()
-	{
-		if (Dialog != null)
-		{
-			Dialog.Dismiss();
-		}
-		if (FragmentManager != null)
-		{
-			FragmentManager.BeginTransaction().Remove(this).Commit();
-		}
-	}
+	public virtual void Dismiss() => Dialog?.Dismiss();
 
 	internal override View CreateView(LayoutInflater inflater, ViewGroup container)
 	{
-		var dialog = OnCreateDialog(null);
-		Dialog = dialog;
+		var dialog = Dialog = OnCreateDialog(null);
 		var view = OnCreateView(inflater, null, null);
 		if (view != null)
 		{
@@ -46,11 +35,5 @@ public class DialogFragment : Fragment
 		return null;
 	}
 
-	internal override void Destroyed()
-	{
-		if (Dialog != null)
-		{
-			Dialog.Dismiss();
-		}
-	}
+	internal override void Destroyed() => Dialog?.Dismiss();
 }

@@ -15,13 +15,11 @@ public class Fragment : Java.Lang.Object
 
 	public View View { get; internal set; }
 
-	public string Tag { get; internal set; }
-
 	public int Id { get; internal set; }
 
 	public bool IsAdded { get; internal set; }
 
-	public bool IsResumed { get; internal set; }
+	public bool IsResumed { get; private set; }
 
 	public bool RetainInstance { get; set; }
 
@@ -29,17 +27,9 @@ public class Fragment : Java.Lang.Object
 
 	public int TargetRequestCode { get; private set; }
 
-	public FragmentManager FragmentManager => Activity == null ? null : Activity.FragmentManager;
+	public FragmentManager FragmentManager => Activity?.FragmentManager;
 
-	public static Fragment Instantiate(Context context, string fname)
-	{
-		var type = LayoutInflater.ResolveViewType(fname);
-		if (type == null)
-		{
-			throw new InvalidOperationException("Unable to instantiate fragment " + fname);
-		}
-		return (Fragment)Activator.CreateInstance(type);
-	}
+	public static Fragment Instantiate(Context context, string fname) => (Fragment)Activator.CreateInstance(LayoutInflater.ResolveViewType(fname));
 
 	public void SetTargetFragment(Fragment fragment, int requestCode)
 	{
@@ -50,19 +40,10 @@ public class Fragment : Java.Lang.Object
 	public void SetHasOptionsMenu(bool hasMenu)
 	{
 		HasMenu = hasMenu;
-		if (Activity != null)
-		{
-			Activity.MarkMenuDirty();
-		}
+		Activity?.MenuDirty = true;
 	}
-
-	public void StartActivity(Intent intent) => Activity.StartActivity(intent);
 
 	public void StartActivityForResult(Intent intent, int requestCode) => Device.Start(intent, Activity, requestCode, this);
-
-	public virtual void OnAttach(Activity activity)
-	{
-	}
 
 	public virtual void OnCreate(Bundle savedInstanceState)
 	{
@@ -90,6 +71,22 @@ public class Fragment : Java.Lang.Object
 
 	public virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
 	{
+	}
+
+	internal void SetResumed(bool resumed)
+	{
+		if (IsResumed != resumed)
+		{
+			IsResumed = resumed;
+			if (resumed)
+			{
+				OnResume();
+			}
+			else
+			{
+				OnPause();
+			}
+		}
 	}
 
 	internal virtual View CreateView(LayoutInflater inflater, ViewGroup container) => OnCreateView(inflater, container, null);

@@ -7,51 +7,38 @@ namespace Android.App;
 
 public class FragmentManager : Java.Lang.Object
 {
-	private readonly Activity _activity;
+	internal readonly Activity Activity;
 	internal readonly List<Fragment> Added = new List<Fragment>();
 
-	internal FragmentManager(Activity activity) => _activity = activity;
+	internal FragmentManager(Activity activity) => Activity = activity;
 
 	public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-	public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
-
-	public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.Id == id);
-
-	internal void Add(int containerId, Fragment fragment, string tag)
+	internal void Add(int containerId, Fragment fragment)
 	{
 		if (Added.Contains(fragment))
 		{
 			return;
 		}
 		Added.Add(fragment);
-		fragment.Activity = _activity;
+		fragment.Activity = Activity;
 		fragment.Id = containerId;
-		fragment.Tag = tag ?? fragment.Tag;
 		fragment.IsAdded = true;
-		fragment.OnAttach(_activity);
 		fragment.OnCreate(null);
-		var container = containerId == 0 ? null : _activity.FindViewById(containerId) as ViewGroup;
-		fragment.View = fragment.CreateView(_activity.LayoutInflater, container);
-		if (fragment.View != null && container != null)
+		var container = Activity.FindViewById(containerId) as ViewGroup;
+		fragment.View = fragment.CreateView(Activity.LayoutInflater, container);
+		if (fragment.View != null)
 		{
-			container.AddView(fragment.View);
+			container?.AddView(fragment.View);
 		}
-		if (_activity.Resumed)
-		{
-			fragment.IsResumed = true;
-			fragment.OnResume();
-		}
-		_activity.MarkMenuDirty();
+		fragment.SetResumed(Activity.Resumed);
+		Activity.MenuDirty = true;
 	}
 
-	internal void Replace(int containerId, Fragment fragment, string tag)
+	internal void Replace(int containerId, Fragment fragment)
 	{
-		foreach (var old in Added.Where(f => f.Id == containerId && f != fragment).ToList())
-		{
-			Remove(old);
-		}
-		Add(containerId, fragment, tag);
+		Added.Where(f => f.Id == containerId && f != fragment).ToList().ForEach(Remove);
+		Add(containerId, fragment);
 	}
 
 	internal void Remove(Fragment fragment)
@@ -60,47 +47,16 @@ public class FragmentManager : Java.Lang.Object
 		{
 			return;
 		}
-		if (fragment.IsResumed)
-		{
-			fragment.IsResumed = false;
-			fragment.OnPause();
-		}
-		if (fragment.View != null && fragment.View.Parent != null)
-		{
-			fragment.View.Parent.RemoveView(fragment.View);
-		}
+		fragment.SetResumed(false);
+		fragment.View?.Parent?.RemoveView(fragment.View);
 		fragment.IsAdded = false;
 		fragment.OnDestroy();
 		fragment.Destroyed();
 		fragment.View = null;
-		_activity.MarkMenuDirty();
+		Activity.MenuDirty = true;
 	}
 
-	internal void DispatchResume()
-	{
-		foreach (var f in Added.Where(f => !f.IsResumed).ToList())
-		{
-			f.IsResumed = true;
-			f.OnResume();
-		}
-	}
+	internal void SetResumed(bool resumed) => Added.ToList().ForEach(f => f.SetResumed(resumed));
 
-	internal void DispatchPause()
-	{
-		foreach (var f in Added.Where(f => f.IsResumed).ToList())
-		{
-			f.IsResumed = false;
-			f.OnPause();
-		}
-	}
-
-	internal void DispatchDestroy()
-	{
-		foreach (var f in Added.ToList())
-		{
-			Remove(f);
-		}
-	}
-
-	internal void Committed() => _activity.UpdateMenu();
+	internal void DispatchDestroy() => Added.ToList().ForEach(Remove);
 }

@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android: android.app.FragmentTransaction; Commit runs its steps at once.
 using System;
-using System.Collections.Generic;
 using Android.Host;
 
 namespace Android.App;
@@ -8,44 +7,31 @@ namespace Android.App;
 public class FragmentTransaction : Java.Lang.Object
 {
 	private readonly FragmentManager _manager;
-	private readonly List<Action> _steps = new List<Action>();
+	private Action _steps = () => { };
 
 	internal FragmentTransaction(FragmentManager manager) => _manager = manager;
 
-	public FragmentTransaction Add(Fragment fragment, string tag) => Add(0, fragment, tag);
-
-	public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-
-	public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+	private FragmentTransaction Step(Action step)
 	{
-		_steps.Add(() => _manager.Add(containerViewId, fragment, tag));
+		_steps += step;
 		return this;
 	}
 
-	public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
+	public FragmentTransaction Add(Fragment fragment, string tag) => Add(0, fragment);
 
-	public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
-	{
-		_steps.Add(() => _manager.Replace(containerViewId, fragment, tag));
-		return this;
-	}
+	public FragmentTransaction Add(int containerViewId, Fragment fragment) => Step(() => _manager.Add(containerViewId, fragment));
 
-	public FragmentTransaction Remove(Fragment fragment)
-	{
-		_steps.Add(() => _manager.Remove(fragment));
-		return this;
-	}
+	public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Step(() => _manager.Replace(containerViewId, fragment));
+
+	public FragmentTransaction Remove(Fragment fragment) => Step(() => _manager.Remove(fragment));
 
 	public int Commit()
 	{
 		lock (Device.UiLock)
 		{
-			_steps.ForEach(s => s());
-			_steps.Clear();
-			_manager.Committed();
+			_steps();
+			_manager.Activity.UpdateMenu();
 		}
 		return 0;
 	}
-
-	public int CommitAllowingStateLoss() => Commit();
 }

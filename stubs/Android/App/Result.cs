@@ -4,6 +4,5 @@ namespace Android.App;
 public enum Result
 {
 	Canceled = 0,
-	FirstUser = 1,
 	Ok = -1
 }

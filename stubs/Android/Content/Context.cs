@@ -1,5 +1,4 @@
 // Stand-in for Mono.Android: android.content.Context of the stand-in device.
-using System;
 using System.IO;
 using Android.Content.Res;
 using Android.Host;
@@ -15,26 +14,11 @@ public abstract class Context : Java.Lang.Object
 
 	public Resources Resources => Device.Resources;
 
-	public Java.IO.File FilesDir
-	{
-		get
-		{
-			var path = Path.Combine(Device.Folder, "data", "files");
-			Directory.CreateDirectory(path);
-			return new Java.IO.File(path);
-		}
-	}
+	public Java.IO.File FilesDir => new Java.IO.File(Path.Combine(Device.Folder, "data", "files"));
 
-	public string GetString(int resId) => Resources.GetString(resId);
+	public object GetSystemService(string name) => name == LayoutInflaterService ? new LayoutInflater(this) : null;
 
-	public virtual object GetSystemService(string name) => name == LayoutInflaterService ? new LayoutInflater(this) : null;
+	public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => new SharedPreferences(Path.Combine(Device.Folder, "data", "shared_prefs", name + ".json"));
 
-	public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
-	{
-		var dir = Path.Combine(Device.Folder, "data", "shared_prefs");
-		Directory.CreateDirectory(dir);
-		return new SharedPreferences(Path.Combine(dir, name + ".json"));
-	}
-
-	public virtual void StartActivity(Intent intent) => Device.Start(intent, null, -1, null);
+	public void StartActivity(Intent intent) => Device.Start(intent, this as Android.App.Activity, -1, null);
 }

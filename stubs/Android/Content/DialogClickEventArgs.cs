@@ -7,5 +7,5 @@ public class DialogClickEventArgs : EventArgs
 {
 	public DialogClickEventArgs(int which) => Which = which;
 
-	public int Which { get; private set; }
+	public int Which { get; }
 }

@@ -10,6 +10,4 @@ public interface ISharedPreferences
 	string GetString(string key, string defValue);
 
 	bool GetBoolean(string key, bool defValue);
-
-	bool Contains(string key);
 }

@@ -9,11 +9,7 @@ public interface ISharedPreferencesEditor
 
 	ISharedPreferencesEditor PutBoolean(string key, bool value);
 
-	ISharedPreferencesEditor Remove(string key);
-
 	ISharedPreferencesEditor Clear();
 
 	bool Commit();
-
-	void Apply();
 }

@@ -20,31 +20,19 @@ public class Intent : Java.Lang.Object
 		Data = uri;
 	}
 
-	public string Action { get; set; }
+	public string Action { get; }
 
-	public Android.Net.Uri Data { get; set; }
+	public Android.Net.Uri Data { get; }
 
-	public Bundle Extras { get; private set; }
+	public Bundle Extras { get; } = new Bundle();
 
-	public Type ComponentType { get; set; }
+	internal Type ComponentType { get; }
 
-	public Intent SetClass(Context context, Type type)
+	public Intent PutExtra(string name, object value)
 	{
-		ComponentType = type;
+		Extras.Put(name, value);
 		return this;
 	}
 
-	public Intent PutExtra(string name, string value)
-	{
-		(Extras ??= new Bundle()).PutString(name, value);
-		return this;
-	}
-
-	public Intent PutExtra(string name, int value)
-	{
-		(Extras ??= new Bundle()).PutInt(name, value);
-		return this;
-	}
-
-	public string GetStringExtra(string name) => Extras?.GetString(name);
+	public string GetStringExtra(string name) => Extras.GetString(name);
 }

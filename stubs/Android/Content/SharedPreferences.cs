@@ -23,13 +23,11 @@ internal class SharedPreferences : ISharedPreferences, ISharedPreferencesEditor
 
 	public ISharedPreferencesEditor Edit() => new SharedPreferences(_path) { _edited = Read() };
 
-	public int GetInt(string key, int defValue) => Read().TryGetValue(key, out var v) ? int.Parse(v) : defValue;
+	public int GetInt(string key, int defValue) => int.Parse(GetString(key, defValue.ToString()));
 
 	public string GetString(string key, string defValue) => Read().GetValueOrDefault(key, defValue);
 
-	public bool GetBoolean(string key, bool defValue) => Read().TryGetValue(key, out var v) ? bool.Parse(v) : defValue;
-
-	public bool Contains(string key) => Read().ContainsKey(key);
+	public bool GetBoolean(string key, bool defValue) => bool.Parse(GetString(key, defValue.ToString()));
 
 	public ISharedPreferencesEditor PutString(string key, string value)
 	{
@@ -40,12 +38,6 @@ internal class SharedPreferences : ISharedPreferences, ISharedPreferencesEditor
 	public ISharedPreferencesEditor PutInt(string key, int value) => PutString(key, value.ToString());
 
 	public ISharedPreferencesEditor PutBoolean(string key, bool value) => PutString(key, value.ToString());
-
-	public ISharedPreferencesEditor Remove(string key)
-	{
-		_edited.Remove(key);
-		return this;
-	}
 
 	public ISharedPreferencesEditor Clear()
 	{
@@ -61,6 +53,4 @@ internal class SharedPreferences : ISharedPreferences, ISharedPreferencesEditor
 		}
 		return true;
 	}
-
-	public void Apply() => Commit();
 }

@@ -8,10 +8,6 @@ public class RectF : Java.Lang.Object
 	public float Right;
 	public float Bottom;
 
-	public RectF()
-	{
-	}
-
 	public RectF(float left, float top, float right, float bottom)
 	{
 		Left = left;

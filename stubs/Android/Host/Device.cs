@@ -42,17 +42,10 @@ public static class Device
 	{
 		lock (UiLock)
 		{
-			foreach (var activity in Enumerable.Reverse(_activities.ToList()))
+			foreach (var activity in Enumerable.Reverse(_activities))
 			{
 				activity.IsFinishing = true;
-				try
-				{
-					activity.PerformDestroy();
-				}
-				catch (Exception e)
-				{
-					Console.Error.WriteLine("Device reset: " + e.Message);
-				}
+				activity.PerformDestroy();
 			}
 			_activities.Clear();
 			Dialogs.Clear();
@@ -60,12 +53,12 @@ public static class Device
 			OpenPopup = null;
 			Resetting?.Invoke();
 			Folder = Path.GetFullPath(folder);
-			Directory.CreateDirectory(Path.Combine(Folder, "data"));
+			Directory.CreateDirectory(Path.Combine(Folder, "data", "files"));
+			Directory.CreateDirectory(Path.Combine(Folder, "data", "shared_prefs"));
 			Directory.CreateDirectory(Path.Combine(Folder, "sdcard"));
 			Resources = new Resources(app);
 			Application = new Application();
-			var main = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-			Start(new Intent(Application, main), null, -1, null);
+			Start(new Intent(Application, app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)), null, -1, null);
 			return TopActivity;
 		}
 	}
@@ -88,13 +81,9 @@ public static class Device
 			previous?.PerformPause();
 			_activities.Add(activity);
 			activity.PerformCreate();
-			if (previous != null && !previous.IsFinishing)
+			if (previous?.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
 			{
-				previous.PerformStop();
-				if (previous.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
-				{
-					previous.Finish();
-				}
+				previous.Finish();
 			}
 		}
 	}
@@ -111,10 +100,9 @@ public static class Device
 			var wasTop = TopActivity == activity;
 			activity.PerformPause();
 			_activities.Remove(activity);
-			var caller = activity.Caller;
-			if (activity.RequestCode >= 0 && caller != null && !caller.IsFinishing)
+			if (activity.RequestCode >= 0 && activity.Caller?.IsFinishing == false)
 			{
-				caller.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData, activity.CallerFragment);
+				activity.Caller.DeliverResult(activity);
 			}
 			if (wasTop)
 			{

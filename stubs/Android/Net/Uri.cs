@@ -5,10 +5,7 @@ public class Uri : Java.Lang.Object
 {
 	private string _value;
 
-	public static Uri Parse(string value)
-	{
-		return new Uri { _value = value };
-	}
+	public static Uri Parse(string value) => new Uri { _value = value };
 
 	public override string ToString() => _value;
 }

@@ -7,9 +7,7 @@ public class Bundle : Java.Lang.Object
 {
 	private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
-	public void PutString(string key, string value) => _values[key] = value;
-
-	public void PutInt(string key, int value) => _values[key] = value;
+	internal void Put(string key, object value) => _values[key] = value;
 
 	public string GetString(string key) => _values.GetValueOrDefault(key) as string;
 

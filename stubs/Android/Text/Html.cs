@@ -16,7 +16,7 @@ public static class Html
 		var pos = 0;
 		var linkStart = -1;
 		string url = null;
-		foreach (Match m in Tag.Matches(source ?? ""))
+		foreach (Match m in Tag.Matches(source))
 		{
 			sb.Append(Text(source.Substring(pos, m.Index - pos)));
 			pos = m.Index + m.Length;
@@ -33,17 +33,12 @@ public static class Html
 				sb.SetSpan(new URLSpan(url), linkStart, sb.Length(), SpanTypes.ExclusiveExclusive);
 				linkStart = -1;
 			}
-			else if (name == "br")
+			else if (name == "br" || closing && (name == "p" || name == "div"))
 			{
-				sb.Append("\n");
-			}
-			else if (closing && (name == "p" || name == "div"))
-			{
-				sb.Append("\n\n");
+				sb.Append(name == "br" ? "\n" : "\n\n");
 			}
 		}
-		sb.Append(Text(source == null ? "" : source.Substring(pos)));
-		return sb;
+		return sb.Append(Text(source.Substring(pos)));
 	}
 
 	private static string Text(string html) => WebUtility.HtmlDecode(Regex.Replace(html, @"\s+", " "));

@@ -5,11 +5,5 @@ namespace Android.Text;
 
 public interface ISpanned : ICharSequence
 {
-	int GetSpanStart(Object what);
-
-	int GetSpanEnd(Object what);
-
-	SpanTypes GetSpanFlags(Object what);
-
 	Object[] GetSpans(int start, int end, Class type);
 }

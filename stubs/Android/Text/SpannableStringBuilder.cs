@@ -16,12 +16,8 @@ public class SpannableStringBuilder : Object, ISpanned
 
 	public SpannableStringBuilder(ICharSequence text)
 	{
-		_text.Append(text.ToString());
-		var source = text as SpannableStringBuilder;
-		if (source != null)
-		{
-			_spans.AddRange(source._spans.Select(s => new Span { What = s.What, Start = s.Start, End = s.End, Flags = s.Flags }));
-		}
+		_text.Append(text);
+		_spans.AddRange((text as SpannableStringBuilder)?._spans ?? new List<Span>());
 	}
 
 	public SpannableStringBuilder Append(string text)
@@ -36,43 +32,21 @@ public class SpannableStringBuilder : Object, ISpanned
 
 	private Span Find(Object what) => _spans.FirstOrDefault(s => s.What == what);
 
-	public int GetSpanStart(Object what)
-	{
-		var s = Find(what);
-		return s == null ? -1 : s.Start;
-	}
+	public int GetSpanStart(Object what) => Find(what)?.Start ?? -1;
 
-	public int GetSpanEnd(Object what)
-	{
-		var s = Find(what);
-		return s == null ? -1 : s.End;
-	}
+	public int GetSpanEnd(Object what) => Find(what)?.End ?? -1;
 
-	public SpanTypes GetSpanFlags(Object what)
-	{
-		var s = Find(what);
-		return s == null ? 0 : s.Flags;
-	}
+	public SpanTypes GetSpanFlags(Object what) => Find(what)?.Flags ?? 0;
 
 	public void SetSpan(Object what, int start, int end, SpanTypes flags)
 	{
 		RemoveSpan(what);
-		_spans.Add(new Span { What = what, Start = start, End = end, Flags = flags });
+		_spans.Add(new Span(what, start, end, flags));
 	}
 
 	public void RemoveSpan(Object what) => _spans.RemoveAll(s => s.What == what);
 
-	public Object[] GetSpans(int start, int end, Class type)
-	{
-		return _spans.Where(s => s.Start <= end && s.End >= start && (type == null || type.Type.IsInstanceOfType(s.What)))
-			.Select(s => s.What).ToArray();
-	}
+	public Object[] GetSpans(int start, int end, Class type) => _spans.Where(s => s.Start <= end && s.End >= start && (type == null || type.Type.IsInstanceOfType(s.What))).Select(s => s.What).ToArray();
 
-	private class Span
-	{
-		public Object What;
-		public int Start;
-		public int End;
-		public SpanTypes Flags;
-	}
+	private record Span(Object What, int Start, int End, SpanTypes Flags);
 }

@@ -8,5 +8,5 @@ public class TextChangedEventArgs : EventArgs
 {
 	public TextChangedEventArgs(string text) => Text = text;
 
-	public IEnumerable<char> Text { get; private set; }
+	public IEnumerable<char> Text { get; }
 }

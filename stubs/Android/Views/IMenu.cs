@@ -5,9 +5,5 @@ public interface IMenu
 {
 	IMenuItem FindItem(int id);
 
-	int Size();
-
-	IMenuItem GetItem(int index);
-
 	bool PerformIdentifierAction(int id, int flags);
 }

@@ -11,8 +11,6 @@ public interface IMenuItem
 
 	bool IsEnabled { get; }
 
-	bool IsCheckable { get; }
-
 	bool IsChecked { get; }
 
 	View ActionView { get; }
@@ -22,6 +20,4 @@ public interface IMenuItem
 	IMenuItem SetEnabled(bool enabled);
 
 	IMenuItem SetChecked(bool isChecked);
-
-	IMenuItem SetTitle(string title);
 }

@@ -18,10 +18,6 @@ internal class Menu : Java.Lang.Object, IMenu
 
 	public IMenuItem FindItem(int id) => _items.FirstOrDefault(i => i.ItemId == id);
 
-	public int Size() => _items.Count;
-
-	public IMenuItem GetItem(int index) => _items[index];
-
 	public bool PerformIdentifierAction(int id, int flags)
 	{
 		lock (Device.UiLock)

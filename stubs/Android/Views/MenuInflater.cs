@@ -2,6 +2,7 @@
 using System;
 using System.Linq;
 using Android.Content;
+using Android.Util;
 
 namespace Android.Views;
 
@@ -16,21 +17,15 @@ public class MenuInflater : Java.Lang.Object
 		var res = _context.Resources;
 		foreach (var e in res.GetXml(menuRes).Root.Descendants().Where(x => x.Name.LocalName == "item"))
 		{
-			Func<string, string> attr = n => e.Attributes().Where(a => a.Name.LocalName == n).Select(a => a.Value).FirstOrDefault();
-			var item = new MenuItem
+			var attrs = new XmlAttributeSet(e);
+			Func<string, string> attr = n => attrs.GetAttributeValue(null, n);
+			var view = attr("actionViewClass");
+			((Menu)menu).Add(new MenuItem
 			{
-				ItemId = attr("id") == null ? 0 : res.GetIdentifier(attr("id"), "id", null),
+				ItemId = res.GetIdentifier(attr("id") ?? "", "id", null),
 				Title = res.ResolveText(attr("title")),
-				IsVisible = attr("visible") != "false",
-				IsEnabled = attr("enabled") != "false",
-				IsCheckable = attr("checkable") == "true",
-				IsChecked = attr("checked") == "true"
-			};
-			if (attr("actionViewClass") != null)
-			{
-				item.ActionView = (View)Activator.CreateInstance(LayoutInflater.ResolveViewType(attr("actionViewClass")), _context);
-			}
-			((Menu)menu).Add(item);
+				ActionView = view == null ? null : (View)Activator.CreateInstance(LayoutInflater.ResolveViewType(view), _context, null)
+			}.SetVisible(attr("visible") != "false").SetEnabled(attr("enabled") != "false").SetChecked(attr("checked") == "true"));
 		}
 	}
 }

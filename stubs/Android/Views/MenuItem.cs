@@ -1,43 +1,31 @@
 // Stand-in for Mono.Android: a menu item of the stand-in device's menus.
+using System;
+
 namespace Android.Views;
 
 internal class MenuItem : Java.Lang.Object, IMenuItem
 {
-	public int ItemId { get; set; }
+	public int ItemId { get; init; }
 
-	public string Title { get; set; }
+	public string Title { get; init; }
 
-	public bool IsVisible { get; set; }
+	public bool IsVisible { get; private set; }
 
-	public bool IsEnabled { get; set; }
+	public bool IsEnabled { get; private set; }
 
-	public bool IsCheckable { get; set; }
+	public bool IsChecked { get; private set; }
 
-	public bool IsChecked { get; set; }
+	public View ActionView { get; init; }
 
-	public View ActionView { get; set; }
-
-	public IMenuItem SetVisible(bool visible)
+	private IMenuItem Set(Action change)
 	{
-		IsVisible = visible;
+		change();
 		return this;
 	}
 
-	public IMenuItem SetEnabled(bool enabled)
-	{
-		IsEnabled = enabled;
-		return this;
-	}
+	public IMenuItem SetVisible(bool visible) => Set(() => IsVisible = visible);
 
-	public IMenuItem SetChecked(bool isChecked)
-	{
-		IsChecked = isChecked;
-		return this;
-	}
+	public IMenuItem SetEnabled(bool enabled) => Set(() => IsEnabled = enabled);
 
-	public IMenuItem SetTitle(string title)
-	{
-		Title = title;
-		return this;
-	}
+	public IMenuItem SetChecked(bool isChecked) => Set(() => IsChecked = isChecked);
 }

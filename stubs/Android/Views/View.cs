@@ -1,5 +1,7 @@
 // Stand-in for Mono.Android: android.view.View with the state the stand-in device shows.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Android.Content;
 using Android.Host;
@@ -19,23 +21,14 @@ public class View : Java.Lang.Object
 	public View(Context context, IAttributeSet attrs)
 	{
 		Context = context;
-		Id = NoId;
-		Enabled = true;
-		if (attrs == null)
-		{
-			return;
-		}
-		var id = attrs.GetAttributeValue(null, "id");
-		if (id != null)
-		{
-			Id = context.Resources.GetIdentifier(id, "id", null);
-		}
-		var visibility = attrs.GetAttributeValue(null, "visibility");
+		var id = attrs?.GetAttributeValue(null, "id");
+		Id = id == null ? NoId : context.Resources.GetIdentifier(id, "id", null);
+		var visibility = attrs?.GetAttributeValue(null, "visibility");
 		Visibility = visibility == "gone" ? ViewStates.Gone : visibility == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
-		Enabled = attrs.GetAttributeValue(null, "enabled") != "false";
+		Enabled = attrs?.GetAttributeValue(null, "enabled") != "false";
 	}
 
-	public Context Context { get; private set; }
+	public Context Context { get; }
 
 	public int Id { get; set; }
 
@@ -48,8 +41,6 @@ public class View : Java.Lang.Object
 	public bool HasFocus { get; protected set; }
 
 	public ViewGroup Parent { get; internal set; }
-
-	public Java.Lang.Object Tag { get; set; }
 
 	public event EventHandler Click;
 
@@ -68,20 +59,17 @@ public class View : Java.Lang.Object
 
 	public virtual void ClearFocus() => HasFocus = false;
 
-	public View FindViewById(int id) => FindViewTraversal(id);
+	public View FindViewById(int id) => Id == id ? this : Children.Select(c => c.FindViewById(id)).FirstOrDefault(v => v != null);
 
-	public T FindViewById<T>(int id) where T : View
-	{
-		return FindViewTraversal(id) as T;
-	}
+	public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
 
-	internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
+	internal virtual IEnumerable<View> Children => Enumerable.Empty<View>();
 
 	public void StartAnimation(Animation animation) => animation.Run();
 
 	protected internal virtual string ScreenState() => "";
 
-	internal virtual void Dump(StringBuilder sb, int depth)
+	internal void Dump(StringBuilder sb, int depth)
 	{
 		if (Visibility != ViewStates.Visible)
 		{
@@ -92,22 +80,17 @@ public class View : Java.Lang.Object
 		{
 			sb.Append(" #").Append(Device.IdName(Id));
 		}
-		sb.Append(ScreenState());
-		if (!Enabled)
+		sb.Append(ScreenState()).Append(Enabled ? "" : " [disabled]").AppendLine(Activated ? " [checked]" : "");
+		foreach (var child in Children)
 		{
-			sb.Append(" [disabled]");
+			child.Dump(sb, depth + 1);
 		}
-		if (Activated)
-		{
-			sb.Append(" [checked]");
-		}
-		sb.AppendLine();
 	}
 
 	public class FocusChangeEventArgs : EventArgs
 	{
 		public FocusChangeEventArgs(bool hasFocus) => HasFocus = hasFocus;
 
-		public bool HasFocus { get; private set; }
+		public bool HasFocus { get; }
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android: android.view.ViewGroup holding child views.
 using System.Collections.Generic;
-using System.Text;
+using System.Linq;
 using Android.Content;
 using Android.Util;
 
@@ -10,33 +10,24 @@ public class ViewGroup : View
 {
 	private readonly List<View> _children = new List<View>();
 
-	public ViewGroup(Context context) : base(context)
-	{
-	}
-
 	public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
 	}
 
 	public int ChildCount => _children.Count;
 
-	public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
+	public View GetChildAt(int index) => _children.ElementAtOrDefault(index);
 
-	public void AddView(View child) => AddView(child, -1);
-
-	public void AddView(View child, int width, int height) => AddView(child, -1);
-
-	public virtual void AddView(View child, int index)
+	public void AddView(View child)
 	{
-		if (child.Parent != null)
-		{
-			child.Parent.RemoveView(child);
-		}
+		child.Parent?.RemoveView(child);
 		child.Parent = this;
-		_children.Insert(index < 0 || index > _children.Count ? _children.Count : index, child);
+		_children.Add(child);
 	}
 
-	public virtual void RemoveView(View child)
+	public void AddView(View child, int width, int height) => AddView(child);
+
+	public void RemoveView(View child)
 	{
 		if (_children.Remove(child))
 		{
@@ -44,40 +35,7 @@ public class ViewGroup : View
 		}
 	}
 
-	public virtual void RemoveAllViews()
-	{
-		foreach (var child in _children.ToArray())
-		{
-			RemoveView(child);
-		}
-	}
+	public virtual void RemoveAllViews() => _children.ToList().ForEach(RemoveView);
 
-	internal override View FindViewTraversal(int id)
-	{
-		if (Id == id)
-		{
-			return this;
-		}
-		foreach (var child in _children.ToArray())
-		{
-			var found = child.FindViewTraversal(id);
-			if (found != null)
-			{
-				return found;
-			}
-		}
-		return null;
-	}
-
-	internal override void Dump(StringBuilder sb, int depth)
-	{
-		base.Dump(sb, depth);
-		if (Visibility == ViewStates.Visible)
-		{
-			foreach (var child in _children.ToArray())
-			{
-				child.Dump(sb, depth + 1);
-			}
-		}
-	}
+	internal override IEnumerable<View> Children => _children;
 }

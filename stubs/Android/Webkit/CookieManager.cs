@@ -20,8 +20,6 @@ public class CookieManager : Java.Lang.Object
 
 	public void SetAcceptCookie(bool accept) => _accept = accept;
 
-	public bool AcceptCookie() => _accept;
-
 	public void RemoveAllCookie()
 	{
 		lock (_cookies)
@@ -32,19 +30,16 @@ public class CookieManager : Java.Lang.Object
 
 	public void SetCookie(string url, string value)
 	{
-		if (!_accept)
-		{
-			return;
-		}
-		var parts = value.Split(';').Select(p => p.Trim()).Where(p => p.Length > 0).ToList();
-		var nameValue = parts[0].Split(new[] { '=' }, 2);
-		Func<string, string> attr = n => parts.Skip(1).Where(p => p.StartsWith(n + "=", StringComparison.OrdinalIgnoreCase))
-			.Select(p => p.Substring(n.Length + 1)).FirstOrDefault();
-		var cookie = new[] { (attr("domain") ?? new Uri(url).Host).TrimStart('.'), attr("path") ?? "/", nameValue[0], nameValue.Length > 1 ? nameValue[1] : "" };
+		var parts = value.Split(';', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
+		Func<string, string> attr = n => parts.Skip(1).FirstOrDefault(p => p.StartsWith(n + "=", StringComparison.OrdinalIgnoreCase))?.Substring(n.Length + 1);
+		var cookie = new[] { (attr("domain") ?? new Uri(url).Host).TrimStart('.'), attr("path") ?? "/" }.Concat(parts[0].Split('=', 2)).Append("").Take(4).ToArray();
 		lock (_cookies)
 		{
-			_cookies.RemoveAll(c => c[0] == cookie[0] && c[1] == cookie[1] && c[2] == cookie[2]);
-			_cookies.Add(cookie);
+			_cookies.RemoveAll(c => c.Take(3).SequenceEqual(cookie.Take(3)));
+			if (_accept)
+			{
+				_cookies.Add(cookie);
+			}
 		}
 	}
 
@@ -53,8 +48,7 @@ public class CookieManager : Java.Lang.Object
 		var uri = new Uri(url);
 		lock (_cookies)
 		{
-			var matching = _cookies.Where(c => (uri.Host == c[0] || uri.Host.EndsWith("." + c[0])) && uri.AbsolutePath.StartsWith(c[1]))
-				.Select(c => c[2] + "=" + c[3]).ToList();
+			var matching = _cookies.Where(c => (uri.Host == c[0] || uri.Host.EndsWith("." + c[0])) && uri.AbsolutePath.StartsWith(c[1])).Select(c => c[2] + "=" + c[3]).ToList();
 			return matching.Count == 0 ? null : string.Join("; ", matching);
 		}
 	}

@@ -7,7 +7,7 @@ public class CookieSyncManager : Java.Lang.Object
 {
 	public static CookieSyncManager Instance { get; private set; }
 
-	public static CookieSyncManager CreateInstance(Context context) => Instance ?? (Instance = new CookieSyncManager());
+	public static CookieSyncManager CreateInstance(Context context) => Instance ??= new CookieSyncManager();
 
 	public void StartSync()
 	{

@@ -4,6 +4,4 @@ namespace Android.Webkit;
 public class WebSettings : Java.Lang.Object
 {
 	public bool JavaScriptEnabled { get; set; }
-
-	public bool BuiltInZoomControls { get; set; }
 }

@@ -15,43 +15,33 @@ public class WebView : View
 	private readonly List<string> _history = new List<string>();
 	private WebViewClient _client = new WebViewClient();
 
-	public WebView(Context context) : this(context, null)
-	{
-	}
-
 	public WebView(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
-		Settings = new WebSettings();
 	}
 
-	public WebSettings Settings { get; private set; }
+	public WebSettings Settings { get; } = new WebSettings();
 
 	public string Url { get; private set; }
 
 	public string PageText { get; private set; }
 
-	public void SetWebViewClient(WebViewClient client) => _client = client ?? new WebViewClient();
+	public void SetWebViewClient(WebViewClient client) => _client = client;
 
-	public void LoadUrl(string url) => Load(url, null, true);
-
-	public void LoadData(string data, string mimeType, string encoding) => Load("data:" + mimeType + "," + data, data, true);
+	public void LoadUrl(string url) => Load(url, true);
 
 	public bool CanGoBack() => _history.Count > 1;
 
 	public void GoBack()
 	{
-		if (CanGoBack())
-		{
-			_history.RemoveAt(_history.Count - 1);
-			Load(_history[_history.Count - 1], null, false);
-		}
+		_history.RemoveAt(_history.Count - 1);
+		Load(_history[^1], false);
 	}
 
 	public void FollowLink(string url)
 	{
 		lock (Device.UiLock)
 		{
-			if (!url.Contains(':') && Url != null)
+			if (!url.Contains(':'))
 			{
 				url = new Uri(new Uri(Url), url).ToString();
 			}
@@ -62,19 +52,15 @@ public class WebView : View
 		}
 	}
 
-	private void Load(string url, string data, bool addToHistory)
+	private void Load(string url, bool addToHistory)
 	{
 		lock (Device.UiLock)
 		{
 			Url = url;
 			_client.OnPageStarted(this, url, null);
-			if (data == null)
-			{
-				var response = _client.ShouldInterceptRequest(this, url);
-				data = response != null && response.Data != null ? new StreamReader(response.Data).ReadToEnd() : Fetch(url);
-			}
-			PageText = data;
-			if (addToHistory && (_history.Count == 0 || _history[_history.Count - 1] != url))
+			var data = _client.ShouldInterceptRequest(this, url)?.Data;
+			PageText = data != null ? new StreamReader(data).ReadToEnd() : Fetch(url);
+			if (addToHistory && (_history.Count == 0 || _history[^1] != url))
 			{
 				_history.Add(url);
 			}
@@ -87,29 +73,19 @@ public class WebView : View
 	{
 		try
 		{
-			if (url.StartsWith("data:"))
-			{
-				return url.Substring(url.IndexOf(',') + 1);
-			}
 			var uri = new Uri(url);
 			if (uri.IsFile)
 			{
 				return File.ReadAllText(uri.LocalPath);
 			}
-			if (uri.Scheme != "http" && uri.Scheme != "https")
+			using var client = new HttpClient();
+			var request = new HttpRequestMessage(HttpMethod.Get, uri);
+			var cookie = CookieManager.Instance.GetCookie(url);
+			if (cookie != null)
 			{
-				return "";
+				request.Headers.Add("Cookie", cookie);
 			}
-			using (var client = new HttpClient())
-			{
-				var request = new HttpRequestMessage(HttpMethod.Get, uri);
-				var cookie = CookieManager.Instance.GetCookie(url);
-				if (cookie != null)
-				{
-					request.Headers.Add("Cookie", cookie);
-				}
-				return client.Send(request).Content.ReadAsStringAsync().Result;
-			}
+			return client.Send(request).Content.ReadAsStringAsync().Result;
 		}
 		catch (Exception)
 		{

@@ -1,6 +1,4 @@
-// Stand-in for Mono.Android: android.widget.AbsListView; a child view for every item (no recycling), choice modes.
-using System.Collections.Generic;
-using System.Linq;
+// Stand-in for Mono.Android: android.widget.AbsListView; a child view for every item (no recycling), single choice.
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -9,34 +7,27 @@ namespace Android.Widget;
 
 public class AbsListView : AdapterView<IListAdapter>
 {
-	private readonly HashSet<int> _checked = new HashSet<int>();
+	private readonly bool _singleChoice;
 	private IListAdapter _adapter;
+	private int _checked = -1;
 
 	public AbsListView(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
-		var mode = attrs == null ? null : attrs.GetAttributeValue(null, "choiceMode");
-		ChoiceMode = mode == "singleChoice" ? ChoiceMode.Single : mode == "multipleChoice" ? ChoiceMode.Multiple : ChoiceMode.None;
+		_singleChoice = attrs?.GetAttributeValue(null, "choiceMode") == "singleChoice";
 	}
 
-	public ChoiceMode ChoiceMode { get; set; }
-
-	public int CheckedItemCount => _checked.Count;
-
-	public int CheckedItemPosition => ChoiceMode == ChoiceMode.Single && _checked.Count == 1 ? _checked.First() : -1;
+	public int CheckedItemCount => _checked < 0 ? 0 : 1;
 
 	public override IListAdapter Adapter
 	{
-		get { return _adapter; }
+		get => _adapter;
 		set
 		{
-			var old = _adapter as BaseAdapter;
-			if (old != null)
+			if (_adapter is BaseAdapter old)
 			{
 				old.DataSetChanged -= Rebuild;
 			}
-			_adapter = value;
-			var adapter = value as BaseAdapter;
-			if (adapter != null)
+			if ((_adapter = value) is BaseAdapter adapter)
 			{
 				adapter.DataSetChanged += Rebuild;
 			}
@@ -47,65 +38,29 @@ public class AbsListView : AdapterView<IListAdapter>
 	private void Rebuild()
 	{
 		RemoveAllViews();
-		var count = _adapter == null ? 0 : _adapter.Count;
-		for (var i = 0; i < count; i++)
+		for (var i = 0; i < (_adapter?.Count ?? 0); i++)
 		{
-			var view = _adapter.GetView(i, null, this);
-			if (view != null)
-			{
-				AddView(view);
-			}
+			AddView(_adapter.GetView(i, null, this));
 		}
-		_checked.RemoveWhere(p => p >= count);
-		MarkChecked();
+		SetChecked(_checked < ChildCount ? _checked : -1);
 	}
 
-	public bool IsItemChecked(int position) => _checked.Contains(position);
+	public void ClearChoices() => SetChecked(-1);
 
-	public void SetItemChecked(int position, bool value)
+	private void SetChecked(int position)
 	{
-		if (ChoiceMode == ChoiceMode.None)
-		{
-			return;
-		}
-		if (ChoiceMode == ChoiceMode.Single && value)
-		{
-			_checked.Clear();
-		}
-		if (value)
-		{
-			_checked.Add(position);
-		}
-		else
-		{
-			_checked.Remove(position);
-		}
-		MarkChecked();
-	}
-
-	public void ClearChoices()
-	{
-		_checked.Clear();
-		MarkChecked();
-	}
-
-	private void MarkChecked()
-	{
+		_checked = position;
 		for (var i = 0; i < ChildCount; i++)
 		{
-			GetChildAt(i).Activated = _checked.Contains(i);
+			GetChildAt(i).Activated = i == position;
 		}
 	}
 
 	public override bool PerformItemClick(View view, int position, long id)
 	{
-		if (ChoiceMode == ChoiceMode.Single)
+		if (_singleChoice)
 		{
-			SetItemChecked(position, true);
-		}
-		else if (ChoiceMode == ChoiceMode.Multiple)
-		{
-			SetItemChecked(position, !IsItemChecked(position));
+			SetChecked(position);
 		}
 		return base.PerformItemClick(view, position, id);
 	}

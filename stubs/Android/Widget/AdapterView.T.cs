@@ -6,15 +6,9 @@ namespace Android.Widget;
 
 public class AdapterView<T> : AdapterView where T : class, IAdapter
 {
-	public AdapterView(Context context) : this(context, null)
-	{
-	}
-
-	public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
+	public AdapterView(Context context, IAttributeSet attrs = null) : base(context, attrs)
 	{
 	}
 
 	public virtual T Adapter { get; set; }
-
-	public Java.Lang.Object GetItemAtPosition(int position) => Adapter == null ? null : Adapter.GetItem(position);
 }

@@ -9,10 +9,6 @@ namespace Android.Widget;
 
 public class AdapterView : ViewGroup
 {
-	public AdapterView(Context context) : this(context, null)
-	{
-	}
-
 	public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
 	}
@@ -21,19 +17,16 @@ public class AdapterView : ViewGroup
 
 	public IOnItemClickListener OnItemClickListener { get; set; }
 
-	public int FirstVisiblePosition { get; protected set; }
+	public int FirstVisiblePosition { get; private set; }
 
-	public virtual void SetSelection(int position) => FirstVisiblePosition = Math.Max(0, position);
+	public void SetSelection(int position) => FirstVisiblePosition = Math.Max(0, position);
 
 	public virtual bool PerformItemClick(View view, int position, long id)
 	{
 		lock (Device.UiLock)
 		{
-			if (OnItemClickListener != null)
-			{
-				OnItemClickListener.OnItemClick(this, view, position, id);
-			}
-			ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
+			OnItemClickListener?.OnItemClick(this, view, position, id);
+			ItemClick?.Invoke(this, new ItemClickEventArgs { Position = position });
 			return OnItemClickListener != null || ItemClick != null;
 		}
 	}
@@ -45,20 +38,6 @@ public class AdapterView : ViewGroup
 
 	public class ItemClickEventArgs : EventArgs
 	{
-		public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
-		{
-			Parent = parent;
-			View = view;
-			Position = position;
-			Id = id;
-		}
-
-		public AdapterView Parent { get; private set; }
-
-		public View View { get; private set; }
-
-		public int Position { get; private set; }
-
-		public long Id { get; private set; }
+		public int Position { get; init; }
 	}
 }

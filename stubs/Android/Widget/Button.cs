@@ -6,10 +6,6 @@ namespace Android.Widget;
 
 public class Button : TextView
 {
-	public Button(Context context) : this(context, null)
-	{
-	}
-
 	public Button(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
 	}

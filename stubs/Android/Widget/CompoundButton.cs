@@ -11,14 +11,14 @@ public class CompoundButton : Button
 
 	public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
-		_checked = attrs != null && attrs.GetAttributeValue(null, "checked") == "true";
+		_checked = attrs?.GetAttributeValue(null, "checked") == "true";
 	}
 
 	public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
 	public bool Checked
 	{
-		get { return _checked; }
+		get => _checked;
 		set
 		{
 			if (_checked != value)
@@ -31,13 +31,11 @@ public class CompoundButton : Button
 
 	public override bool PerformClick()
 	{
-		if (!Enabled)
+		if (Enabled)
 		{
-			return false;
+			Checked = !Checked;
 		}
-		Checked = !Checked;
-		base.PerformClick();
-		return true;
+		return base.PerformClick();
 	}
 
 	protected internal override string ScreenState() => base.ScreenState() + (Checked ? " [checked]" : "");
@@ -46,6 +44,6 @@ public class CompoundButton : Button
 	{
 		public CheckedChangeEventArgs(bool isChecked) => IsChecked = isChecked;
 
-		public bool IsChecked { get; private set; }
+		public bool IsChecked { get; }
 	}
 }

@@ -7,11 +7,7 @@ namespace Android.Widget;
 
 public class FrameLayout : ViewGroup
 {
-	public FrameLayout(Context context) : this(context, null)
-	{
-	}
-
-	public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+	public FrameLayout(Context context, IAttributeSet attrs = null) : base(context, attrs)
 	{
 	}
 }

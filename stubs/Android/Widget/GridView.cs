@@ -6,10 +6,6 @@ namespace Android.Widget;
 
 public class GridView : AbsListView
 {
-	public GridView(Context context) : this(context, null)
-	{
-	}
-
 	public GridView(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
 	}

@@ -10,17 +10,10 @@ public class ImageView : View
 {
 	private int _resId;
 
-	public ImageView(Context context) : this(context, null)
-	{
-	}
-
 	public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
-		var src = attrs == null ? null : attrs.GetAttributeValue(null, "src");
-		if (src != null)
-		{
-			_resId = context.Resources.GetIdentifier(src, "drawable", null);
-		}
+		var src = attrs?.GetAttributeValue(null, "src");
+		_resId = src == null ? 0 : context.Resources.GetIdentifier(src, "drawable", null);
 	}
 
 	public void SetImageResource(int resId) => _resId = resId;

@@ -7,10 +7,6 @@ namespace Android.Widget;
 
 public class LinearLayout : ViewGroup
 {
-	public LinearLayout(Context context) : this(context, null)
-	{
-	}
-
 	public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
 	}

@@ -6,11 +6,7 @@ namespace Android.Widget;
 
 public class ListView : AbsListView
 {
-	public ListView(Context context) : this(context, null)
-	{
-	}
-
-	public ListView(Context context, IAttributeSet attrs) : base(context, attrs)
+	public ListView(Context context, IAttributeSet attrs = null) : base(context, attrs)
 	{
 	}
 

@@ -14,17 +14,13 @@ public class PopupMenu : Java.Lang.Object
 	public PopupMenu(Context context, View anchor)
 	{
 		_context = context;
-		Anchor = anchor;
 		_menu = new Menu(item =>
 		{
-			var args = new MenuItemClickEventArgs(item);
 			Dismiss();
-			MenuItemClick?.Invoke(this, args);
+			MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(item));
 			return true;
 		});
 	}
-
-	public View Anchor { get; private set; }
 
 	public IMenu Menu => _menu;
 
@@ -46,8 +42,6 @@ public class PopupMenu : Java.Lang.Object
 	{
 		public MenuItemClickEventArgs(IMenuItem item) => Item = item;
 
-		public IMenuItem Item { get; private set; }
-
-		public bool Handled { get; set; }
+		public IMenuItem Item { get; }
 	}
 }

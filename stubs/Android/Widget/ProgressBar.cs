@@ -9,34 +9,18 @@ namespace Android.Widget;
 public class ProgressBar : View
 {
 	private int _progress;
-	private int _max = 100;
-
-	public ProgressBar(Context context) : this(context, null)
-	{
-	}
 
 	public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
 	}
 
-	public int Max
-	{
-		get { return _max; }
-		set
-		{
-			_max = Math.Max(0, value);
-			if (_progress > _max)
-			{
-				SetProgress(_max, false);
-			}
-		}
-	}
+	public int Max { get; set; } = 100;
 
 	public int Progress
 	{
-		get { return _progress; }
-		set { SetProgress(value, false); }
+		get => _progress;
+		set => SetProgress(value, false);
 	}
 
-	internal virtual void SetProgress(int progress, bool fromUser) => _progress = Math.Min(Math.Max(0, progress), _max);
+	internal virtual void SetProgress(int progress, bool fromUser) => _progress = Math.Max(0, Math.Min(progress, Max));
 }

@@ -7,10 +7,6 @@ namespace Android.Widget;
 
 public class RelativeLayout : ViewGroup
 {
-	public RelativeLayout(Context context) : this(context, null)
-	{
-	}
-
 	public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
 	}

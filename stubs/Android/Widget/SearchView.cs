@@ -9,14 +9,8 @@ namespace Android.Widget;
 
 public class SearchView : ViewGroup
 {
-	public SearchView(Context context) : this(context, null)
-	{
-	}
-
 	public SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
-		Query = "";
-		Iconified = true;
 	}
 
 	public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
@@ -27,9 +21,7 @@ public class SearchView : ViewGroup
 
 	public event EventHandler<FocusChangeEventArgs> QueryTextFocusChange;
 
-	public string Query { get; private set; }
-
-	public bool Iconified { get; private set; }
+	public string Query { get; private set; } = "";
 
 	private void SetFocus(bool focus)
 	{
@@ -44,16 +36,15 @@ public class SearchView : ViewGroup
 	{
 		lock (Device.UiLock)
 		{
-			Iconified = false;
 			SetFocus(true);
 			if (Query != query)
 			{
-				Query = query ?? "";
-				QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(Query));
+				Query = query;
+				QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(query));
 			}
-			if (submit && QueryTextSubmit != null)
+			if (submit)
 			{
-				QueryTextSubmit(this, new QueryTextSubmitEventArgs(Query));
+				QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(query));
 			}
 		}
 	}
@@ -64,7 +55,6 @@ public class SearchView : ViewGroup
 		{
 			if (!iconify)
 			{
-				Iconified = false;
 				SetFocus(true);
 				return;
 			}
@@ -74,7 +64,6 @@ public class SearchView : ViewGroup
 			{
 				SetQuery("", false);
 				ClearFocus();
-				Iconified = true;
 			}
 		}
 	}
@@ -87,18 +76,14 @@ public class SearchView : ViewGroup
 	{
 		public QueryTextChangeEventArgs(string newText) => NewText = newText;
 
-		public string NewText { get; private set; }
-
-		public bool Handled { get; set; }
+		public string NewText { get; }
 	}
 
 	public class QueryTextSubmitEventArgs : EventArgs
 	{
 		public QueryTextSubmitEventArgs(string query) => Query = query;
 
-		public string Query { get; private set; }
-
-		public bool Handled { get; set; }
+		public string Query { get; }
 	}
 
 	public class CloseEventArgs : EventArgs

@@ -8,17 +8,11 @@ namespace Android.Widget;
 
 public class SeekBar : ProgressBar
 {
-	public SeekBar(Context context) : this(context, null)
-	{
-	}
-
 	public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
 	}
 
 	public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-
-	public event EventHandler<StartTrackingTouchEventArgs> StartTrackingTouch;
 
 	public event EventHandler<StopTrackingTouchEventArgs> StopTrackingTouch;
 
@@ -26,9 +20,9 @@ public class SeekBar : ProgressBar
 	{
 		var old = Progress;
 		base.SetProgress(progress, fromUser);
-		if (old != Progress && ProgressChanged != null)
+		if (old != Progress)
 		{
-			ProgressChanged(this, new ProgressChangedEventArgs { SeekBar = this, Progress = Progress, FromUser = fromUser });
+			ProgressChanged?.Invoke(this, new ProgressChangedEventArgs { SeekBar = this, Progress = Progress, FromUser = fromUser });
 		}
 	}
 
@@ -36,7 +30,6 @@ public class SeekBar : ProgressBar
 	{
 		lock (Device.UiLock)
 		{
-			StartTrackingTouch?.Invoke(this, new StartTrackingTouchEventArgs { SeekBar = this });
 			SetProgress(progress, true);
 			StopTrackingTouch?.Invoke(this, new StopTrackingTouchEventArgs { SeekBar = this });
 		}
@@ -46,20 +39,15 @@ public class SeekBar : ProgressBar
 
 	public class ProgressChangedEventArgs : EventArgs
 	{
-		public SeekBar SeekBar { get; set; }
+		public SeekBar SeekBar { get; init; }
 
-		public int Progress { get; set; }
+		public int Progress { get; init; }
 
-		public bool FromUser { get; set; }
-	}
-
-	public class StartTrackingTouchEventArgs : EventArgs
-	{
-		public SeekBar SeekBar { get; set; }
+		public bool FromUser { get; init; }
 	}
 
 	public class StopTrackingTouchEventArgs : EventArgs
 	{
-		public SeekBar SeekBar { get; set; }
+		public SeekBar SeekBar { get; init; }
 	}
 }

@@ -13,41 +13,31 @@ public class TextView : View
 {
 	private ICharSequence _text = new Java.Lang.String("");
 
-	public TextView(Context context) : this(context, null)
-	{
-	}
-
 	public TextView(Context context, IAttributeSet attrs) : base(context, attrs)
 	{
-		if (attrs != null)
-		{
-			Text = context.Resources.ResolveText(attrs.GetAttributeValue(null, "text")) ?? "";
-			Hint = context.Resources.ResolveText(attrs.GetAttributeValue(null, "hint"));
-		}
+		Text = context.Resources.ResolveText(attrs?.GetAttributeValue(null, "text"));
 	}
 
 	public event EventHandler<TextChangedEventArgs> TextChanged;
-
-	public string Hint { get; set; }
 
 	public IMovementMethod MovementMethod { get; set; }
 
 	public string Text
 	{
-		get { return _text.ToString(); }
-		set { TextFormatted = new Java.Lang.String(value); }
+		get => _text.ToString();
+		set => TextFormatted = new Java.Lang.String(value);
 	}
 
 	public ICharSequence TextFormatted
 	{
-		get { return _text; }
+		get => _text;
 		set
 		{
 			var old = _text.ToString();
 			_text = value ?? new Java.Lang.String("");
-			if (TextChanged != null && old != _text.ToString())
+			if (old != _text.ToString())
 			{
-				TextChanged(this, new TextChangedEventArgs(_text.ToString()));
+				TextChanged?.Invoke(this, new TextChangedEventArgs(_text.ToString()));
 			}
 		}
 	}

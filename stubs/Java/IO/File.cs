@@ -8,7 +8,7 @@ public class File : Java.Lang.Object
 {
 	public File(string path) => Path = path.Length > 1 ? path.TrimEnd('/') : path;
 
-	public string Path { get; private set; }
+	public string Path { get; }
 
 	public string AbsolutePath => System.IO.Path.GetFullPath(Path);
 
@@ -18,44 +18,11 @@ public class File : Java.Lang.Object
 
 	public bool IsDirectory => Directory.Exists(Path);
 
-	public File ParentFile
-	{
-		get
-		{
-			var parent = System.IO.Path.GetDirectoryName(AbsolutePath);
-			return parent == null ? null : new File(parent);
-		}
-	}
+	public File ParentFile => System.IO.Path.GetDirectoryName(AbsolutePath) is string parent ? new File(parent) : null;
 
-	public bool Exists() => IsFile || IsDirectory;
-
-	public bool Delete()
-	{
-		if (IsFile)
-		{
-			System.IO.File.Delete(Path);
-			return true;
-		}
-		if (IsDirectory && !Directory.EnumerateFileSystemEntries(Path).Any())
-		{
-			Directory.Delete(Path);
-			return true;
-		}
-		return false;
-	}
-
-	public File[] ListFiles(IFilenameFilter filter)
-	{
-		if (!IsDirectory)
-		{
-			return null;
-		}
-		return Directory.EnumerateFileSystemEntries(Path)
-			.Select(System.IO.Path.GetFileName)
-			.Where(n => filter == null || filter.Accept(this, n))
-			.Select(n => new File(System.IO.Path.Combine(Path, n)))
-			.ToArray();
-	}
+	public File[] ListFiles(IFilenameFilter filter) => IsDirectory
+		? Directory.EnumerateFileSystemEntries(Path).Select(System.IO.Path.GetFileName).Where(n => filter.Accept(this, n)).Select(n => new File(System.IO.Path.Combine(Path, n))).ToArray()
+		: null;
 
 	public override string ToString() => Path;
 }

@@ -5,10 +5,7 @@ namespace Java.Lang;
 
 public class Class : Object
 {
-	public Type Type { get; private set; }
+	public Type Type { get; private init; }
 
-	public static Class FromType(Type type)
-	{
-		return new Class { Type = type };
-	}
+	public static Class FromType(Type type) => new Class { Type = type };
 }

@@ -3,7 +3,5 @@ using System.Collections.Concurrent;
 
 namespace Cirrious.CrossCore.Converters
 {
-	public class MvxValueConverterRegistry : ConcurrentDictionary<string, IMvxValueConverter>
-	{
-	}
+	public class MvxValueConverterRegistry : ConcurrentDictionary<string, IMvxValueConverter>;
 }

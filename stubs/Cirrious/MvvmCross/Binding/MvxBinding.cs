@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Input;
 using Android.Host;
-using Android.Views;
 using Android.Widget;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Converters;
@@ -16,6 +15,7 @@ namespace Cirrious.MvvmCross.Binding
 {
 	public class MvxBinding : IDisposable
 	{
+		private const StringSplitOptions Trim = StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries;
 		private readonly object _target;
 		private readonly PropertyInfo _property;
 		private readonly EventInfo _event;
@@ -23,7 +23,7 @@ namespace Cirrious.MvvmCross.Binding
 		private readonly string[] _path;
 		private readonly IMvxValueConverter _converter;
 		private readonly object _parameter;
-		private readonly List<Action> _unsubscribe = new List<Action>();
+		private Action _unsubscribe;
 		private object _dataContext;
 		private object _leaf;
 		private ICommand _command;
@@ -33,48 +33,35 @@ namespace Cirrious.MvvmCross.Binding
 		{
 			_target = target;
 			_property = member as PropertyInfo;
-			_path = string.IsNullOrEmpty(path) || path == "." ? new string[0] : path.Split('.');
+			_path = (path ?? "").Split('.', Trim);
+			_converter = converter == null ? null : Mvx.Resolve<MvxValueConverterRegistry>()[converter];
 			_parameter = parameter;
-			if (converter != null && !Mvx.Resolve<MvxValueConverterRegistry>().TryGetValue(converter, out _converter))
-			{
-				Mvx.Warning("Converter {0} not found", converter);
-			}
 			var twoWay = target is EditText && member.Name == "Text" ? "TextChanged" : target is CompoundButton && member.Name == "Checked" ? "CheckedChange" : null;
 			_event = _property == null ? (EventInfo)member : twoWay == null ? null : target.GetType().GetEvent(twoWay);
 			if (_event != null)
 			{
-				var method = typeof(MvxBinding).GetMethod(_property == null ? "OnTargetEvent" : "OnTargetChanged", BindingFlags.NonPublic | BindingFlags.Instance);
-				_handler = Delegate.CreateDelegate(_event.EventHandlerType, this, method);
+				_handler = Delegate.CreateDelegate(_event.EventHandlerType, this, GetType().GetMethod(nameof(OnTargetEvent), BindingFlags.NonPublic | BindingFlags.Instance));
 				_event.AddEventHandler(target, _handler);
 			}
 		}
 
 		public static IEnumerable<MvxBinding> Parse(object target, string text)
 		{
-			foreach (var part in text.Split(';').Select(p => p.Trim()).Where(p => p.Length > 0))
+			foreach (var part in text.Split(';', Trim))
 			{
-				var words = part.Split(new[] { ' ' }, 2);
-				var pieces = (words.Length > 1 ? words[1] : "").Split(',').Select(p => p.Split('=').Select(s => s.Trim().Trim('\'', '"')).ToArray()).ToArray();
-				var options = pieces.Skip(1).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
-				var member = FindMember(target.GetType(), words[0]);
-				if (member == null)
-				{
-					Mvx.Warning("No {0} on {1}", words[0], target.GetType().Name);
-					continue;
-				}
-				string converter, parameter;
-				options.TryGetValue("Converter", out converter);
-				options.TryGetValue("ConverterParameter", out parameter);
-				yield return new MvxBinding(target, member, pieces[0][0], converter, parameter);
+				var pieces = part.Split(',', Trim);
+				var words = pieces[0].Split(' ', 2, Trim);
+				var options = pieces.Skip(1).Select(p => p.Split('=', Trim)).ToDictionary(p => p[0], p => p[1].Trim('\'', '"'));
+				yield return new MvxBinding(target, FindMember(target.GetType(), words[0]), words.ElementAtOrDefault(1), options.GetValueOrDefault("Converter"), options.GetValueOrDefault("ConverterParameter"));
 			}
 		}
 
 		private static MemberInfo FindMember(Type type, string name)
 		{
 			const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
-			for (var t = type; t != null; t = t.BaseType)
+			for (; type != null; type = type.BaseType)
 			{
-				var member = (MemberInfo)t.GetProperty(name, flags) ?? t.GetEvent(name, flags);
+				var member = (MemberInfo)type.GetProperty(name, flags) ?? type.GetEvent(name, flags);
 				if (member != null)
 				{
 					return member;
@@ -87,11 +74,8 @@ namespace Cirrious.MvvmCross.Binding
 		{
 			set
 			{
-				lock (Device.UiLock)
-				{
-					_dataContext = value;
-					Rebuild();
-				}
+				_dataContext = value;
+				Rebuild();
 			}
 		}
 
@@ -99,13 +83,13 @@ namespace Cirrious.MvvmCross.Binding
 		{
 			lock (Device.UiLock)
 			{
-				Unsubscribe();
+				_unsubscribe?.Invoke();
+				_unsubscribe = null;
 				var source = _dataContext;
 				_leaf = null;
 				foreach (var name in _path)
 				{
-					var notifier = source as INotifyPropertyChanged;
-					if (notifier != null)
+					if (source is INotifyPropertyChanged notifier)
 					{
 						PropertyChangedEventHandler handler = (s, e) =>
 						{
@@ -115,13 +99,12 @@ namespace Cirrious.MvvmCross.Binding
 							}
 						};
 						notifier.PropertyChanged += handler;
-						_unsubscribe.Add(() => notifier.PropertyChanged -= handler);
+						_unsubscribe += () => notifier.PropertyChanged -= handler;
 					}
 					_leaf = source;
-					var property = source == null ? null : FindMember(source.GetType(), name) as PropertyInfo;
-					source = property == null ? null : property.GetValue(source);
+					source = source == null ? null : (FindMember(source.GetType(), name) as PropertyInfo)?.GetValue(source);
 				}
-				if (_leaf != null || (_path.Length == 0 && source != null))
+				if (_dataContext != null)
 				{
 					SetTarget(source);
 				}
@@ -132,7 +115,7 @@ namespace Cirrious.MvvmCross.Binding
 		{
 			if (_property == null)
 			{
-				SetCommand(value as ICommand);
+				_command = value as ICommand;
 				return;
 			}
 			if (_converter != null)
@@ -141,103 +124,46 @@ namespace Cirrious.MvvmCross.Binding
 			}
 			var property = value is Java.Lang.ICharSequence && _property.PropertyType == typeof(string) ? _target.GetType().GetProperty("TextFormatted") : _property;
 			value = Coerce(value, property.PropertyType);
-			if (!property.CanRead || !Equals(property.GetValue(_target), value))
+			if (!Equals(property.GetValue(_target), value))
 			{
 				_updating = true;
-				try
-				{
-					property.SetValue(_target, value);
-				}
-				finally
-				{
-					_updating = false;
-				}
+				property.SetValue(_target, value);
+				_updating = false;
 			}
 		}
 
 		private static object Coerce(object value, Type type)
 		{
-			if (value == null)
-			{
-				return type.IsValueType ? Activator.CreateInstance(type) : null;
-			}
-			if (type.IsInstanceOfType(value))
-			{
-				return value;
-			}
-			return type == typeof(string) ? value.ToString() : Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type, CultureInfo.InvariantCulture);
-		}
-
-		private void SetCommand(ICommand command)
-		{
-			if (_command != null)
-			{
-				_command.CanExecuteChanged -= OnCanExecuteChanged;
-			}
-			_command = command;
-			if (_command != null)
-			{
-				_command.CanExecuteChanged += OnCanExecuteChanged;
-			}
-			OnCanExecuteChanged(null, null);
-		}
-
-		private void OnCanExecuteChanged(object sender, EventArgs e)
-		{
-			var view = _target as View;
-			if (view != null && _event.Name == "Click" && _dataContext != null)
-			{
-				lock (Device.UiLock)
-				{
-					view.Enabled = _command != null && _command.CanExecute(null);
-				}
-			}
+			return value == null && type.IsValueType ? Activator.CreateInstance(type) : type == typeof(string) ? value?.ToString() : value;
 		}
 
 		private void OnTargetEvent(object sender, EventArgs e)
 		{
-			var command = _command;
-			if (command != null && command.CanExecute(null))
+			if (_property == null)
 			{
-				command.Execute(null);
+				if (_command?.CanExecute(null) == true)
+				{
+					_command.Execute(null);
+				}
 			}
-		}
-
-		private void OnTargetChanged(object sender, EventArgs e)
-		{
-			var leaf = _leaf;
-			var property = _updating || leaf == null ? null : FindMember(leaf.GetType(), _path.Last()) as PropertyInfo;
-			if (property != null && property.CanWrite)
+			else if (!_updating && _leaf != null && FindMember(_leaf.GetType(), _path.Last()) is PropertyInfo { CanWrite: true } property)
 			{
 				var value = _property.GetValue(_target);
 				if (_converter != null)
 				{
 					value = _converter.ConvertBack(value, property.PropertyType, _parameter, CultureInfo.CurrentUICulture);
 				}
-				property.SetValue(leaf, Coerce(value, property.PropertyType));
+				property.SetValue(_leaf, Coerce(value, property.PropertyType));
 			}
-		}
-
-		private void Unsubscribe()
-		{
-			_unsubscribe.ForEach(a => a());
-			_unsubscribe.Clear();
 		}
 
 		public void Dispose()
 		{
 			lock (Device.UiLock)
 			{
-				Unsubscribe();
-				_dataContext = null;
-				if (_property == null)
-				{
-					SetCommand(null);
-				}
-				if (_event != null)
-				{
-					_event.RemoveEventHandler(_target, _handler);
-				}
+				_unsubscribe?.Invoke();
+				_unsubscribe = null;
+				_event?.RemoveEventHandler(_target, _handler);
 			}
 		}
 	}

@@ -3,6 +3,6 @@ namespace Cirrious.MvvmCross.ViewModels
 {
 	public interface IMvxAppStart
 	{
-		void Start(object hint = null);
+		void Start();
 	}
 }

@@ -4,9 +4,9 @@ using Cirrious.MvvmCross.Views;
 
 namespace Cirrious.MvvmCross.ViewModels
 {
-	public class MvxAppStart<TViewModel> : IMvxAppStart where TViewModel : class, IMvxViewModel
+	public class MvxAppStart<TViewModel> : IMvxAppStart where TViewModel : MvxViewModel
 	{
-		public void Start(object hint = null)
+		public void Start()
 		{
 			var viewModel = Mvx.IocConstruct<TViewModel>();
 			viewModel.Start();

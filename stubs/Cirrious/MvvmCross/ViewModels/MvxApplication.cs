@@ -9,14 +9,9 @@ namespace Cirrious.MvvmCross.ViewModels
 		{
 		}
 
-		protected void RegisterAppStart<TViewModel>() where TViewModel : class, IMvxViewModel
+		protected void RegisterAppStart<TViewModel>() where TViewModel : MvxViewModel
 		{
-			RegisterAppStart(new MvxAppStart<TViewModel>());
-		}
-
-		protected void RegisterAppStart(IMvxAppStart appStart)
-		{
-			Mvx.RegisterSingleton(appStart);
+			Mvx.RegisterSingleton<IMvxAppStart>(new MvxAppStart<TViewModel>());
 		}
 	}
 }

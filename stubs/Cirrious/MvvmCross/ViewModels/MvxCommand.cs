@@ -6,7 +6,7 @@ namespace Cirrious.MvvmCross.ViewModels
 	public class MvxCommand : MvxCommand<object>
 	{
 		public MvxCommand(Action execute, Func<bool> canExecute = null)
-			: base(p => execute(), canExecute == null ? (Func<object, bool>)null : p => canExecute())
+			: base(p => execute(), canExecute == null ? null : p => canExecute())
 		{
 		}
 	}

@@ -1,9 +1,10 @@
 // Stand-in for MvvmCross 3: command with a typed parameter; Execute runs only when CanExecute.
 using System;
+using System.Windows.Input;
 
 namespace Cirrious.MvvmCross.ViewModels
 {
-	public class MvxCommand<T> : IMvxCommand
+	public class MvxCommand<T> : ICommand
 	{
 		private readonly Action<T> _execute;
 		private readonly Func<T, bool> _canExecute;
@@ -16,23 +17,9 @@ namespace Cirrious.MvvmCross.ViewModels
 
 		public event EventHandler CanExecuteChanged;
 
-		public void RaiseCanExecuteChanged()
-		{
-			var handler = CanExecuteChanged;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
-		}
-
 		public bool CanExecute(object parameter)
 		{
-			return _canExecute == null || _canExecute((T)(parameter ?? default(T)));
-		}
-
-		public bool CanExecute()
-		{
-			return CanExecute(null);
+			return _canExecute?.Invoke((T)(parameter ?? default(T))) ?? true;
 		}
 
 		public void Execute(object parameter)

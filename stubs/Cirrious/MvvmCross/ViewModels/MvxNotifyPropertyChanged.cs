@@ -11,16 +11,7 @@ namespace Cirrious.MvvmCross.ViewModels
 
 		protected void RaisePropertyChanged<T>(Expression<Func<T>> property)
 		{
-			RaisePropertyChanged(((MemberExpression)property.Body).Member.Name);
-		}
-
-		protected virtual void RaisePropertyChanged(string whichProperty)
-		{
-			var handler = PropertyChanged;
-			if (handler != null)
-			{
-				handler(this, new PropertyChangedEventArgs(whichProperty));
-			}
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(((MemberExpression)property.Body).Member.Name));
 		}
 	}
 }

@@ -5,6 +5,6 @@ namespace Cirrious.MvvmCross.Views
 {
 	public interface IMvxViewPresenter
 	{
-		void Show(IMvxViewModel viewModel);
+		void Show(MvxViewModel viewModel);
 	}
 }

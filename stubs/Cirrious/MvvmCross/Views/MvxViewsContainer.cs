@@ -1,13 +1,12 @@
 // Stand-in for MvvmCross 3: dictionary of view model types to view types.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 
 namespace Cirrious.MvvmCross.Views
 {
 	public class MvxViewsContainer : IMvxViewsContainer
 	{
-		private readonly ConcurrentDictionary<Type, Type> _views = new ConcurrentDictionary<Type, Type>();
+		private readonly Dictionary<Type, Type> _views = new();
 
 		public void AddAll(IDictionary<Type, Type> viewModelViewLookup)
 		{

@@ -12,17 +12,6 @@ namespace Com.Pelteno.Nanohttpdserver
 				NotFound = 404,
 				RangeNotSatisfiable = 416
 			}
-
-			private static string Reason(Status status)
-			{
-				switch (status)
-				{
-					case Status.Ok: return "OK";
-					case Status.PartialContent: return "Partial Content";
-					case Status.NotFound: return "Not Found";
-					default: return "Requested Range Not Satisfiable";
-				}
-			}
 		}
 	}
 }

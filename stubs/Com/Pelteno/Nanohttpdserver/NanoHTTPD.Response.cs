@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace Com.Pelteno.Nanohttpdserver
@@ -18,43 +19,27 @@ namespace Com.Pelteno.Nanohttpdserver
 			{
 				_status = status;
 				_data = data;
-				if (!string.IsNullOrEmpty(mimeType))
-				{
-					_headers["Content-Type"] = mimeType;
-				}
+				_headers["Content-Type"] = mimeType;
+				_headers["Content-Length"] = data.Length.ToString();
 			}
 
-			public Response(Status status, string mimeType, string text) : this(status, mimeType, new MemoryStream(Encoding.UTF8.GetBytes(text ?? "")))
+			public Response(Status status, string mimeType, string text) : this(status, mimeType, new MemoryStream(Encoding.UTF8.GetBytes(text)))
 			{
 			}
 
-			public void AddHeader(string name, string value)
-			{
-				_headers[name] = value;
-			}
+			public void AddHeader(string name, string value) => _headers[name] = value;
 
 			internal void Send(Stream stream, bool withBody)
 			{
-				if (!_headers.ContainsKey("Content-Length") && _data != null && _data.CanSeek)
-				{
-					_headers["Content-Length"] = (_data.Length - _data.Position).ToString();
-				}
 				_headers["Connection"] = "close";
-				var head = new StringBuilder("HTTP/1.1 " + (int)_status + " " + Reason(_status) + "\r\n");
-				foreach (var h in _headers)
-				{
-					head.Append(h.Key + ": " + h.Value + "\r\n");
-				}
-				var bytes = Encoding.Latin1.GetBytes(head.Append("\r\n").ToString());
-				stream.Write(bytes, 0, bytes.Length);
+				stream.Write(Encoding.Latin1.GetBytes("HTTP/1.1 " + (int)_status + " " + _status + "\r\n" + string.Concat(_headers.Select(h => h.Key + ": " + h.Value + "\r\n")) + "\r\n"));
 				using (_data)
 				{
-					if (withBody && _data != null)
+					if (withBody)
 					{
 						_data.CopyTo(stream);
 					}
 				}
-				stream.Flush();
 			}
 		}
 	}

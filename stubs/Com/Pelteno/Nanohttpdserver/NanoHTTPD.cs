@@ -8,61 +8,37 @@ namespace Com.Pelteno.Nanohttpdserver
 {
 	public abstract partial class NanoHTTPD
 	{
-		private readonly int _port;
-		private TcpListener _listener;
+		private readonly TcpListener _listener;
 
 		protected NanoHTTPD(int port)
 		{
-			_port = port;
+			_listener = new TcpListener(IPAddress.Loopback, port);
 		}
 
 		public abstract Response Serve(IHTTPSession session);
 
 		public void Start()
 		{
-			var listener = new TcpListener(IPAddress.Loopback, _port);
-			listener.Start();
-			_listener = listener;
+			_listener.Start();
 			Task.Run(async () =>
 			{
 				while (true)
 				{
-					TcpClient client;
-					try
-					{
-						client = await listener.AcceptTcpClientAsync();
-					}
-					catch (Exception)
-					{
-						return;
-					}
+					var client = await _listener.AcceptTcpClientAsync();
 					_ = Task.Run(() => Handle(client));
 				}
 			});
 		}
 
-		public void Stop()
-		{
-			_listener?.Stop();
-			_listener = null;
-		}
+		public void Stop() => _listener.Stop();
 
 		private void Handle(TcpClient client)
 		{
 			using (client)
 			{
-				try
-				{
-					var stream = client.GetStream();
-					var session = HTTPSession.Read(stream);
-					if (session != null)
-					{
-						Serve(session).Send(stream, session.Method != "HEAD");
-					}
-				}
-				catch (Exception)
-				{
-				}
+				var stream = client.GetStream();
+				var session = HTTPSession.Read(stream);
+				Serve(session).Send(stream, session.Method != "HEAD");
 			}
 		}
 	}

@@ -7,10 +7,6 @@ namespace Com.Pelteno.Pdf
 
 		public OutlineItem[] Items { get; set; }
 		public int Position { get; set; }
-
-		public static OutlineViewData Get()
-		{
-			return _instance;
-		}
+		public static OutlineViewData Get() => _instance;
 	}
 }

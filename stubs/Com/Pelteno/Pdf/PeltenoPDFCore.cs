@@ -7,7 +7,6 @@ using Android.Graphics;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Actions;
 using UglyToad.PdfPig.Annotations;
-using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Outline;
 
@@ -21,37 +20,23 @@ namespace Com.Pelteno.Pdf
 		public PeltenoPDFCore(Context context, byte[] data)
 		{
 			_document = PdfDocument.Open(data);
-			Bookmarks bookmarks;
-			if (_document.TryGetBookmarks(out bookmarks))
+			if (_document.TryGetBookmarks(out var bookmarks))
 			{
 				AddOutline(bookmarks.Roots, 0);
 			}
 		}
 
 		public PagesMode PagesMode { get; set; }
-
-		public bool HasOutline
-		{
-			get { return _outline.Count > 0; }
-		}
-
-		public int CountPages()
-		{
-			return _document.NumberOfPages;
-		}
-
-		public OutlineItem[] GetOutline()
-		{
-			return _outline.ToArray();
-		}
+		public bool HasOutline => _outline.Count > 0;
+		public int CountPages() => _document.NumberOfPages;
+		public OutlineItem[] GetOutline() => _outline.ToArray();
+		public void OnDestroy() => _document.Dispose();
 
 		private void AddOutline(IEnumerable<BookmarkNode> nodes, int level)
 		{
 			foreach (var node in nodes)
 			{
-				var document = node as DocumentBookmarkNode;
-				var uri = node as UriBookmarkNode;
-				_outline.Add(new OutlineItem { Title = node.Title, Level = level, Page = document != null ? document.PageNumber - 1 : -1, Link = uri != null ? uri.Uri : null });
+				_outline.Add(new OutlineItem { Title = node.Title, Level = level, Page = (node as DocumentBookmarkNode)?.PageNumber - 1 ?? -1, Link = (node as UriBookmarkNode)?.Uri });
 				AddOutline(node.Children, level + 1);
 			}
 		}
@@ -67,7 +52,7 @@ namespace Com.Pelteno.Pdf
 				for (int at = content.IndexOf(text, StringComparison.OrdinalIgnoreCase); text != "" && at >= 0; at = content.IndexOf(text, at + text.Length, StringComparison.OrdinalIgnoreCase))
 				{
 					var hit = owners.Skip(at).Take(text.Length).Select(l => l.GlyphRectangle).ToList();
-					boxes.Add(ToRect(pdfPage, new PdfRectangle(hit.Min(r => r.Left), hit.Min(r => r.Bottom), hit.Max(r => r.Right), hit.Max(r => r.Top))));
+					boxes.Add(ToRect(pdfPage.Height, new PdfRectangle(hit.Min(r => r.Left), hit.Min(r => r.Bottom), hit.Max(r => r.Right), hit.Max(r => r.Top))));
 				}
 				return boxes.ToArray();
 			}
@@ -78,39 +63,18 @@ namespace Com.Pelteno.Pdf
 			lock (_document)
 			{
 				var pdfPage = _document.GetPage(page + 1);
-				var links = new List<LinkInfo>();
-				foreach (var annotation in pdfPage.GetAnnotations().Where(a => a.Type == AnnotationType.Link))
-				{
-					var uri = annotation.Action as UriAction;
-					var goTo = annotation.Action as AbstractGoToAction;
-					var remote = annotation.Action as GoToRAction;
-					LinkInfo link = uri != null ? new LinkInfoExternal { Url = uri.Uri } : null;
-					if (remote != null)
-					{
-						link = new LinkInfoRemote { FileSpec = remote.Filename, PageNumber = remote.Destination == null ? 0 : remote.Destination.PageNumber - 1 };
-					}
-					else if (goTo != null)
-					{
-						link = new LinkInfoInternal { PageNumber = goTo.Destination.PageNumber - 1 };
-					}
-					if (link != null)
-					{
-						link.Rect = ToRect(pdfPage, annotation.Rectangle);
-						links.Add(link);
-					}
-				}
-				return links.ToArray();
+				return pdfPage.GetAnnotations().Where(a => a.Type == AnnotationType.Link).Select(a => Link(a.Action, ToRect(pdfPage.Height, a.Rectangle))).Where(l => l != null).ToArray();
 			}
 		}
 
-		private static RectF ToRect(Page page, PdfRectangle r)
+		private static LinkInfo Link(PdfAction action, RectF rect) => action switch
 		{
-			return new RectF((float)r.Left, (float)(page.Height - r.Top), (float)r.Right, (float)(page.Height - r.Bottom));
-		}
+			GoToRAction remote => new LinkInfoRemote { Rect = rect, FileSpec = remote.Filename, PageNumber = (remote.Destination?.PageNumber ?? 1) - 1 },
+			AbstractGoToAction goTo => new LinkInfoInternal { Rect = rect, PageNumber = goTo.Destination.PageNumber - 1 },
+			UriAction uri => new LinkInfoExternal { Rect = rect, Url = uri.Uri },
+			_ => null
+		};
 
-		public void OnDestroy()
-		{
-			_document.Dispose();
-		}
+		private static RectF ToRect(double height, PdfRectangle r) => new RectF((float)r.Left, (float)(height - r.Top), (float)r.Right, (float)(height - r.Bottom));
 	}
 }

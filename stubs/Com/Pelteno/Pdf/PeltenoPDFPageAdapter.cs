@@ -7,46 +7,24 @@ namespace Com.Pelteno.Pdf
 {
 	public class PeltenoPDFPageAdapter : BaseAdapter
 	{
-		private readonly Context _context;
 		private readonly IPeltenoPDFLoadPageListener _listener;
 
 		public PeltenoPDFPageAdapter(Context context, PeltenoPDFCore core, IPeltenoPDFLoadPageListener listener)
 		{
-			_context = context;
 			Core = core;
 			_listener = listener;
 		}
 
 		public bool Divide { get; set; }
-
-		internal PeltenoPDFCore Core { get; private set; }
-
-		public override int Count
-		{
-			get { return Core.CountPages(); }
-		}
-
-		public override Java.Lang.Object GetItem(int position)
-		{
-			return null;
-		}
-
-		public override long GetItemId(int position)
-		{
-			return position;
-		}
+		internal PeltenoPDFCore Core { get; }
+		public override int Count => Core.CountPages();
+		public override Java.Lang.Object GetItem(int position) => null;
+		public override long GetItemId(int position) => position;
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-			var page = convertView as PeltenoPDFPageView;
-			if (page == null || page.Page != position)
-			{
-				page = new PeltenoPDFPageView(_context, position);
-			}
-			if (_listener != null)
-			{
-				_listener.OnLoadPage(page);
-			}
+			var page = convertView as PeltenoPDFPageView ?? new PeltenoPDFPageView(parent.Context, position);
+			_listener.OnLoadPage(page);
 			return page;
 		}
 

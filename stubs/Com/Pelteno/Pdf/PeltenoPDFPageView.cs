@@ -12,28 +12,15 @@ namespace Com.Pelteno.Pdf
 		public PeltenoPDFPageView(Context context, int page) : base(context)
 		{
 			Page = page;
-			Rectangles = new List<ReaderViewSelection>();
 		}
 
-		public int Page { get; private set; }
+		public int Page { get; }
 		public RectF DrawingRectangle { get; set; }
-		public IList<ReaderViewSelection> Rectangles { get; private set; }
+		public IList<ReaderViewSelection> Rectangles { get; private set; } = new List<ReaderViewSelection>();
 		internal string SelectedRectangleId { get; set; }
+		public string SelectedId => Rectangles.Any(r => r.Id == SelectedRectangleId) ? SelectedRectangleId : null;
+		public void SetRectangles(IList<ReaderViewSelection> rectangles) => Rectangles = rectangles.ToList();
 
-		public string SelectedId
-		{
-			get { return Rectangles.Any(r => r.Id == SelectedRectangleId) ? SelectedRectangleId : null; }
-		}
-
-		public void SetRectangles(IList<ReaderViewSelection> rectangles)
-		{
-			Rectangles = rectangles.ToList();
-		}
-
-		protected internal override string ScreenState()
-		{
-			var notes = Rectangles.Select(r => r.Id == SelectedId ? "[" + r.Id + "]" : r.Id);
-			return " page " + (Page + 1) + (Rectangles.Count > 0 ? " notes " + string.Join(",", notes) : "") + (DrawingRectangle != null ? " drawn" : "");
-		}
+		protected internal override string ScreenState() => " page " + (Page + 1) + (Rectangles.Count > 0 ? " notes " + string.Join(",", Rectangles.Select(r => r.Id == SelectedId ? "[" + r.Id + "]" : r.Id)) : "") + (DrawingRectangle != null ? " drawn" : "");
 	}
 }

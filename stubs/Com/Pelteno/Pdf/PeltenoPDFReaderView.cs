@@ -27,15 +27,12 @@ namespace Com.Pelteno.Pdf
 		public PagesMode PagesMode { get; set; }
 		public ReaderMode ViewMode { get; set; }
 		public IPeltenoPDFView CurrentDrawPageView { get; private set; }
-
-		public IList<IPeltenoPDFView> LoadedPages
-		{
-			get { return _pages.ToList<IPeltenoPDFView>(); }
-		}
+		public IList<IPeltenoPDFView> LoadedPages => _pages.ToList<IPeltenoPDFView>();
+		private bool Single => PagesMode == PagesMode.Single;
 
 		public int DisplayedViewIndex
 		{
-			get { return _index; }
+			get => _index;
 			set
 			{
 				_index = value;
@@ -46,26 +43,19 @@ namespace Com.Pelteno.Pdf
 
 		public void Refresh()
 		{
-			int pages = Adapter == null ? 0 : Adapter.Count;
-			bool single = PagesMode == PagesMode.Single;
-			_index = Math.Max(0, Math.Min(_index, (single ? pages : (pages - _offset + 1) / 2) - 1));
+			_index = Math.Max(0, Math.Min(_index, (Single ? Adapter.Count : (Adapter.Count - _offset + 1) / 2) - 1));
 			ResetupChildren();
 		}
 
 		public void ResetupChildren()
 		{
 			var old = _pages;
-			_pages = new List<PeltenoPDFPageView>();
+			int first = Single ? _index : 2 * _index + _offset;
+			_pages = Enumerable.Range(first, Single ? 1 : 2).Where(page => page >= 0 && page < Adapter.Count)
+				.Select(page => (PeltenoPDFPageView)Adapter.GetView(page, old.FirstOrDefault(p => p.Page == page), this)).ToList();
 			RemoveAllViews();
-			int first = PagesMode == PagesMode.Single ? _index : 2 * _index + _offset;
-			int last = PagesMode == PagesMode.Single ? first : first + 1;
-			for (int page = Math.Max(first, 0); Adapter != null && page <= last && page < Adapter.Count; page++)
-			{
-				var view = (PeltenoPDFPageView)Adapter.GetView(page, old.FirstOrDefault(p => p.Page == page), this);
-				view.SelectedRectangleId = _selectedId;
-				_pages.Add(view);
-				AddView(view);
-			}
+			_pages.ForEach(AddView);
+			SelectRectangle(0, _selectedId);
 		}
 
 		public void SetOffset(int offset)
@@ -77,20 +67,10 @@ namespace Com.Pelteno.Pdf
 			}
 		}
 
-		public void SetLinksEnabled(bool enabled)
-		{
-			_linksEnabled = enabled;
-		}
-
-		public void AddLinkInfoVisitor(LinkInfoVisitor visitor)
-		{
-			_visitors.Add(visitor);
-		}
-
-		public void AddListener(IPeltenoPDFReaderViewListener listener)
-		{
-			_listeners.Add(listener);
-		}
+		public void SetLinksEnabled(bool enabled) => _linksEnabled = enabled;
+		public void AddLinkInfoVisitor(LinkInfoVisitor visitor) => _visitors.Add(visitor);
+		public void AddListener(IPeltenoPDFReaderViewListener listener) => _listeners.Add(listener);
+		public void UnSelectRectangle() => SelectRectangle(0, null);
 
 		public void SelectRectangle(int page, string id)
 		{
@@ -98,40 +78,20 @@ namespace Com.Pelteno.Pdf
 			_pages.ForEach(p => p.SelectedRectangleId = id);
 		}
 
-		public void UnSelectRectangle()
-		{
-			SelectRectangle(0, null);
-		}
-
 		public void CancelDrawingRectangle()
 		{
-			if (CurrentDrawPageView != null)
-			{
-				CurrentDrawPageView.DrawingRectangle = null;
-				CurrentDrawPageView = null;
-			}
+			CurrentDrawPageView?.DrawingRectangle = null;
+			CurrentDrawPageView = null;
 			ViewMode = ReaderMode.Viewing;
 		}
 
-		protected internal override string ScreenState()
-		{
-			return " view " + _index + (ViewMode == ReaderMode.Drawing ? " [drawing]" : "");
-		}
+		protected internal override string ScreenState() => " view " + _index + (ViewMode == ReaderMode.Drawing ? " [drawing]" : "");
 
 		public void Tap()
 		{
 			lock (Device.UiLock)
 			{
 				_listeners.ForEach(l => l.OnTapMainDocArea());
-			}
-		}
-
-		public void Swipe(int views)
-		{
-			lock (Device.UiLock)
-			{
-				_listeners.ForEach(l => l.OnDocMotion());
-				DisplayedViewIndex = _index + views;
 			}
 		}
 
@@ -147,13 +107,13 @@ namespace Com.Pelteno.Pdf
 				}
 				foreach (var visitor in _visitors)
 				{
-					if (link is LinkInfoInternal)
+					if (link is LinkInfoInternal internalLink)
 					{
-						visitor.VisitInternal((LinkInfoInternal)link);
+						visitor.VisitInternal(internalLink);
 					}
-					else if (link is LinkInfoRemote)
+					else if (link is LinkInfoRemote remoteLink)
 					{
-						visitor.VisitRemote((LinkInfoRemote)link);
+						visitor.VisitRemote(remoteLink);
 					}
 					else
 					{
@@ -173,8 +133,7 @@ namespace Com.Pelteno.Pdf
 				{
 					return false;
 				}
-				CancelDrawingRectangle();
-				ViewMode = ReaderMode.Drawing;
+				CurrentDrawPageView?.DrawingRectangle = null;
 				view.DrawingRectangle = rect;
 				CurrentDrawPageView = view;
 				return true;

@@ -14,26 +14,18 @@ namespace Com.Pelteno.Pdf
 
 		protected abstract void OnTextFound(SearchTaskResult result);
 
-		protected virtual void OnTextNotFound()
-		{
-		}
-
 		public void Go(string text, int direction, int displayPage, int searchPage)
 		{
-			int increment = direction != 0 ? direction : 1;
-			int page = direction != 0 ? searchPage + direction : displayPage;
-			for (; page >= 0 && page < _core.CountPages(); page += increment)
+			for (int page = direction != 0 ? searchPage + direction : displayPage; page >= 0 && page < _core.CountPages(); page += direction != 0 ? direction : 1)
 			{
 				var boxes = _core.SearchPage(page, text);
 				if (boxes.Length > 0)
 				{
-					var result = new SearchTaskResult(page, boxes);
-					SearchTaskResult.Set(result);
-					OnTextFound(result);
+					SearchTaskResult.Set(new SearchTaskResult(page, boxes));
+					OnTextFound(SearchTaskResult.Get());
 					return;
 				}
 			}
-			OnTextNotFound();
 		}
 	}
 }

@@ -19,17 +19,9 @@ namespace Com.Pelteno.Pdf
 			SearchBoxes = searchBoxes;
 		}
 
-		public int PageNumber { get; private set; }
-		public RectF[] SearchBoxes { get; private set; }
-
-		public static SearchTaskResult Get()
-		{
-			return _current;
-		}
-
-		public static void Set(SearchTaskResult result)
-		{
-			_current = result;
-		}
+		public int PageNumber { get; }
+		public RectF[] SearchBoxes { get; }
+		public static SearchTaskResult Get() => _current;
+		public static void Set(SearchTaskResult result) => _current = result;
 	}
 }

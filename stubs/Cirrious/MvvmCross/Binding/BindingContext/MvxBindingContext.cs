@@ -1,4 +1,5 @@
 // Stand-in for MvvmCross 3: holds bindings and hands them the data context.
+using System;
 using System.Collections.Generic;
 using Android.Host;
 
@@ -6,13 +7,8 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 {
 	public class MvxBindingContext : IMvxBindingContext
 	{
-		private readonly List<MvxBinding> _bindings = new List<MvxBinding>();
+		private readonly List<MvxBinding> _bindings = new();
 		private object _dataContext;
-
-		public MvxBindingContext(object dataContext = null)
-		{
-			_dataContext = dataContext;
-		}
 
 		public object DataContext
 		{
@@ -22,10 +18,7 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 				lock (Device.UiLock)
 				{
 					_dataContext = value;
-					foreach (var binding in _bindings.ToArray())
-					{
-						binding.DataContext = value;
-					}
+					Array.ForEach(_bindings.ToArray(), b => b.DataContext = value);
 				}
 			}
 		}
@@ -43,10 +36,7 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 		{
 			lock (Device.UiLock)
 			{
-				foreach (var binding in _bindings)
-				{
-					binding.Dispose();
-				}
+				_bindings.ForEach(b => b.Dispose());
 				_bindings.Clear();
 			}
 		}

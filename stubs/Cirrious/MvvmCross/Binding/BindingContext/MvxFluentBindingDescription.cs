@@ -21,17 +21,14 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 
 		public MvxFluentBindingDescription<TTarget, TSource> For(Expression<Func<TTarget, object>> targetProperty)
 		{
-			_member = Member(targetProperty.Body).Member;
+			_member = Member(targetProperty).Member;
 			return this;
 		}
 
 		public MvxFluentBindingDescription<TTarget, TSource> To(Expression<Func<TSource, object>> sourceProperty)
 		{
-			_path = null;
-			for (var member = Member(sourceProperty.Body); member != null; member = Member(member.Expression))
-			{
-				_path = _path == null ? member.Member.Name : member.Member.Name + "." + _path;
-			}
+			var path = Member(sourceProperty).ToString();
+			_path = path.Substring(path.IndexOf('.') + 1);
 			return this;
 		}
 
@@ -47,10 +44,9 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 			return new MvxBinding(_target, _member, _path, _converter, _converterParameter);
 		}
 
-		private static MemberExpression Member(Expression expression)
+		private static MemberExpression Member(LambdaExpression lambda)
 		{
-			var unary = expression as UnaryExpression;
-			return (unary != null ? unary.Operand : expression) as MemberExpression;
+			return (MemberExpression)(lambda.Body is UnaryExpression unary ? unary.Operand : lambda.Body);
 		}
 	}
 }

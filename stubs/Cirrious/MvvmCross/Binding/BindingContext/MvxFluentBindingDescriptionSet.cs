@@ -8,7 +8,7 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 		where TOwningTarget : class, IMvxBindingContextOwner
 	{
 		private readonly TOwningTarget _owner;
-		private readonly List<Func<MvxBinding>> _descriptions = new List<Func<MvxBinding>>();
+		private readonly List<Func<MvxBinding>> _descriptions = new();
 
 		public MvxFluentBindingDescriptionSet(TOwningTarget owner)
 		{
@@ -25,10 +25,7 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 
 		public void Apply()
 		{
-			foreach (var description in _descriptions)
-			{
-				_owner.BindingContext.RegisterBinding(description());
-			}
+			_descriptions.ForEach(d => _owner.BindingContext.RegisterBinding(d()));
 			_descriptions.Clear();
 		}
 	}

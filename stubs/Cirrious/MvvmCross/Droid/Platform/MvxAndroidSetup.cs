@@ -25,7 +25,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 			ApplicationContext = applicationContext;
 		}
 
-		public Context ApplicationContext { get; private set; }
+		public Context ApplicationContext { get; }
 
 		public Activity Activity
 		{
@@ -49,21 +49,21 @@ namespace Cirrious.MvvmCross.Droid.Platform
 			Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(this);
 			var converters = new MvxValueConverterRegistry();
 			Mvx.RegisterSingleton(converters);
-			var types = GetViewAssemblies().SelectMany(a => a.GetTypes()).Where(t => !t.IsAbstract && !t.ContainsGenericParameters).ToList();
-			foreach (var type in types.Where(t => t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(MvxPluginBootstrapAction<>)))
+			foreach (var type in GetViewAssemblies().SelectMany(a => a.GetTypes()).Where(t => !t.IsAbstract))
 			{
-				type.GetMethod("Run").Invoke(Activator.CreateInstance(type), null);
-			}
-			foreach (var type in types.Where(t => t.Name.EndsWith("ValueConverter") && typeof(IMvxValueConverter).IsAssignableFrom(t)))
-			{
-				converters[type.Name.Substring(0, type.Name.Length - 14)] = (IMvxValueConverter)Activator.CreateInstance(type);
+				if (type.BaseType is { IsGenericType: true } b && b.GetGenericTypeDefinition() == typeof(MvxPluginBootstrapAction<>))
+				{
+					type.GetMethod("Run").Invoke(Activator.CreateInstance(type), null);
+				}
+				else if (type.Name.EndsWith("ValueConverter") && typeof(IMvxValueConverter).IsAssignableFrom(type))
+				{
+					converters[type.Name[..^14]] = (IMvxValueConverter)Activator.CreateInstance(type);
+				}
 			}
 			Mvx.RegisterSingleton<IMvxViewsContainer>(new MvxViewsContainer());
 			InitializeViewLookup();
 			Mvx.RegisterSingleton<IMvxViewPresenter>(new MvxAndroidViewPresenter());
-			var app = CreateApp();
-			Mvx.RegisterSingleton(app);
-			app.Initialize();
+			CreateApp().Initialize();
 		}
 
 		protected abstract IMvxApplication CreateApp();

@@ -2,9 +2,8 @@
 using System;
 using System.Collections.Concurrent;
 using Android.Content;
+using Android.Host;
 using Cirrious.CrossCore;
-using Cirrious.CrossCore.Droid;
-using Cirrious.CrossCore.Droid.Platform;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
 
@@ -13,26 +12,24 @@ namespace Cirrious.MvvmCross.Droid.Views
 	public class MvxAndroidViewPresenter : IMvxViewPresenter
 	{
 		private const string ExtraKey = "MvxLaunchData";
-		private readonly ConcurrentDictionary<string, IMvxViewModel> _pending = new ConcurrentDictionary<string, IMvxViewModel>();
+		private static readonly ConcurrentDictionary<string, MvxViewModel> _pending = new();
 
-		public void Show(IMvxViewModel viewModel)
+		public void Show(MvxViewModel viewModel)
 		{
 			var key = Guid.NewGuid().ToString();
 			_pending[key] = viewModel;
-			var context = (Context)Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity ?? Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext;
-			var intent = new Intent(context, Mvx.Resolve<IMvxViewsContainer>().GetViewType(viewModel.GetType()));
-			intent.PutExtra(ExtraKey, key);
-			lock (Android.Host.Device.UiLock)
+			lock (Device.UiLock)
 			{
-				context.StartActivity(intent);
+				var intent = new Intent(Device.TopActivity, Mvx.Resolve<IMvxViewsContainer>().GetViewType(viewModel.GetType()));
+				intent.PutExtra(ExtraKey, key);
+				Device.TopActivity.StartActivity(intent);
 			}
 		}
 
-		public IMvxViewModel Take(Intent intent)
+		internal static MvxViewModel Take(Intent intent)
 		{
-			IMvxViewModel viewModel;
-			var key = intent == null ? null : intent.GetStringExtra(ExtraKey);
-			return key != null && _pending.TryRemove(key, out viewModel) ? viewModel : null;
+			_pending.TryRemove(intent.GetStringExtra(ExtraKey) ?? "", out var viewModel);
+			return viewModel;
 		}
 	}
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.Host;
 using Android.OS;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Droid.Platform;
@@ -22,26 +23,18 @@ namespace Cirrious.MvvmCross.Droid.Views
 		{
 			base.OnCreate(bundle);
 			SetContentView(_resourceId);
-			var setupType = GetType().Assembly.GetTypes().First(t => t.IsSubclassOf(typeof(MvxAndroidSetup)) && !t.IsAbstract);
-			var setup = (MvxAndroidSetup)Activator.CreateInstance(setupType, ApplicationContext);
+			var setup = (MvxAndroidSetup)Activator.CreateInstance(GetType().Assembly.GetTypes().First(t => t.IsSubclassOf(typeof(MvxAndroidSetup))), ApplicationContext);
 			Task.Run(() =>
 			{
-				try
+				setup.Initialize();
+				lock (Device.UiLock)
 				{
-					setup.Initialize();
-					lock (Android.Host.Device.UiLock)
+					if (!IsFinishing)
 					{
-						if (!IsFinishing)
-						{
-							Mvx.Resolve<IMvxAppStart>().Start();
-						}
+						Mvx.Resolve<IMvxAppStart>().Start();
 					}
 				}
-				catch (Exception e)
-				{
-					Console.Error.WriteLine("MvvmCross start failed: " + e);
-				}
-			});
+			}).ContinueWith(t => Console.Error.WriteLine(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross 3: Color plugin loader (nothing of it is used, so it loads nothing).
+// Stand-in for MvvmCross 3: Color plugin loader (unused, loads nothing).
 using Cirrious.CrossCore.Plugins;
 
 namespace Cirrious.MvvmCross.Plugins.Color

@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross 3: PictureChooser plugin loader (nothing of it is used, so it loads nothing).
+// Stand-in for MvvmCross 3: PictureChooser plugin loader (unused, loads nothing).
 using Cirrious.CrossCore.Plugins;
 
 namespace Cirrious.MvvmCross.Plugins.PictureChooser

@@ -6,12 +6,16 @@ using Cirrious.CrossCore.Converters;
 
 namespace Cirrious.MvvmCross.Plugins.Visibility
 {
-	public class MvxVisibilityValueConverter : MvxValueConverter
+	public class MvxVisibilityValueConverter : IMvxValueConverter
 	{
-		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			var visible = value is bool ? (bool)value : value is int ? (int)value != 0 : value != null;
-			return visible ? ViewStates.Visible : ViewStates.Gone;
+			return (value is bool b ? b : value is int i ? i != 0 : value != null) ? ViewStates.Visible : ViewStates.Gone;
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return value;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 // Stand-in for MvvmCross 3: inflates layouts as the layout inflater's factory, binding each view's MvxBind.
+using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Host;
@@ -11,45 +12,34 @@ namespace Cirrious.MvvmCross.Binding.Droid.BindingContext
 {
 	public class MvxAndroidBindingContext : MvxBindingContext, IMvxAndroidBindingContext, LayoutInflater.IFactory
 	{
-		private readonly List<MvxBinding> _inflated = new List<MvxBinding>();
-		private LayoutInflater _inflater;
+		private readonly List<MvxBinding> _inflated = new();
 
 		public MvxAndroidBindingContext(Context context, IMvxLayoutInflater layoutInflater, object dataContext = null)
-			: base(dataContext)
 		{
 			LayoutInflater = layoutInflater;
+			DataContext = dataContext;
 		}
 
-		public IMvxLayoutInflater LayoutInflater { get; private set; }
+		public IMvxLayoutInflater LayoutInflater { get; }
 
 		public virtual View BindingInflate(int resourceId, ViewGroup viewGroup)
 		{
 			lock (Device.UiLock)
 			{
-				var outer = _inflater;
-				var inflater = LayoutInflater.LayoutInflater;
-				_inflater = inflater.CloneInContext(inflater.Context);
-				_inflater.Factory = this;
-				var view = _inflater.Inflate(resourceId, viewGroup);
-				_inflater = outer;
+				var inflater = LayoutInflater.LayoutInflater.CloneInContext(LayoutInflater.LayoutInflater.Context);
+				inflater.Factory = this;
+				var view = inflater.Inflate(resourceId, viewGroup);
 				var bindings = _inflated.ToArray();
 				_inflated.Clear();
-				foreach (var binding in bindings)
-				{
-					RegisterBinding(binding);
-				}
+				Array.ForEach(bindings, RegisterBinding);
 				return view;
 			}
 		}
 
 		public View OnCreateView(string name, Context context, IAttributeSet attrs)
 		{
-			var view = _inflater.CreateView(name, null, attrs);
-			var bind = attrs.GetAttributeValue(null, "MvxBind");
-			if (bind != null)
-			{
-				_inflated.AddRange(MvxBinding.Parse(view, bind));
-			}
+			var view = LayoutInflater.LayoutInflater.CreateView(name, null, attrs);
+			_inflated.AddRange(MvxBinding.Parse(view, attrs.GetAttributeValue(null, "MvxBind") ?? ""));
 			return view;
 		}
 	}

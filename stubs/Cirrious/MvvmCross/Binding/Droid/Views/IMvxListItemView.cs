@@ -3,8 +3,5 @@ using Cirrious.CrossCore.Core;
 
 namespace Cirrious.MvvmCross.Binding.Droid.Views
 {
-	public interface IMvxListItemView : IMvxDataConsumer
-	{
-		int TemplateId { get; }
-	}
+	public interface IMvxListItemView : IMvxDataConsumer;
 }

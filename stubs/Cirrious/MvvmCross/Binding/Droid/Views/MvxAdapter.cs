@@ -1,7 +1,9 @@
-// Stand-in for MvvmCross 3: adapter of an ItemsSource (following INotifyCollectionChanged) into bound template rows.
+// Stand-in for MvvmCross 3: adapter of an ItemsSource into bound template rows, and the parts MvxListView/MvxGridView share.
+using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Windows.Input;
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -25,9 +27,9 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 			BindingContext = bindingContext;
 		}
 
-		public Context Context { get; private set; }
+		public Context Context { get; }
 
-		public IMvxAndroidBindingContext BindingContext { get; private set; }
+		public IMvxAndroidBindingContext BindingContext { get; }
 
 		public int ItemTemplateId { get; set; }
 
@@ -36,14 +38,13 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 			get { return _itemsSource; }
 			set
 			{
-				if (_itemsSource is INotifyCollectionChanged)
+				if (_itemsSource is INotifyCollectionChanged old)
 				{
-					((INotifyCollectionChanged)_itemsSource).CollectionChanged -= OnCollectionChanged;
+					old.CollectionChanged -= OnCollectionChanged;
 				}
-				_itemsSource = value;
-				if (_itemsSource is INotifyCollectionChanged)
+				if ((_itemsSource = value) is INotifyCollectionChanged notifier)
 				{
-					((INotifyCollectionChanged)_itemsSource).CollectionChanged += OnCollectionChanged;
+					notifier.CollectionChanged += OnCollectionChanged;
 				}
 				OnCollectionChanged(null, null);
 			}
@@ -59,7 +60,7 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 
 		public override int Count
 		{
-			get { return _itemsSource == null ? 0 : _itemsSource.Cast<object>().Count(); }
+			get { return _itemsSource?.Cast<object>().Count() ?? 0; }
 		}
 
 		public object GetRawItem(int position)
@@ -84,50 +85,46 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 
 		protected virtual View GetView(int position, View convertView, ViewGroup parent, int templateId)
 		{
-			return _itemsSource == null ? null : GetBindableView(convertView, GetRawItem(position), templateId);
+			return GetBindableView(convertView, GetRawItem(position), templateId);
 		}
 
 		protected virtual View GetBindableView(View convertView, object dataContext, int templateId)
 		{
-			var itemView = convertView as IMvxListItemView;
-			if (itemView != null && itemView.TemplateId == templateId)
-			{
-				itemView.DataContext = dataContext;
-				return convertView;
-			}
-			return CreateBindableView(dataContext, templateId) as View;
+			return (View)CreateBindableView(dataContext, templateId);
 		}
 
-		internal void TakeOver(MvxAdapter old)
+		protected virtual IMvxListItemView CreateBindableView(object dataContext, int templateId)
 		{
-			if (old != null && old != this)
-			{
-				ItemTemplateId = ItemTemplateId == 0 ? old.ItemTemplateId : ItemTemplateId;
-				ItemsSource = ItemsSource ?? old.ItemsSource;
-			}
+			return new MvxListItemView(Context, BindingContext.LayoutInflater, dataContext, templateId);
 		}
 
-		internal static int TemplateId(Context context, IAttributeSet attrs)
+		internal static void Attach(AbsListView list, IAttributeSet attrs, Func<ICommand> itemClick)
 		{
-			var template = attrs == null ? null : attrs.GetAttributeValue(null, "MvxItemTemplate");
-			return template == null ? 0 : context.Resources.GetIdentifier(template, "layout", null);
+			list.Adapter = new MvxAdapter(list.Context) { ItemTemplateId = list.Context.Resources.GetIdentifier(attrs.GetAttributeValue(null, "MvxItemTemplate"), "layout", null) };
+			list.ItemClick += (sender, e) =>
+			{
+				var item = ((MvxAdapter)list.Adapter).GetRawItem(e.Position);
+				if (itemClick() is ICommand command && command.CanExecute(item))
+				{
+					command.Execute(item);
+				}
+			};
+		}
+
+		internal static void Replace(AbsListView list, MvxAdapter adapter)
+		{
+			var old = (MvxAdapter)list.Adapter;
+			adapter.ItemTemplateId = adapter.ItemTemplateId == 0 ? old.ItemTemplateId : adapter.ItemTemplateId;
+			adapter.ItemsSource ??= old.ItemsSource;
+			list.Adapter = adapter;
 		}
 
 		internal static void ClearRows(ViewGroup list)
 		{
 			for (var i = 0; i < list.ChildCount; i++)
 			{
-				var row = list.GetChildAt(i) as MvxListItemView;
-				if (row != null)
-				{
-					row.BindingContext.ClearAllBindings();
-				}
+				(list.GetChildAt(i) as MvxListItemView)?.BindingContext.ClearAllBindings();
 			}
-		}
-
-		protected virtual IMvxListItemView CreateBindableView(object dataContext, int templateId)
-		{
-			return new MvxListItemView(Context, BindingContext.LayoutInflater, dataContext, templateId);
 		}
 	}
 }

@@ -12,28 +12,13 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 		public MvxGridView(Context context, IAttributeSet attrs)
 			: base(context, attrs)
 		{
-			Adapter = new MvxAdapter(context) { ItemTemplateId = MvxAdapter.TemplateId(context, attrs) };
-			base.ItemClick += (sender, e) =>
-			{
-				var item = Adapter.GetRawItem(e.Position);
-				if (ItemClick != null && ItemClick.CanExecute(item))
-				{
-					ItemClick.Execute(item);
-				}
-			};
+			MvxAdapter.Attach(this, attrs, () => ItemClick);
 		}
 
 		public new MvxAdapter Adapter
 		{
-			get { return base.Adapter as MvxAdapter; }
-			set
-			{
-				if (value != null)
-				{
-					value.TakeOver(Adapter);
-				}
-				base.Adapter = value;
-			}
+			get { return (MvxAdapter)base.Adapter; }
+			set { MvxAdapter.Replace(this, value); }
 		}
 
 		public IEnumerable ItemsSource

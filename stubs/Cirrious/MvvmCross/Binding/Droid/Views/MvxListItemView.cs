@@ -11,12 +11,9 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 		public MvxListItemView(Context context, IMvxLayoutInflater layoutInflater, object dataContext, int templateId)
 			: base(context)
 		{
-			TemplateId = templateId;
 			BindingContext = new MvxAndroidBindingContext(context, layoutInflater, dataContext);
 			this.BindingInflate(templateId, this);
 		}
-
-		public int TemplateId { get; private set; }
 
 		public IMvxBindingContext BindingContext { get; set; }
 

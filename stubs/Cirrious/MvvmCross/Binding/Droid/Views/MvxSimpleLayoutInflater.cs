@@ -10,6 +10,6 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 			LayoutInflater = layoutInflater;
 		}
 
-		public LayoutInflater LayoutInflater { get; set; }
+		public LayoutInflater LayoutInflater { get; }
 	}
 }

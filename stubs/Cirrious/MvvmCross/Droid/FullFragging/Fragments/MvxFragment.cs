@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross 3: fragment with a data context and binding inflation (inflater taken in OnCreateView).
+// Stand-in for MvvmCross 3: fragment with a data context and binding inflation (with its activity's inflater).
 using Android.App;
 using Android.OS;
 using Android.Views;
@@ -10,16 +10,19 @@ using Cirrious.MvvmCross.ViewModels;
 
 namespace Cirrious.MvvmCross.Droid.FullFragging.Fragments
 {
-	public class MvxFragment : Fragment, IMvxBindingContextOwner, IMvxDataConsumer
+	public class MvxFragment : Fragment, IMvxBindingContextOwner, IMvxDataConsumer, IMvxLayoutInflater
 	{
-		private readonly MvxSimpleLayoutInflater _inflater = new MvxSimpleLayoutInflater(null);
-
 		public MvxFragment()
 		{
-			BindingContext = new MvxAndroidBindingContext(null, _inflater);
+			BindingContext = new MvxAndroidBindingContext(null, this);
 		}
 
 		public IMvxBindingContext BindingContext { get; set; }
+
+		public LayoutInflater LayoutInflater
+		{
+			get { return Activity.LayoutInflater; }
+		}
 
 		public object DataContext
 		{
@@ -27,16 +30,15 @@ namespace Cirrious.MvvmCross.Droid.FullFragging.Fragments
 			set { BindingContext.DataContext = value; }
 		}
 
-		public IMvxViewModel ViewModel
+		public MvxViewModel ViewModel
 		{
-			get { return DataContext as IMvxViewModel; }
+			get { return DataContext as MvxViewModel; }
 			set { DataContext = value; }
 		}
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			BindingContext.ClearAllBindings();
-			_inflater.LayoutInflater = inflater ?? Activity.LayoutInflater;
 			return base.OnCreateView(inflater, container, savedInstanceState);
 		}
 

@@ -1,0 +1,86 @@
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Android.Host;
+using Android.Webkit;
+using Client.UI.Android.Views;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+
+namespace Client.Tests
+{
+	public class BundleTests
+	{
+		private static readonly byte[] Pic = Enumerable.Range(0, 100).Select(i => (byte)i).ToArray();
+
+		/// Writes the bundle b.pelteno into the folder.
+		private static void Bundle(string folder)
+		{
+			var b = new PdfDocumentBuilder();
+			var f = b.AddStandard14Font(Standard14Font.Helvetica);
+			b.AddPage(300, 400).AddText("hi", 12, new PdfPoint(20, 360), f);
+			Host.Bundle(folder, "b",
+				("index.html", "<p>Index</p><a href=\"page2.html\">2</a><a href=\"book.pdf\">b</a><img src=\"pic.png\">"u8.ToArray()),
+				("page2.html", "<p>Second</p>"u8.ToArray()), ("book.pdf", b.Build()), ("pic.png", Pic));
+		}
+
+		[Fact]
+		public void ABundleChosenInTheDialogIsCopiedAndOpensAtIndexWithItsLinks()
+		{
+			var folder = Host.Launch();
+			Bundle(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath);
+			OpenFileTests.Pick(OpenFileTests.Open(), "b.pelteno");
+			WebView web = null;
+			Host.Wait(() => Host.Page is HtmlView && (web = Host.Descendants<WebView>(Host.Page.View)[0]).PageText.Contains("Index"));
+			Assert.True(File.Exists(Path.Combine(Host.Bundles(folder), "b.pelteno")));
+			web.FollowLink("missing.html");
+			Assert.StartsWith("Ошибка при открытии: azbundle:///b/missing.html", web.PageText);
+			Device.Back();
+			Assert.Contains("Index", web.PageText);
+			web.FollowLink("page2.html");
+			Assert.Contains("Second", web.PageText);
+			web.FollowLink("book.pdf");
+			Host.Wait(() => Device.Screen().Contains("PeltenoPDFPageView page 1"));
+			Device.Back();
+			Host.Wait(() => Host.Page is HtmlView && Host.Descendants<WebView>(Host.Page.View)[0].PageText.Contains("Second"));
+		}
+
+		[Fact]
+		public async Task TheLocalServerGivesEntriesWholeAndByRange()
+		{
+			Bundle(Host.Bundles(Host.Launch()));
+			using (var http = new HttpClient())
+			{
+				const string url = "http://localhost:8080/b/pic.png";
+				var whole = Get(http, url, null);
+				Assert.Equal(HttpStatusCode.OK, whole.StatusCode);
+				Assert.Equal("image/png", whole.Content.Headers.ContentType.MediaType);
+				Assert.Equal(Pic, await whole.Content.ReadAsByteArrayAsync());
+				foreach (var (range, from, to) in new[] { ("2-5", 2, 5), ("-3", 97, 99) })
+				{
+					var r = Get(http, url, "bytes=" + range);
+					Assert.Equal(HttpStatusCode.PartialContent, r.StatusCode);
+					Assert.Equal($"bytes {from}-{to}/100", r.Content.Headers.ContentRange.ToString());
+					Assert.Equal(Pic[from..(to + 1)], await r.Content.ReadAsByteArrayAsync());
+				}
+				Assert.Equal(HttpStatusCode.RequestedRangeNotSatisfiable, Get(http, url, "bytes=100-").StatusCode);
+				Assert.Equal(HttpStatusCode.NotFound, Get(http, "http://localhost:8080/b/none.png", null).StatusCode);
+				Assert.Contains("Catalog list", await http.GetStringAsync("http://localhost:8080/catalog/list.html"));
+			}
+		}
+
+		private static HttpResponseMessage Get(HttpClient http, string url, string range)
+		{
+			var request = new HttpRequestMessage(HttpMethod.Get, url);
+			if (range != null)
+			{
+				request.Headers.Add("Range", range);
+			}
+			return http.Send(request);
+		}
+	}
+}
