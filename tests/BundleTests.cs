@@ -25,7 +25,7 @@ namespace Client.Tests
 			b.AddPage(300, 400).AddText("hi", 12, new PdfPoint(20, 360), f);
 			Host.Bundle(folder, "b",
 				("index.html", "<p>Index</p><a href=\"page2.html\">2</a><a href=\"book.pdf\">b</a><img src=\"pic.png\">"u8.ToArray()),
-				("page2.html", "<p>Second</p>"u8.ToArray()), ("book.pdf", b.Build()), ("pic.png", Pic));
+				("page2.html", "<p>Second</p>"u8.ToArray()), ("book.pdf", b.Build()), ("pic.png", Pic), ("note.txt", "n"u8.ToArray()));
 		}
 
 		[Fact]
@@ -47,6 +47,8 @@ namespace Client.Tests
 			Host.Wait(() => Device.Screen().Contains("PeltenoPDFPageView page 1"));
 			Device.Back();
 			Host.Wait(() => Host.Page is HtmlView && Host.Descendants<WebView>(Host.Page.View)[0].PageText.Contains("Second"));
+			Host.Descendants<WebView>(Host.Page.View)[0].FollowLink("note.txt");
+			Host.Wait(() => Host.Page is BlankView);
 		}
 
 		[Fact]
