@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Threading.Tasks;
-using Client.Core.Portable.Helpers;
 using Client.Core.Portable.Interfaces;
 
 namespace Client.Core.Portable.Classes
@@ -22,7 +21,8 @@ namespace Client.Core.Portable.Classes
 			{
 				var data = new MemoryStream();
 				source.CopyTo(data);
-				return StreamConverter.ToStream(data.ToArray());
+				data.Position = 0;
+				return (Stream)data;
 			}
 		}));
 
