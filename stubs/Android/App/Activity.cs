@@ -98,8 +98,6 @@ public class Activity : Context
 		}
 	}
 
-	public void StartActivityForResult(Intent intent, int requestCode) => Device.Start(intent, this, requestCode, null);
-
 	public void SetResult(Result resultCode, Intent data = null)
 	{
 		ResultCode = resultCode;

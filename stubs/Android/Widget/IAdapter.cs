@@ -7,9 +7,5 @@ public interface IAdapter
 {
 	int Count { get; }
 
-	Java.Lang.Object GetItem(int position);
-
-	long GetItemId(int position);
-
 	View GetView(int position, View convertView, ViewGroup parent);
 }

@@ -1,11 +1,6 @@
 // Stand-in for Mono.Android: Java.Lang.Object, base of Java-side objects.
-using System;
-
 namespace Java.Lang;
 
-public class Object : IDisposable
+public class Object
 {
-	public virtual void Dispose()
-	{
-	}
 }

@@ -36,7 +36,7 @@ namespace Cirrious.MvvmCross.Binding
 			_path = (path ?? "").Split('.', Trim);
 			_converter = converter == null ? null : Mvx.Resolve<MvxValueConverterRegistry>()[converter];
 			_parameter = parameter;
-			var twoWay = target is EditText && member.Name == "Text" ? "TextChanged" : target is CompoundButton && member.Name == "Checked" ? "CheckedChange" : null;
+			var twoWay = target is EditText && member.Name == "Text" ? "TextChanged" : null;
 			_event = _property == null ? (EventInfo)member : twoWay == null ? null : target.GetType().GetEvent(twoWay);
 			if (_event != null)
 			{

@@ -10,14 +10,13 @@ namespace Com.Pelteno.Nanohttpdserver
 		private class HTTPSession : IHTTPSession
 		{
 			public string Uri { get; init; }
-			public string Method { get; init; }
 			public IDictionary<string, string> Headers { get; } = new Dictionary<string, string>();
 
 			public static HTTPSession Read(Stream stream)
 			{
 				var reader = new StreamReader(stream, Encoding.Latin1);
 				var parts = reader.ReadLine().Split(' ');
-				var session = new HTTPSession { Method = parts[0], Uri = System.Uri.UnescapeDataString(parts[1].Split('?')[0]) };
+				var session = new HTTPSession { Uri = System.Uri.UnescapeDataString(parts[1].Split('?')[0]) };
 				for (var line = reader.ReadLine(); line != ""; line = reader.ReadLine())
 				{
 					var colon = line.IndexOf(':');

@@ -8,7 +8,6 @@ namespace Com.Pelteno.Nanohttpdserver
 		public interface IHTTPSession
 		{
 			string Uri { get; }
-			string Method { get; }
 			IDictionary<string, string> Headers { get; }
 		}
 	}

@@ -29,16 +29,13 @@ namespace Com.Pelteno.Nanohttpdserver
 
 			public void AddHeader(string name, string value) => _headers[name] = value;
 
-			internal void Send(Stream stream, bool withBody)
+			internal void Send(Stream stream)
 			{
 				_headers["Connection"] = "close";
 				stream.Write(Encoding.Latin1.GetBytes("HTTP/1.1 " + (int)_status + " " + _status + "\r\n" + string.Concat(_headers.Select(h => h.Key + ": " + h.Value + "\r\n")) + "\r\n"));
 				using (_data)
 				{
-					if (withBody)
-					{
-						_data.CopyTo(stream);
-					}
+					_data.CopyTo(stream);
 				}
 			}
 		}

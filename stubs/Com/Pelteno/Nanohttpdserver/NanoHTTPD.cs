@@ -37,8 +37,7 @@ namespace Com.Pelteno.Nanohttpdserver
 			using (client)
 			{
 				var stream = client.GetStream();
-				var session = HTTPSession.Read(stream);
-				Serve(session).Send(stream, session.Method != "HEAD");
+				Serve(HTTPSession.Read(stream)).Send(stream);
 			}
 		}
 	}

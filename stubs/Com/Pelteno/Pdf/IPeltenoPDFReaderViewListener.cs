@@ -1,10 +1,9 @@
-// Stand-in for the PDF viewer Java binding: told about taps, drags and page changes of the reader.
+// Stand-in for the PDF viewer Java binding: told about taps and page changes of the reader.
 namespace Com.Pelteno.Pdf
 {
 	public interface IPeltenoPDFReaderViewListener
 	{
 		void OnMoveToChild(int i);
 		void OnTapMainDocArea();
-		void OnDocMotion();
 	}
 }

@@ -3,11 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
-using Android.Graphics;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Actions;
 using UglyToad.PdfPig.Annotations;
-using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Outline;
 
 namespace Com.Pelteno.Pdf
@@ -41,20 +39,12 @@ namespace Com.Pelteno.Pdf
 			}
 		}
 
-		public RectF[] SearchPage(int page, string text)
+		public bool SearchPage(int page, string text)
 		{
 			lock (_document)
 			{
-				var pdfPage = _document.GetPage(page + 1);
-				var owners = pdfPage.Letters.SelectMany(l => l.Value.Select(c => l)).ToList();
-				var content = string.Concat(pdfPage.Letters.Select(l => l.Value));
-				var boxes = new List<RectF>();
-				for (int at = content.IndexOf(text, StringComparison.OrdinalIgnoreCase); text != "" && at >= 0; at = content.IndexOf(text, at + text.Length, StringComparison.OrdinalIgnoreCase))
-				{
-					var hit = owners.Skip(at).Take(text.Length).Select(l => l.GlyphRectangle).ToList();
-					boxes.Add(ToRect(pdfPage.Height, new PdfRectangle(hit.Min(r => r.Left), hit.Min(r => r.Bottom), hit.Max(r => r.Right), hit.Max(r => r.Top))));
-				}
-				return boxes.ToArray();
+				var content = string.Concat(_document.GetPage(page + 1).Letters.Select(l => l.Value));
+				return text != "" && content.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0;
 			}
 		}
 
@@ -62,19 +52,17 @@ namespace Com.Pelteno.Pdf
 		{
 			lock (_document)
 			{
-				var pdfPage = _document.GetPage(page + 1);
-				return pdfPage.GetAnnotations().Where(a => a.Type == AnnotationType.Link).Select(a => Link(a.Action, ToRect(pdfPage.Height, a.Rectangle))).Where(l => l != null).ToArray();
+				return _document.GetPage(page + 1).GetAnnotations().Where(a => a.Type == AnnotationType.Link)
+					.Select(a => Link(a.Action)).Where(l => l != null).ToArray();
 			}
 		}
 
-		private static LinkInfo Link(PdfAction action, RectF rect) => action switch
+		private static LinkInfo Link(PdfAction action) => action switch
 		{
-			GoToRAction remote => new LinkInfoRemote { Rect = rect, FileSpec = remote.Filename, PageNumber = (remote.Destination?.PageNumber ?? 1) - 1 },
-			AbstractGoToAction goTo => new LinkInfoInternal { Rect = rect, PageNumber = goTo.Destination.PageNumber - 1 },
-			UriAction uri => new LinkInfoExternal { Rect = rect, Url = uri.Uri },
+			GoToRAction remote => new LinkInfoRemote { FileSpec = remote.Filename, PageNumber = (remote.Destination?.PageNumber ?? 1) - 1 },
+			AbstractGoToAction goTo => new LinkInfoInternal { PageNumber = goTo.Destination.PageNumber - 1 },
+			UriAction uri => new LinkInfoExternal { Url = uri.Uri },
 			_ => null
 		};
-
-		private static RectF ToRect(double height, PdfRectangle r) => new RectF((float)r.Left, (float)(height - r.Top), (float)r.Right, (float)(height - r.Bottom));
 	}
 }

@@ -18,10 +18,9 @@ namespace Com.Pelteno.Pdf
 		{
 			for (int page = direction != 0 ? searchPage + direction : displayPage; page >= 0 && page < _core.CountPages(); page += direction != 0 ? direction : 1)
 			{
-				var boxes = _core.SearchPage(page, text);
-				if (boxes.Length > 0)
+				if (_core.SearchPage(page, text))
 				{
-					SearchTaskResult.Set(new SearchTaskResult(page, boxes));
+					SearchTaskResult.Set(new SearchTaskResult(page));
 					OnTextFound(SearchTaskResult.Get());
 					return;
 				}

@@ -1,5 +1,4 @@
-// Stand-in for the PDF viewer Java binding: the last search hit (page 0-based, hit boxes in page points).
-using Android.Graphics;
+// Stand-in for the PDF viewer Java binding: the last search hit (page 0-based).
 using Android.Host;
 
 namespace Com.Pelteno.Pdf
@@ -13,14 +12,12 @@ namespace Com.Pelteno.Pdf
 			Device.Resetting += () => _current = null;
 		}
 
-		public SearchTaskResult(int pageNumber, RectF[] searchBoxes)
+		public SearchTaskResult(int pageNumber)
 		{
 			PageNumber = pageNumber;
-			SearchBoxes = searchBoxes;
 		}
 
 		public int PageNumber { get; }
-		public RectF[] SearchBoxes { get; }
 		public static SearchTaskResult Get() => _current;
 		public static void Set(SearchTaskResult result) => _current = result;
 	}
