@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Android.Host;
+using Android.Views;
 using Android.Webkit;
 using Client.UI.Android.Views;
 using UglyToad.PdfPig.Core;
@@ -28,15 +29,22 @@ namespace Client.Tests
 				("page2.html", "<p>Second</p>"u8.ToArray()), ("book.pdf", b.Build()), ("pic.png", Pic), ("note.txt", "n"u8.ToArray()));
 		}
 
-		[Fact]
-		public void ABundleChosenInTheDialogIsCopiedAndOpensAtIndexWithItsLinks()
+		/// Launches the app, chooses b.pelteno in the open-file dialog and waits for its index page.
+		private static WebView OpenIndex()
 		{
-			var folder = Host.Launch();
+			Host.Launch();
 			Bundle(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath);
 			OpenFileTests.Pick(OpenFileTests.Open(), "b.pelteno");
 			WebView web = null;
 			Host.Wait(() => Host.Page is HtmlView && (web = Host.Descendants<WebView>(Host.Page.View)[0]).PageText.Contains("Index"));
-			Assert.True(File.Exists(Path.Combine(Host.Bundles(folder), "b.pelteno")));
+			return web;
+		}
+
+		[Fact]
+		public void ABundleChosenInTheDialogIsCopiedAndOpensAtIndexWithItsLinks()
+		{
+			var web = OpenIndex();
+			Assert.True(File.Exists(Path.Combine(Host.Bundles(Device.Folder), "b.pelteno")));
 			web.FollowLink("missing.html");
 			Assert.StartsWith("Ошибка при открытии: azbundle:///b/missing.html", web.PageText);
 			Device.Back();
@@ -49,6 +57,17 @@ namespace Client.Tests
 			Host.Wait(() => Host.Page is HtmlView && Host.Descendants<WebView>(Host.Page.View)[0].PageText.Contains("Second"));
 			Host.Descendants<WebView>(Host.Page.View)[0].FollowLink("note.txt");
 			Host.Wait(() => Host.Page is BlankView);
+		}
+
+		[Fact]
+		public void TheProgressBarIsGoneOnceAPageHasLoaded()
+		{
+			var web = OpenIndex();
+			var bar = Host.Page.View.FindViewById(Client.UI.Android.Resource.Id.HtmlViewProgressBar);
+			Assert.Equal(ViewStates.Gone, bar.Visibility);
+			web.FollowLink("page2.html");
+			Assert.Contains("Second", web.PageText);
+			Assert.Equal(ViewStates.Gone, bar.Visibility);
 		}
 
 		[Fact]

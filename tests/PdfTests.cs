@@ -1,9 +1,12 @@
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using Android.App;
 using Android.Graphics;
 using Android.Host;
 using Android.Views;
+using Android.Webkit;
 using Android.Widget;
 using Client.UI.Android;
 using Client.UI.Android.Views;
@@ -156,6 +159,56 @@ namespace Client.Tests
 			}
 			Assert.Equal("2/4 5-6 / 10 | 5 6", State());
 			Host.Wait(() => Device.ExternalIntents.Any(i => i.Data.ToString() == "http://example.com/site"));
+		}
+
+		/// A PDF of four pages; page 2 of a.pdf links to page 3 of b.pdf beside it. PdfPig writes GoTo links
+		/// only, so the link is turned into a GoToR one (PdfPig reads past the moved offsets).
+		private static byte[] LinkedPdf(bool a)
+		{
+			var builder = new PdfDocumentBuilder();
+			var font = builder.AddStandard14Font(Standard14Font.Helvetica);
+			for (int i = 1; i <= 4; i++)
+			{
+				var page = builder.AddPage(300, 400);
+				page.AddText("page " + i, 12, new PdfPoint(20, 360), font);
+				if (a && i == 2)
+				{
+					page.AddLink(Dest(1), new PdfRectangle(20, 100, 120, 120));
+				}
+			}
+			var text = Encoding.Latin1.GetString(builder.Build());
+			return Encoding.Latin1.GetBytes(Regex.Replace(text, @"/S /GoTo /D \[[^\]]*\]", "/S /GoToR /F (b.pdf) /D [ 2 /Fit ]"));
+		}
+
+		/// Follows the link of a.pdf's page 2, sees b.pdf at page 3, and goes back to a.pdf.
+		private static void FollowRemoteLink(string folderUri)
+		{
+			Assert.True(Reader.FollowLink(0));
+			Host.Wait(() => Host.Page is PdfView && ((PdfView)Host.Page).ViewModel.Uri == folderUri + "b.pdf?page=3" && Reader != null);
+			Assert.Equal("1/1 3-4 / 4 | 3 4", State());
+			Device.Back();
+			Host.Wait(() => Host.Page is PdfView && ((PdfView)Host.Page).ViewModel.Uri == folderUri + "a.pdf" && Reader != null);
+			Assert.Equal("0/1 1-2 / 4 | 1 2", State());
+		}
+
+		[Fact]
+		public void ALinkToAnotherPdfOpensItAtItsPageInAFolderAndInABundle()
+		{
+			var sdcard = Path.Combine(Host.Launch(), "sdcard");
+			var files = new[] { ("a.pdf", LinkedPdf(true)), ("b.pdf", LinkedPdf(false)) };
+			foreach (var (name, data) in files)
+			{
+				File.WriteAllBytes(Path.Combine(sdcard, name), data);
+			}
+			OpenFileTests.Pick(OpenFileTests.Open(), "a.pdf");
+			Host.Wait(() => Host.Page is PdfView && Reader != null);
+			FollowRemoteLink("file://" + sdcard + "/");
+			Host.Bundle(sdcard, "two", files.Append(("index.html", "<a href=\"a.pdf\">a</a>"u8.ToArray())).ToArray());
+			OpenFileTests.Pick(OpenFileTests.Open(), "two.pelteno");
+			Host.Wait(() => Host.Page is HtmlView);
+			Host.Descendants<WebView>(Host.Page.View)[0].FollowLink("a.pdf");
+			Host.Wait(() => Host.Page is PdfView && Reader != null);
+			FollowRemoteLink("azbundle:///two/");
 		}
 
 		[Fact]

@@ -12,14 +12,21 @@ namespace Client.UI.Android.Views
 	{
 		private WebView _webView;
 
+		private ProgressBar _progressBar;
+
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.HtmlView);
 			_webView = view.FindViewById<WebView>(Resource.Id.htmlViewWebView);
 			_webView.Settings.JavaScriptEnabled = true;
-			_webView.SetWebViewClient(new HtmlViewClient(this, view.FindViewById<ProgressBar>(Resource.Id.HtmlViewProgressBar)));
+			_progressBar = view.FindViewById<ProgressBar>(Resource.Id.HtmlViewProgressBar);
+			_webView.SetWebViewClient(new HtmlViewClient(this, _progressBar));
 			var uri = ViewModel.Uri;
-			_webView.LoadUrl(uri.StartsWith("azbundle:") || uri.StartsWith("pelteno:") ? AndroidUriHelper.LocalHostUriWithPort + uri.Substring(uri.IndexOf(':') + 1).TrimStart('/') : uri);
+			if (uri.StartsWith("azbundle:") || uri.StartsWith("pelteno:"))
+			{
+				uri = AndroidUriHelper.LocalHostUriWithPort + uri.Substring(uri.IndexOf(':') + 1).TrimStart('/');
+			}
+			_webView.LoadUrl(uri);
 			return view;
 		}
 
@@ -42,6 +49,10 @@ namespace Client.UI.Android.Views
 				url = (path.StartsWith("catalog") ? "pelteno://" : "azbundle:///") + path;
 			}
 			ViewModel.Uri = url;
+			if (_webView.Progress == 100)
+			{
+				_progressBar.Visibility = ViewStates.Gone;
+			}
 		}
 	}
 }

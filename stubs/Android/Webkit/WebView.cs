@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: android.webkit.WebView; loads go through its WebViewClient and keep the text got.
+// Stand-in for Mono.Android: android.webkit.WebView; loads go through its WebViewClient, keep the text got, end at Progress 100.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +24,8 @@ public class WebView : View
 	public string Url { get; private set; }
 
 	public string PageText { get; private set; }
+
+	public int Progress { get; private set; }
 
 	public void SetWebViewClient(WebViewClient client) => _client = client;
 
@@ -57,6 +59,7 @@ public class WebView : View
 		lock (Device.UiLock)
 		{
 			Url = url;
+			Progress = 0;
 			_client.OnPageStarted(this, url, null);
 			var data = _client.ShouldInterceptRequest(this, url)?.Data;
 			PageText = data != null ? new StreamReader(data).ReadToEnd() : Fetch(url);
@@ -65,6 +68,7 @@ public class WebView : View
 				_history.Add(url);
 			}
 			_client.DoUpdateVisitedHistory(this, url, !addToHistory);
+			Progress = 100;
 			_client.OnPageFinished(this, url);
 		}
 	}
