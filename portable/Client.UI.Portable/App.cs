@@ -1,4 +1,3 @@
-using System;
 using Client.Core.Portable.Classes;
 using Client.Core.Portable.Interfaces;
 using Client.UI.Portable.Classes;
@@ -55,7 +54,6 @@ namespace Client.UI.Portable
 			Mvx.LazyConstructAndRegisterSingleton<INavigator, Navigator>();
 			Mvx.LazyConstructAndRegisterSingleton<IViewModelTypeResolver, ViewModelTypeResolver>();
 			Mvx.LazyConstructAndRegisterSingleton<IContentViewModelTypeResolver, ContentViewModelTypeResolver>();
-			Mvx.RegisterSingleton<Func<ITab, History>>(tab => new History(tab));
 		}
 	}
 }

@@ -1,6 +1,8 @@
+using Client.BundleServices.Portable.Interfaces;
+
 namespace Client.BundleServices.Portable.Classes
 {
-	public class LocalBundleSourceTypeResolver : Interfaces.ILocalBundleSourceTypeResolver
+	public class LocalBundleSourceTypeResolver : ILocalBundleSourceTypeResolver
 	{
 	}
 }

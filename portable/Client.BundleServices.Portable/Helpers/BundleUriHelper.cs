@@ -4,6 +4,9 @@ namespace Client.BundleServices.Portable.Helpers
 {
 	public static class BundleUriHelper
 	{
-		public static bool IsBundleUri(string uri) => uri.StartsWith("azbundle:", StringComparison.OrdinalIgnoreCase);
+		public static bool IsBundleUri(string uri)
+		{
+			return uri.StartsWith("azbundle:", StringComparison.OrdinalIgnoreCase);
+		}
 	}
 }

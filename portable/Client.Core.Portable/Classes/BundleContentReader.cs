@@ -15,25 +15,36 @@ namespace Client.Core.Portable.Classes
 			_bundlesFolder = bundlesFolder;
 		}
 
-		public Task<Stream> ReadContent(string uri) => Task.Run(() => WithEntry(uri, entry =>
+		public Task<Stream> ReadContent(string uri)
 		{
-			using (var source = entry.Open())
+			return Task.Run(() => WithEntry(uri, entry =>
 			{
-				var data = new MemoryStream();
-				source.CopyTo(data);
-				data.Position = 0;
-				return (Stream)data;
-			}
-		}));
+				using (var source = entry.Open())
+				{
+					var data = new MemoryStream();
+					source.CopyTo(data);
+					data.Position = 0;
+					return (Stream)data;
+				}
+			}));
+		}
 
-		public Task<int> ReadContentSize(string uri) => Task.Run(() => WithEntry(uri, entry => (int)entry.Length));
+		public Task<int> ReadContentSize(string uri)
+		{
+			return Task.Run(() => WithEntry(uri, entry => (int)entry.Length));
+		}
 
 		private T WithEntry<T>(string uri, Func<ZipArchiveEntry, T> action)
 		{
 			var path = new Uri(uri).LocalPath.Split('/', 3);
 			using (var archive = ZipFile.OpenRead(Path.Combine(_bundlesFolder, path[1] + ".pelteno")))
 			{
-				return action(archive.GetEntry(path.Length > 2 ? path[2] : "") ?? throw new FileNotFoundException(uri));
+				var entry = archive.GetEntry(path.Length > 2 ? path[2] : "");
+				if (entry == null)
+				{
+					throw new FileNotFoundException(uri);
+				}
+				return action(entry);
 			}
 		}
 	}

@@ -16,8 +16,15 @@ namespace Client.Core.Portable.Classes
 			_apiUrl = apiUrl;
 		}
 
-		public async Task<Stream> ReadContent(string uri) => StreamConverter.ToStream(await HttpClient.GetByteArrayAsync(_apiUrl + "1.0/" + uri.Substring(uri.IndexOf(':') + 1).TrimStart('/')));
+		public async Task<Stream> ReadContent(string uri)
+		{
+			var url = _apiUrl + "1.0/" + uri.Substring(uri.IndexOf(':') + 1).TrimStart('/');
+			return StreamConverter.ToStream(await HttpClient.GetByteArrayAsync(url));
+		}
 
-		public Task<int> ReadContentSize(string uri) => Task.FromResult(-1);
+		public Task<int> ReadContentSize(string uri)
+		{
+			return Task.FromResult(-1);
+		}
 	}
 }

@@ -1,6 +1,8 @@
+using Client.Core.Portable.Interfaces;
+
 namespace Client.Core.Portable.Classes
 {
-	public class CollectionGroupFromCacheConverter : Interfaces.ICollectionGroupFromCacheConverter
+	public class CollectionGroupFromCacheConverter : ICollectionGroupFromCacheConverter
 	{
 	}
 }

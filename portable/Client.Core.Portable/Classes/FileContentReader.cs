@@ -8,8 +8,14 @@ namespace Client.Core.Portable.Classes
 {
 	public class FileContentReader : IContentReader
 	{
-		public async Task<Stream> ReadContent(string uri) => StreamConverter.ToStream(await File.ReadAllBytesAsync(new Uri(uri).LocalPath));
+		public async Task<Stream> ReadContent(string uri)
+		{
+			return StreamConverter.ToStream(await File.ReadAllBytesAsync(new Uri(uri).LocalPath));
+		}
 
-		public Task<int> ReadContentSize(string uri) => Task.FromResult((int)new FileInfo(new Uri(uri).LocalPath).Length);
+		public Task<int> ReadContentSize(string uri)
+		{
+			return Task.FromResult((int)new FileInfo(new Uri(uri).LocalPath).Length);
+		}
 	}
 }

@@ -4,6 +4,6 @@ namespace Client.Core.Portable.Helpers
 {
 	public static class EncodingHelper
 	{
-		public static Encoding DefaultEncoding => Encoding.UTF8;
+		public static Encoding DefaultEncoding { get { return Encoding.UTF8; } }
 	}
 }

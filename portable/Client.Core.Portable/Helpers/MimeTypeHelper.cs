@@ -20,6 +20,9 @@ namespace Client.Core.Portable.Helpers
 			}
 		}
 
-		public static bool IsHtml(string mimeType) => mimeType == "text/html";
+		public static bool IsHtml(string mimeType)
+		{
+			return mimeType == "text/html";
+		}
 	}
 }

@@ -4,6 +4,9 @@ namespace Client.Core.Portable.Helpers
 {
 	public static class StreamConverter
 	{
-		public static Stream ToStream(byte[] data) => new MemoryStream(data, 0, data.Length, true, true);
+		public static Stream ToStream(byte[] data)
+		{
+			return new MemoryStream(data, 0, data.Length, true, true);
+		}
 	}
 }

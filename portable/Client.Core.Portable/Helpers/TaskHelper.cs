@@ -4,6 +4,9 @@ namespace Client.Core.Portable.Helpers
 {
 	public static class TaskHelper
 	{
-		public static T WaitResult<T>(this Task<T> task) => task.GetAwaiter().GetResult();
+		public static T WaitResult<T>(this Task<T> task)
+		{
+			return task.GetAwaiter().GetResult();
+		}
 	}
 }

@@ -7,13 +7,17 @@ namespace Client.Core.Portable.Helpers
 {
 	public static class UriHelper
 	{
-		public static string EncodedUri(string uri) => string.Concat(Encoding.UTF8.GetBytes(uri)
-			.Select(b => b > 32 && b < 127 && "\"<>\\^`{|}".IndexOf((char)b) < 0 ? ((char)b).ToString() : "%" + b.ToString("X2")));
+		public static string EncodedUri(string uri)
+		{
+			return string.Concat(Encoding.UTF8.GetBytes(uri).Select(b => b > 32 && b < 127
+				&& "\"<>\\^`{|}".IndexOf((char)b) < 0 ? ((char)b).ToString() : "%" + b.ToString("X2")));
+		}
 
 		public static PdfRequest ParsePdfRequest(string uri, bool ignoreErrors)
 		{
 			var page = Regex.Match(uri, "[?&]page=([^&#]*)").Groups[1].Value;
-			if (!int.TryParse(page, out var pageIndex) && page != "" && !ignoreErrors)
+			int pageIndex;
+			if (!int.TryParse(page, out pageIndex) && page != "" && !ignoreErrors)
 			{
 				throw new FormatException(uri);
 			}

@@ -9,6 +9,6 @@ namespace Client.Core.Portable.Models
 			PageNumber = pageNumber;
 		}
 
-		public int PageNumber { get; }
+		public int PageNumber { get; private set; }
 	}
 }

@@ -4,10 +4,15 @@ namespace Client.Core.Portable.Models
 {
 	public class Post
 	{
+		public Post()
+		{
+			Comments = new List<Comment>();
+		}
+
 		public string Author { get; set; }
 
 		public string Text { get; set; }
 
-		public List<Comment> Comments { get; set; } = new List<Comment>();
+		public List<Comment> Comments { get; set; }
 	}
 }

@@ -10,12 +10,12 @@ namespace Client.Core.Portable.Models
 			Bottom = y + height;
 		}
 
-		public float Left { get; }
+		public float Left { get; private set; }
 
-		public float Top { get; }
+		public float Top { get; private set; }
 
-		public float Right { get; }
+		public float Right { get; private set; }
 
-		public float Bottom { get; }
+		public float Bottom { get; private set; }
 	}
 }

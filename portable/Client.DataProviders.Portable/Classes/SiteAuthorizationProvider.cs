@@ -22,6 +22,9 @@ namespace Client.DataProviders.Portable.Classes
 			_appState.SiteCookie = await Mvx.Resolve<IV10RestApi>().GetSiteCookie(_userCredentialsProvider.Token);
 		}
 
-		protected Cookie GetSiteCookie() => _appState.SiteCookie;
+		protected Cookie GetSiteCookie()
+		{
+			return _appState.SiteCookie;
+		}
 	}
 }

@@ -1,6 +1,8 @@
+using Client.Security.Portable.Interfaces;
+
 namespace Client.Security.Portable.Providers
 {
-	public class DemoMasterKeyProvider : Interfaces.IDemoMasterKeyProvider
+	public class DemoMasterKeyProvider : IDemoMasterKeyProvider
 	{
 	}
 }

@@ -14,8 +14,18 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 			_fileManager = fileManager;
 		}
 
-		public string ApiUrl => (Environment.GetEnvironmentVariable("API_URL") ?? "http://api.bookshop.example").TrimEnd('/') + "/";
+		public string ApiUrl
+		{
+			get
+			{
+				var url = Environment.GetEnvironmentVariable("API_URL") ?? "http://api.bookshop.example";
+				return url.TrimEnd('/') + "/";
+			}
+		}
 
-		public string BundlesFolder => Directory.CreateDirectory(Path.Combine(_fileManager.FilesFolder, "bundles")).FullName;
+		public string BundlesFolder
+		{
+			get { return Directory.CreateDirectory(Path.Combine(_fileManager.FilesFolder, "bundles")).FullName; }
+		}
 	}
 }

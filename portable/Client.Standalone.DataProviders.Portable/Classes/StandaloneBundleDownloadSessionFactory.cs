@@ -1,6 +1,8 @@
+using Client.BundleServices.Portable.Interfaces.BundleDownload;
+
 namespace Client.Standalone.DataProviders.Portable.Classes
 {
-	public class StandaloneBundleDownloadSessionFactory : Client.BundleServices.Portable.Interfaces.BundleDownload.IBundleDownloadSessionFactory
+	public class StandaloneBundleDownloadSessionFactory : IBundleDownloadSessionFactory
 	{
 	}
 }

@@ -15,15 +15,24 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 			_appEnvironment = appEnvironment;
 		}
 
-		public Task<string> Import(string filePath) => Task.Run(() =>
+		public Task<string> Import(string filePath)
 		{
-			var name = Path.GetFileNameWithoutExtension(filePath);
-			File.Copy(filePath, BundlePath(name), true);
-			return "azbundle:///" + Uri.EscapeDataString(name) + "/index.html";
-		});
+			return Task.Run(() =>
+			{
+				var name = Path.GetFileNameWithoutExtension(filePath);
+				File.Copy(filePath, BundlePath(name), true);
+				return "azbundle:///" + Uri.EscapeDataString(name) + "/index.html";
+			});
+		}
 
-		public Task Delete(string bundle) => Task.Run(() => File.Delete(BundlePath(bundle)));
+		public Task Delete(string bundle)
+		{
+			return Task.Run(() => File.Delete(BundlePath(bundle)));
+		}
 
-		private string BundlePath(string bundle) => Path.Combine(_appEnvironment.BundlesFolder, bundle + ".pelteno");
+		private string BundlePath(string bundle)
+		{
+			return Path.Combine(_appEnvironment.BundlesFolder, bundle + ".pelteno");
+		}
 	}
 }

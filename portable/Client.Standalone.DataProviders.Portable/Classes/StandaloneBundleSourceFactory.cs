@@ -1,6 +1,8 @@
+using Client.BundleServices.Portable.Interfaces;
+
 namespace Client.Standalone.DataProviders.Portable.Classes
 {
-	public class StandaloneBundleSourceFactory : Client.BundleServices.Portable.Interfaces.IBundleSourceFactory
+	public class StandaloneBundleSourceFactory : IBundleSourceFactory
 	{
 	}
 }

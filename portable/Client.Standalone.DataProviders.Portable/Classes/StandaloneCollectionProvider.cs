@@ -17,7 +17,10 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 			_appEnvironment = appEnvironment;
 		}
 
-		public Task<IList<string>> GetBundles() => Task.Run<IList<string>>(() => Directory.GetFiles(_appEnvironment.BundlesFolder, "*.pelteno")
-			.Select(Path.GetFileNameWithoutExtension).Order(StringComparer.Ordinal).ToList());
+		public Task<IList<string>> GetBundles()
+		{
+			return Task.Run<IList<string>>(() => Directory.GetFiles(_appEnvironment.BundlesFolder, "*.pelteno")
+				.Select(Path.GetFileNameWithoutExtension).Order(StringComparer.Ordinal).ToList());
+		}
 	}
 }

@@ -9,10 +9,14 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 	{
 		public async Task Login(string login, string password)
 		{
-			Mvx.Resolve<IUserCredentialsManager>().Save(login, await Mvx.Resolve<IAuthorizationProvider>().Login(login, password));
+			Mvx.Resolve<IUserCredentialsManager>().Save(login,
+				await Mvx.Resolve<IAuthorizationProvider>().Login(login, password));
 			await Mvx.Resolve<ISiteAuthorizationProvider>().AuthorizeOnSite();
 		}
 
-		public void Logout() => Mvx.Resolve<IUserCredentialsManager>().Clear();
+		public void Logout()
+		{
+			Mvx.Resolve<IUserCredentialsManager>().Clear();
+		}
 	}
 }

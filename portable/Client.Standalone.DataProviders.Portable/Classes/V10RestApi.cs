@@ -37,20 +37,28 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
 		public async Task<IList<Post>> GetPosts(string token, string document)
 		{
-			var response = await Send("1.0/posts.json?token=" + Uri.EscapeDataString(token) + "&document=" + Uri.EscapeDataString(document));
+			var response = await Send("1.0/posts.json?token=" + Uri.EscapeDataString(token)
+				+ "&document=" + Uri.EscapeDataString(document));
 			return await response.Content.ReadFromJsonAsync<List<Post>>();
 		}
 
-		public Task BindBundle(string token, string bundle, string deviceId) => Send("1.0/bundles/bind.json", "token", token, "bundle", bundle, "device", deviceId);
+		public Task BindBundle(string token, string bundle, string deviceId)
+		{
+			return Send("1.0/bundles/bind.json", "token", token, "bundle", bundle, "device", deviceId);
+		}
 
 		private async Task<HttpResponseMessage> Send(string path, params string[] form)
 		{
-			var response = await (form.Length == 0 ? _httpClient.GetAsync(path)
-				: _httpClient.PostAsync(path, new FormUrlEncodedContent(Enumerable.Range(0, form.Length / 2).ToDictionary(i => form[2 * i], i => form[2 * i + 1]))));
+			var response = await (form.Length == 0
+				? _httpClient.GetAsync(path)
+				: _httpClient.PostAsync(path, new FormUrlEncodedContent(
+					Enumerable.Range(0, form.Length / 2).ToDictionary(i => form[2 * i], i => form[2 * i + 1]))));
 			if (!response.IsSuccessStatusCode)
 			{
 				var text = await response.Content.ReadAsStringAsync();
-				throw new Exception(text.StartsWith("{") ? JsonDocument.Parse(text).RootElement.GetProperty("error").GetString() : response.ReasonPhrase);
+				throw new Exception(text.StartsWith("{")
+					? JsonDocument.Parse(text).RootElement.GetProperty("error").GetString()
+					: response.ReasonPhrase);
 			}
 			return response;
 		}

@@ -1,6 +1,8 @@
+using Client.DataProviders.Portable.Interfaces;
+
 namespace Client.Standalone.DataProviders.Portable.Classes
 {
-	public class V10RestApiBundleProvider : Client.DataProviders.Portable.Interfaces.IV10RestApiBundleProvider
+	public class V10RestApiBundleProvider : IV10RestApiBundleProvider
 	{
 	}
 }

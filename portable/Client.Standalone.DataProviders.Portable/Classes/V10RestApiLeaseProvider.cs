@@ -1,6 +1,8 @@
+using Client.DataProviders.Portable.Interfaces;
+
 namespace Client.Standalone.DataProviders.Portable.Classes
 {
-	public class V10RestApiLeaseProvider : Client.DataProviders.Portable.Interfaces.ILeaseProvider
+	public class V10RestApiLeaseProvider : ILeaseProvider
 	{
 	}
 }

@@ -9,6 +9,9 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 {
 	public class V10RestApiSocialProvider : ISocialProvider
 	{
-		public Task<IList<Post>> GetPosts(string document) => Mvx.Resolve<IV10RestApi>().GetPosts(Mvx.Resolve<IUserCredentialsProvider>().Token, document);
+		public Task<IList<Post>> GetPosts(string document)
+		{
+			return Mvx.Resolve<IV10RestApi>().GetPosts(Mvx.Resolve<IUserCredentialsProvider>().Token, document);
+		}
 	}
 }

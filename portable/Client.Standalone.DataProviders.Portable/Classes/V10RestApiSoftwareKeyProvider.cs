@@ -7,6 +7,10 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 {
 	public class V10RestApiSoftwareKeyProvider : IV10RestApiSoftwareKeyProvider
 	{
-		public Task RequestLicence(string bundle, string deviceId) => Mvx.Resolve<IV10RestApi>().BindBundle(Mvx.Resolve<IUserCredentialsProvider>().Token, bundle, deviceId);
+		public Task RequestLicence(string bundle, string deviceId)
+		{
+			return Mvx.Resolve<IV10RestApi>().BindBundle(Mvx.Resolve<IUserCredentialsProvider>().Token,
+				bundle, deviceId);
+		}
 	}
 }

@@ -7,7 +7,13 @@ namespace Client.UI.Portable.Classes
 {
 	public class ContentViewModelTypeResolver : IContentViewModelTypeResolver
 	{
-		public Type Resolve(string mimeType) => mimeType == "application/pdf" ? typeof(PdfViewModel)
-			: MimeTypeHelper.IsHtml(mimeType) ? typeof(HtmlViewModel) : typeof(ContentViewModel);
+		public Type Resolve(string mimeType)
+		{
+			if (mimeType == "application/pdf")
+			{
+				return typeof(PdfViewModel);
+			}
+			return MimeTypeHelper.IsHtml(mimeType) ? typeof(HtmlViewModel) : typeof(ContentViewModel);
+		}
 	}
 }

@@ -47,8 +47,8 @@ namespace Client.UI.Portable.Classes
 				{
 					return false;
 				}
-				current = _pages[^1];
-				previous = _pages[^2];
+				current = _pages[_pages.Count - 1];
+				previous = _pages[_pages.Count - 2];
 			}
 			Close(current, true);
 			Open(previous);

@@ -10,7 +10,9 @@ namespace Client.UI.Portable.Classes
 {
 	public class Navigator : INavigator
 	{
-		public ITab Tab { get; } = new Tab(Mvx.Resolve<Func<ITab, History>>());
+		private readonly ITab _tab = new Tab(Mvx.Resolve<Func<ITab, History>>());
+
+		public ITab Tab { get { return _tab; } }
 
 		public async Task Navigate(string uri, Target target = Target.Self)
 		{

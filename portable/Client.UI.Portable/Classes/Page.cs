@@ -13,7 +13,8 @@ namespace Client.UI.Portable.Classes
 		private readonly IContentViewModelTypeResolver _contentViewModelTypeResolver;
 		private readonly IMvxViewsContainer _viewsContainer;
 
-		public Page(IViewModelTypeResolver viewModelTypeResolver, IContentViewModelTypeResolver contentViewModelTypeResolver, IMvxViewsContainer viewsContainer)
+		public Page(IViewModelTypeResolver viewModelTypeResolver,
+			IContentViewModelTypeResolver contentViewModelTypeResolver, IMvxViewsContainer viewsContainer)
 		{
 			_viewModelTypeResolver = viewModelTypeResolver;
 			_contentViewModelTypeResolver = contentViewModelTypeResolver;
@@ -30,7 +31,8 @@ namespace Client.UI.Portable.Classes
 
 		public virtual void Load(string uri, History history)
 		{
-			var viewModelType = _viewModelTypeResolver.Resolve(uri) ?? _contentViewModelTypeResolver.Resolve(MimeTypeHelper.FromPath(uri));
+			var viewModelType = _viewModelTypeResolver.Resolve(uri)
+				?? _contentViewModelTypeResolver.Resolve(MimeTypeHelper.FromPath(uri));
 			ViewType = _viewsContainer.GetViewType(viewModelType);
 			ViewModel = (PageViewModel)Mvx.IocConstruct(viewModelType);
 			ViewModel.Uri = uri;

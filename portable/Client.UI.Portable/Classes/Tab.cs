@@ -10,6 +10,6 @@ namespace Client.UI.Portable.Classes
 			History = historyFactory(this);
 		}
 
-		public History History { get; }
+		public History History { get; private set; }
 	}
 }

@@ -9,7 +9,11 @@ namespace Client.UI.Portable.Classes
 		public Type Resolve(string uri)
 		{
 			uri = uri.TrimEnd('/').ToLowerInvariant();
-			return uri == MainViewModel.LoginUri ? typeof(LoginViewModel) : uri == MainViewModel.CollectionUri ? typeof(CollectionViewModel) : null;
+			if (uri == MainViewModel.LoginUri)
+			{
+				return typeof(LoginViewModel);
+			}
+			return uri == MainViewModel.CollectionUri ? typeof(CollectionViewModel) : null;
 		}
 	}
 }

@@ -7,13 +7,15 @@ namespace Client.UI.Portable.ViewModels
 	{
 		public CollectionGroupViewModel(string title)
 		{
+			Items = new ObservableCollection<CollectionItemViewModel>();
+			OpenCommand = new MvxCommand<CollectionItemViewModel>(item => item.OpenCommand.Execute());
 			Title = title;
 		}
 
-		public string Title { get; }
+		public string Title { get; private set; }
 
-		public ObservableCollection<CollectionItemViewModel> Items { get; } = new ObservableCollection<CollectionItemViewModel>();
+		public ObservableCollection<CollectionItemViewModel> Items { get; private set; }
 
-		public MvxCommand<CollectionItemViewModel> OpenCommand { get; } = new MvxCommand<CollectionItemViewModel>(item => item.OpenCommand.Execute());
+		public MvxCommand<CollectionItemViewModel> OpenCommand { get; private set; }
 	}
 }

@@ -19,37 +19,41 @@ namespace Client.UI.Portable.ViewModels
 		{
 			Name = name;
 			_group = group;
-			OpenCommand = new MvxCommand(() => Mvx.Resolve<INavigator>().Navigate("azbundle:///" + Name + "/index.html"));
-			DeleteCommand = new MvxCommand(() => Mvx.Resolve<IUserInteractionService>().ShowDialog(AppStrings.DeleteBundleTitle, string.Format(AppStrings.DeleteBundleText, Title), Delete), () => !IsDeleteProcess);
+			OpenCommand = new MvxCommand(
+				() => Mvx.Resolve<INavigator>().Navigate("azbundle:///" + Name + "/index.html"));
+			DeleteCommand = new MvxCommand(
+				() => Mvx.Resolve<IUserInteractionService>().ShowDialog(
+					AppStrings.DeleteBundleTitle, string.Format(AppStrings.DeleteBundleText, Title), Delete),
+				() => !IsDeleteProcess);
 			BindCommand = new MvxCommand(() => Task.Run(Bind), () => !IsBindProcess);
 			UnbindCommand = new MvxCommand(() => IsBound = false);
 		}
 
-		public string Name { get; }
+		public string Name { get; private set; }
 
-		public string Title => Name;
+		public string Title { get { return Name; } }
 
 		public bool IsBound { get; private set; }
 
-		public bool IsCanDelete => true;
+		public bool IsCanDelete { get { return true; } }
 
-		public bool IsCanBind => !IsBound;
+		public bool IsCanBind { get { return !IsBound; } }
 
-		public bool IsCanUnbind => IsBound;
+		public bool IsCanUnbind { get { return IsBound; } }
 
 		public bool IsDeleteProcess { get; private set; }
 
 		public bool IsBindProcess { get; private set; }
 
-		public bool IsUnbindProcess => false;
+		public bool IsUnbindProcess { get { return false; } }
 
-		public MvxCommand OpenCommand { get; }
+		public MvxCommand OpenCommand { get; private set; }
 
-		public MvxCommand DeleteCommand { get; }
+		public MvxCommand DeleteCommand { get; private set; }
 
-		public MvxCommand BindCommand { get; }
+		public MvxCommand BindCommand { get; private set; }
 
-		public MvxCommand UnbindCommand { get; }
+		public MvxCommand UnbindCommand { get; private set; }
 
 		private async Task Delete()
 		{
@@ -71,7 +75,8 @@ namespace Client.UI.Portable.ViewModels
 			IsBindProcess = true;
 			try
 			{
-				await Mvx.Resolve<IV10RestApiSoftwareKeyProvider>().RequestLicence(Name, Mvx.Resolve<IDeviceInfoProvider>().DeviceId);
+				await Mvx.Resolve<IV10RestApiSoftwareKeyProvider>().RequestLicence(Name,
+					Mvx.Resolve<IDeviceInfoProvider>().DeviceId);
 				IsBound = true;
 			}
 			catch (Exception ex)

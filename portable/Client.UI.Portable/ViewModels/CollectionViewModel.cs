@@ -7,25 +7,36 @@ namespace Client.UI.Portable.ViewModels
 	public class CollectionViewModel : PageViewModel
 	{
 		private readonly ICollectionProvider _collectionProvider;
-		private ObservableCollection<CollectionGroupViewModel> _groups = new ObservableCollection<CollectionGroupViewModel>();
+		private ObservableCollection<CollectionGroupViewModel> _groups =
+			new ObservableCollection<CollectionGroupViewModel>();
 
 		public CollectionViewModel(ICollectionProvider collectionProvider)
 		{
 			_collectionProvider = collectionProvider;
 		}
 
-		public ObservableCollection<CollectionGroupViewModel> Groups { get => _groups; private set => Set(ref _groups, value, () => Groups); }
-
-		public override void Start() => Load(async () =>
+		public ObservableCollection<CollectionGroupViewModel> Groups
 		{
-			var group = new CollectionGroupViewModel(AppStrings.CollectionTitle);
-			foreach (var name in await _collectionProvider.GetBundles())
-			{
-				group.Items.Add(new CollectionItemViewModel(name, group));
-			}
-			Groups = new ObservableCollection<CollectionGroupViewModel> { group };
-		}, ErrorMessages.AtCollectionLoading);
+			get { return _groups; }
+			private set { Set(ref _groups, value, () => Groups); }
+		}
 
-		public override void Resume() => Start();
+		public override void Start()
+		{
+			Load(async () =>
+			{
+				var group = new CollectionGroupViewModel(AppStrings.CollectionTitle);
+				foreach (var name in await _collectionProvider.GetBundles())
+				{
+					group.Items.Add(new CollectionItemViewModel(name, group));
+				}
+				Groups = new ObservableCollection<CollectionGroupViewModel> { group };
+			}, ErrorMessages.AtCollectionLoading);
+		}
+
+		public override void Resume()
+		{
+			Start();
+		}
 	}
 }

@@ -10,16 +10,24 @@ namespace Client.UI.Portable.ViewModels
 	{
 		private byte[] _data;
 
-		public byte[] Data { get => _data; set => Set(ref _data, value, () => Data); }
-
-		public override void Start() => Load(async () =>
+		public byte[] Data
 		{
-			using (var stream = await Mvx.Resolve<IContentReaderResolver>().Resolve(Uri, MimeTypeHelper.FromPath(Uri)).ReadContent(Uri))
-			using (var memory = new MemoryStream())
+			get { return _data; }
+			set { Set(ref _data, value, () => Data); }
+		}
+
+		public override void Start()
+		{
+			Load(async () =>
 			{
-				await stream.CopyToAsync(memory);
-				Data = memory.ToArray();
-			}
-		}, ErrorMessages.AtContentLoading);
+				var reader = Mvx.Resolve<IContentReaderResolver>().Resolve(Uri, MimeTypeHelper.FromPath(Uri));
+				using (var stream = await reader.ReadContent(Uri))
+				using (var memory = new MemoryStream())
+				{
+					await stream.CopyToAsync(memory);
+					Data = memory.ToArray();
+				}
+			}, ErrorMessages.AtContentLoading);
+		}
 	}
 }

@@ -23,13 +23,21 @@ namespace Client.UI.Portable.ViewModels
 
 		public string Document { get; set; }
 
-		public ObservableCollection<Post> Posts { get => _posts; private set => Set(ref _posts, value, () => Posts); }
+		public ObservableCollection<Post> Posts
+		{
+			get { return _posts; }
+			private set { Set(ref _posts, value, () => Posts); }
+		}
 
-		public bool IsVisible { get => _isVisible; set => Set(ref _isVisible, value, () => IsVisible); }
+		public bool IsVisible
+		{
+			get { return _isVisible; }
+			set { Set(ref _isVisible, value, () => IsVisible); }
+		}
 
 		public Post SelectedPost
 		{
-			get => _selectedPost;
+			get { return _selectedPost; }
 			set
 			{
 				Set(ref _selectedPost, value, () => SelectedPost);
@@ -38,14 +46,27 @@ namespace Client.UI.Portable.ViewModels
 			}
 		}
 
-		public bool IsThreadOpen => _selectedPost != null;
+		public bool IsThreadOpen { get { return _selectedPost != null; } }
 
-		public IList<object> ThreadItems => IsThreadOpen ? _selectedPost.Comments.Prepend<object>(_selectedPost).ToList() : new List<object>();
+		public IList<object> ThreadItems
+		{
+			get
+			{
+				return IsThreadOpen
+					? _selectedPost.Comments.Prepend<object>(_selectedPost).ToList() : new List<object>();
+			}
+		}
 
-		public MvxCommand<Post> OpenPostCommand { get; }
+		public MvxCommand<Post> OpenPostCommand { get; private set; }
 
-		public MvxCommand ClosePostCommand { get; }
+		public MvxCommand ClosePostCommand { get; private set; }
 
-		public override void Start() => Load(async () => Posts = new ObservableCollection<Post>(await Mvx.Resolve<ISocialProvider>().GetPosts(Document)), ErrorMessages.AtFeedLoading);
+		public override void Start()
+		{
+			Load(async () =>
+			{
+				Posts = new ObservableCollection<Post>(await Mvx.Resolve<ISocialProvider>().GetPosts(Document));
+			}, ErrorMessages.AtFeedLoading);
+		}
 	}
 }

@@ -18,11 +18,19 @@ namespace Client.UI.Portable.ViewModels
 			SignInCommand = new MvxCommand(() => Task.Run(SignIn), () => !IsLoading);
 		}
 
-		public string Login { get => _login; set => Set(ref _login, value, () => Login); }
+		public string Login
+		{
+			get { return _login; }
+			set { Set(ref _login, value, () => Login); }
+		}
 
-		public string Password { get => _password; set => Set(ref _password, value, () => Password); }
+		public string Password
+		{
+			get { return _password; }
+			set { Set(ref _password, value, () => Password); }
+		}
 
-		public MvxCommand SignInCommand { get; }
+		public MvxCommand SignInCommand { get; private set; }
 
 		private async Task SignIn()
 		{

@@ -23,9 +23,12 @@ namespace Client.UI.Portable.ViewModels
 			_loginService = loginService;
 		}
 
-		public History History => _navigator.Tab.History;
+		public History History { get { return _navigator.Tab.History; } }
 
-		public override void Start() => Task.Run(() => _navigator.Navigate(_credentials.IsSignedIn ? CollectionUri : LoginUri));
+		public override void Start()
+		{
+			Task.Run(() => _navigator.Navigate(_credentials.IsSignedIn ? CollectionUri : LoginUri));
+		}
 
 		public async Task Logout()
 		{
@@ -34,6 +37,9 @@ namespace Client.UI.Portable.ViewModels
 			await _navigator.Navigate(LoginUri);
 		}
 
-		public Task OpenFile(string path) => _navigator.Navigate("file://" + path);
+		public Task OpenFile(string path)
+		{
+			return _navigator.Navigate("file://" + path);
+		}
 	}
 }

@@ -13,11 +13,19 @@ namespace Client.UI.Portable.ViewModels
 		private string _uri;
 		private bool _isLoading;
 
-		public string Uri { get => _uri; set => Set(ref _uri, value, () => Uri); }
+		public string Uri
+		{
+			get { return _uri; }
+			set { Set(ref _uri, value, () => Uri); }
+		}
 
 		public History History { get; set; }
 
-		public bool IsLoading { get => _isLoading; set => Set(ref _isLoading, value, () => IsLoading); }
+		public bool IsLoading
+		{
+			get { return _isLoading; }
+			set { Set(ref _isLoading, value, () => IsLoading); }
+		}
 
 		public void HandleError(Exception ex, string message)
 		{
@@ -25,7 +33,10 @@ namespace Client.UI.Portable.ViewModels
 			UiThread.ShowError(message + ": " + ex.Message);
 		}
 
-		public Task Navigate(string uri) => Mvx.Resolve<INavigator>().Navigate(uri);
+		public Task Navigate(string uri)
+		{
+			return Mvx.Resolve<INavigator>().Navigate(uri);
+		}
 
 		public virtual void Resume()
 		{

@@ -9,7 +9,14 @@ namespace Client.UI.Portable.ViewModels
 
 		public string PageNumber { get; set; }
 
-		public int PageNumberAsInt => int.TryParse(PageNumber, out var number) ? number : 0;
+		public int PageNumberAsInt
+		{
+			get
+			{
+				int number;
+				return int.TryParse(PageNumber, out number) ? number : 0;
+			}
+		}
 
 		public bool IsActive { get; set; }
 

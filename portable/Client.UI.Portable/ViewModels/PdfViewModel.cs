@@ -15,11 +15,17 @@ namespace Client.UI.Portable.ViewModels
 
 		public event EventHandler<PageEventArgs> CurrentPageChanged;
 
-		public FeedViewModel Feed { get; } = new FeedViewModel();
+		public PdfViewModel()
+		{
+			Feed = new FeedViewModel();
+			Selections = new ObservableCollection<PdfSelectionViewModel>();
+		}
 
-		public bool IsFeedAllowed => Mvx.Resolve<IUserCredentialsProvider>().IsSignedIn;
+		public FeedViewModel Feed { get; private set; }
 
-		public ObservableCollection<PdfSelectionViewModel> Selections { get; } = new ObservableCollection<PdfSelectionViewModel>();
+		public bool IsFeedAllowed { get { return Mvx.Resolve<IUserCredentialsProvider>().IsSignedIn; } }
+
+		public ObservableCollection<PdfSelectionViewModel> Selections { get; private set; }
 
 		public PdfSelectionViewModel NewSelection { get; set; }
 
@@ -42,13 +48,28 @@ namespace Client.UI.Portable.ViewModels
 				item.IsActive = false;
 			}
 			ActiveSelection = NewSelection;
-			ActiveSelection.Id ??= Guid.NewGuid().ToString("N");
+			if (ActiveSelection.Id == null)
+			{
+				ActiveSelection.Id = Guid.NewGuid().ToString("N");
+			}
 			ActiveSelection.IsActive = true;
 			Selections.Add(ActiveSelection);
-			ActiveSelectionChanged?.Invoke(this, EventArgs.Empty);
-			CurrentPageChanged?.Invoke(this, new PageEventArgs(ActiveSelection.PageNumberAsInt));
+			var activeSelectionChanged = ActiveSelectionChanged;
+			if (activeSelectionChanged != null)
+			{
+				activeSelectionChanged(this, EventArgs.Empty);
+			}
+			var currentPageChanged = CurrentPageChanged;
+			if (currentPageChanged != null)
+			{
+				currentPageChanged(this, new PageEventArgs(ActiveSelection.PageNumberAsInt));
+			}
 			NewSelection = null;
-			NewSelectionCleared?.Invoke(this, EventArgs.Empty);
+			var newSelectionCleared = NewSelectionCleared;
+			if (newSelectionCleared != null)
+			{
+				newSelectionCleared(this, EventArgs.Empty);
+			}
 		}
 
 		public override void Stop()
