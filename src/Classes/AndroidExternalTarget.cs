@@ -1,4 +1,5 @@
 using Android.Content;
+using Android.Net;
 using Client.UI.Portable.Interfaces;
 using Cirrious.CrossCore.Droid.Platform;
 
@@ -16,7 +17,7 @@ namespace Client.UI.Android.Classes
 		public void Open(string uri)
 		{
 			var activity = _currentTopActivity.Activity;
-			activity.RunOnUiThread(() => activity.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri))));
+			activity.RunOnUiThread(() => activity.StartActivity(new Intent(Intent.ActionView, Uri.Parse(uri))));
 		}
 	}
 }

@@ -32,7 +32,8 @@ namespace Client.UI.Android.Classes
 									+ ";expires=" + cookie.Expires
 									+ ";";
 
-				cookieManager.SetCookie(Mvx.Resolve<IAppEnvironment>().ApiUrl + "1.0/admin/sso_login.json", cookieString);
+				cookieManager.SetCookie(Mvx.Resolve<IAppEnvironment>().ApiUrl + "1.0/admin/sso_login.json",
+					cookieString);
 				global::Android.Webkit.CookieSyncManager.Instance.StartSync();
 			}
 		}

@@ -13,6 +13,10 @@ namespace Client.UI.Android.Customization
 			_pdfView = pdfView;
 		}
 
-		public void OnLoadPage(IPeltenoPDFView page) => _pdfView.DrawSelections(page, _pdfView.ViewModel.Selections.Where(x => x.PageNumber == page.GetPageNumber()));
+		public void OnLoadPage(IPeltenoPDFView page)
+		{
+			_pdfView.DrawSelections(page,
+				_pdfView.ViewModel.Selections.Where(x => x.PageNumber == page.GetPageNumber()));
+		}
 	}
 }

@@ -18,7 +18,11 @@ namespace Client.UI.Android.Customization
 
 		protected override void OnTextFound(SearchTaskResult result)
 		{
-			(Mvx.Resolve<IFragmentHost>().CurrentFragment as PdfView)?.GoToPage(result.PageNumber + 1);
+			var pdfView = Mvx.Resolve<IFragmentHost>().CurrentFragment as PdfView;
+			if (pdfView != null)
+			{
+				pdfView.GoToPage(result.PageNumber + 1);
+			}
 			_readerView.ResetupChildren();
 		}
 	}

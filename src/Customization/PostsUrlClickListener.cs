@@ -15,6 +15,9 @@ namespace Client.UI.Android.Customization
 			_url = urlSpan.URL;
 		}
 
-		public override void OnClick(View widget) => Task.Run(() => Mvx.Resolve<INavigator>().Navigate(_url));
+		public override void OnClick(View widget)
+		{
+			Task.Run(() => Mvx.Resolve<INavigator>().Navigate(_url));
+		}
 	}
 }

@@ -6,6 +6,9 @@ namespace Client.UI.Android.Views
 {
 	public class BlankView : PageView<PageViewModel>
 	{
-		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.EmptyPageView);
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		{
+			return base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.EmptyPageView);
+		}
 	}
 }

@@ -12,7 +12,8 @@ namespace Client.UI.Android.Views
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.CollectionView);
-			view.FindViewById<MvxListView>(Resource.Id.CollectionViewListView).Adapter = new CollectionGroupAdapter(Activity, (IMvxAndroidBindingContext)BindingContext);
+			view.FindViewById<MvxListView>(Resource.Id.CollectionViewListView).Adapter =
+				new CollectionGroupAdapter(Activity, (IMvxAndroidBindingContext)BindingContext);
 			return view;
 		}
 

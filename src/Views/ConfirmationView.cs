@@ -15,11 +15,15 @@ namespace Client.UI.Android.Views
 
 		public Func<Task> NoTask { get; set; }
 
-		public override Dialog OnCreateDialog(Bundle savedInstanceState) => new AlertDialog.Builder(Activity)
-			.SetTitle(Title)
-			.SetMessage(Text)
-			.SetPositiveButton(Resource.String.yes, (sender, e) => Task.Run(YesTask))
-			.SetNegativeButton(Resource.String.no, (sender, e) => Task.Run(NoTask ?? (() => Task.CompletedTask)))
-			.Create();
+		public override Dialog OnCreateDialog(Bundle savedInstanceState)
+		{
+			return new AlertDialog.Builder(Activity)
+				.SetTitle(Title)
+				.SetMessage(Text)
+				.SetPositiveButton(Resource.String.yes, (sender, e) => Task.Run(YesTask))
+				.SetNegativeButton(Resource.String.no,
+					(sender, e) => Task.Run(NoTask ?? (() => Task.CompletedTask)))
+				.Create();
+		}
 	}
 }

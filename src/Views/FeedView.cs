@@ -14,7 +14,8 @@ namespace Client.UI.Android.Views
 		{
 			var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.FeedView);
 			var bindingContext = (IMvxAndroidBindingContext)BindingContext;
-			view.FindViewById<MvxListView>(Resource.Id.FeedViewListView).Adapter = new FeedViewListAdapter(Activity, bindingContext);
+			view.FindViewById<MvxListView>(Resource.Id.FeedViewListView).Adapter =
+				new FeedViewListAdapter(Activity, bindingContext);
 			var threadListView = view.FindViewById<MvxListView>(Resource.Id.PostCommentsListView);
 			threadListView.Adapter = new PostCommentsAdapterWithHeader(Activity, bindingContext);
 			((ListView)threadListView).ItemClick += (sender, e) =>

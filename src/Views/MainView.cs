@@ -15,7 +15,10 @@ namespace Client.UI.Android.Views
 	{
 		private AndroidHttpServer _httpServer;
 
-		public new MainViewModel ViewModel => (MainViewModel)base.ViewModel;
+		public new MainViewModel ViewModel
+		{
+			get { return (MainViewModel)base.ViewModel; }
+		}
 
 		protected override void OnCreate(Bundle bundle)
 		{
@@ -62,7 +65,8 @@ namespace Client.UI.Android.Views
 
 		public override void OnBackPressed()
 		{
-			if ((Mvx.Resolve<IFragmentHost>().CurrentFragment as PageView)?.ShouldGoBack() != false && !ViewModel.History.GoBack())
+			var pageView = Mvx.Resolve<IFragmentHost>().CurrentFragment as PageView;
+			if ((pageView == null || pageView.ShouldGoBack()) && !ViewModel.History.GoBack())
 			{
 				Finish();
 			}
@@ -80,7 +84,9 @@ namespace Client.UI.Android.Views
 		{
 			if (!feedView.IsAdded)
 			{
-				FragmentManager.BeginTransaction().Add(Resource.Id.MainViewRightDrawerFrameLayout, feedView).Commit();
+				FragmentManager.BeginTransaction()
+					.Add(Resource.Id.MainViewRightDrawerFrameLayout, feedView)
+					.Commit();
 			}
 		}
 	}

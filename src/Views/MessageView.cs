@@ -9,10 +9,13 @@ namespace Client.UI.Android.Views
 
 		public string Text { get; set; }
 
-		public override Dialog OnCreateDialog(Bundle savedInstanceState) => new AlertDialog.Builder(Activity)
-			.SetTitle(Title)
-			.SetMessage(Text)
-			.SetPositiveButton(Resource.String.okay, (sender, e) => { })
-			.Create();
+		public override Dialog OnCreateDialog(Bundle savedInstanceState)
+		{
+			return new AlertDialog.Builder(Activity)
+				.SetTitle(Title)
+				.SetMessage(Text)
+				.SetPositiveButton(Resource.String.okay, (sender, e) => { })
+				.Create();
+		}
 	}
 }

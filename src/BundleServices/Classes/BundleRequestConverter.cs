@@ -1,6 +1,8 @@
+using Client.BundleServices.Portable.Interfaces;
+
 namespace Client.BundleServices.Android.Classes
 {
-	public class BundleRequestConverter : Portable.Interfaces.IBundleRequestConverter
+	public class BundleRequestConverter : IBundleRequestConverter
 	{
 	}
 }

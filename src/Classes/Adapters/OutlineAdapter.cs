@@ -53,7 +53,8 @@ namespace Client.UI.Android.Classes.Adapters
             TextView textView = convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewTitleTextView);
             textView.Text = indention + outlineItem.Title;
 
-            TextView pageNumberView = convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewPageIndexTextView);
+            TextView pageNumberView =
+                convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewPageIndexTextView);
             pageNumberView.Text = "" + (outlineItem.Page + 1);
 
             return convertView;

@@ -1,6 +1,8 @@
+using Client.Core.Portable.Interfaces.Cache;
+
 namespace Client.Core.Android.Classes
 {
-	public class BundleFileCache : Portable.Interfaces.Cache.IBundleFileCache
+	public class BundleFileCache : IBundleFileCache
 	{
 	}
 }

@@ -5,6 +5,9 @@ namespace Client.Core.Android.Classes
 {
 	public class FileManager : IFileManager
 	{
-		public string FilesFolder => Application.Context.FilesDir.AbsolutePath;
+		public string FilesFolder
+		{
+			get { return Application.Context.FilesDir.AbsolutePath; }
+		}
 	}
 }

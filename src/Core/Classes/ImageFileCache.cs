@@ -1,6 +1,8 @@
+using Client.Core.Portable.Interfaces.Cache;
+
 namespace Client.Core.Android.Classes
 {
-	public class ImageFileCache : Portable.Interfaces.Cache.IImageFileCache
+	public class ImageFileCache : IImageFileCache
 	{
 	}
 }

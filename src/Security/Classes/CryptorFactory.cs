@@ -1,6 +1,8 @@
+using Client.Security.Portable.Interfaces;
+
 namespace Client.Security.Android.Classes
 {
-	public class CryptorFactory : Portable.Interfaces.ICryptorFactory
+	public class CryptorFactory : ICryptorFactory
 	{
 	}
 }

@@ -1,6 +1,8 @@
+using Client.Security.Portable.Interfaces;
+
 namespace Client.Security.Android.Classes.KeyProviders
 {
-	public class KeyProviderFactory : Portable.Interfaces.IKeyProviderFactory
+	public class KeyProviderFactory : IKeyProviderFactory
 	{
 	}
 }

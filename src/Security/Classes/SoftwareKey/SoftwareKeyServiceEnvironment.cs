@@ -1,6 +1,8 @@
+using Client.Security.Portable.Interfaces;
+
 namespace Client.Security.Android.Classes.SoftwareKey
 {
-	public class SoftwareKeyServiceEnvironment : Portable.Interfaces.ISoftwareKeyServiceEnvironment
+	public class SoftwareKeyServiceEnvironment : ISoftwareKeyServiceEnvironment
 	{
 	}
 }

@@ -1,6 +1,8 @@
+using Client.Core.Portable.Interfaces.Cache;
+
 namespace Client.Core.Android.Classes.Cache.Database
 {
-	public class DbCacheContextFactory : Portable.Interfaces.Cache.ICacheContextFactory
+	public class DbCacheContextFactory : ICacheContextFactory
 	{
 	}
 }
