@@ -28,9 +28,5 @@ namespace Client.UI.Android.Customization
 		public void OnMoveToChild(int i)
 		{
 		}
-
-		public void OnDocMotion()
-		{
-		}
 	}
 }
