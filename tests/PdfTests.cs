@@ -153,6 +153,8 @@ namespace Client.Tests
 				{
 					var list = (ListView)Device.TopActivity.ContentView;
 					Assert.Equal("Five 5", string.Join(" ", Host.Descendants<TextView>(list.GetChildAt(1)).Select(t => t.Text)));
+					Assert.Equal(row - 1, list.FirstVisiblePosition);
+					list.SetSelection(row);
 					list.PerformItemClick(list.GetChildAt(row), row, row);
 				}
 				Host.Wait(() => Host.Page is PdfView);

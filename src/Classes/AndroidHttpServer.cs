@@ -20,13 +20,14 @@ namespace Client.UI.Android.Classes
 
 	    public override Response Serve(NanoHTTPD.IHTTPSession session)
 		{
+			Stream source = null;
 			try
 			{
 				var uri = session.Uri.StartsWith ("/catalog") ? "pelteno:/" + session.Uri : "azbundle://" + session.Uri;
 				var mimeType = MimeTypeHelper.FromPath(uri);
 
 			    var reader = _contentReaderResolver.Resolve(uri, mimeType);
-				var source = reader.ReadContent(uri).WaitResult();
+				source = reader.ReadContent(uri).WaitResult();
 				var contentLength = reader.ReadContentSize(uri).WaitResult();
 				if (contentLength < 0)
 				{
@@ -69,11 +70,24 @@ namespace Client.UI.Android.Classes
 					while (seekLength < seek)
 					{
 						var read = source.Read(buffer, 0, (int)Math.Min(buffer.Length, seek - seekLength));
+						if (read == 0)
+						{
+							throw new EndOfStreamException();
+						}
 						seekLength += read;
 					}
 
 					var rangeData = new byte[endAt - startFrom + 1];
-					source.Read(rangeData, 0, rangeData.Length);
+					var rangeLength = 0;
+					while (rangeLength < rangeData.Length)
+					{
+						var read = source.Read(rangeData, rangeLength, rangeData.Length - rangeLength);
+						if (read == 0)
+						{
+							throw new EndOfStreamException();
+						}
+						rangeLength += read;
+					}
 					source.Close();
 
 					dataStream = new MemoryStream(rangeData);
@@ -103,6 +117,10 @@ namespace Client.UI.Android.Classes
 			}
 			catch (Exception )
 			{
+				if (source != null)
+				{
+					source.Close();
+				}
 				return new Response(Response.Status.NotFound, "", "");
 			}
 

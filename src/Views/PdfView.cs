@@ -292,8 +292,8 @@ namespace Client.UI.Android.Views
                 {
                     _seekBarTextView.Text = string.Format("{0} / {1}", label, pagesCount);
                 }
-                SeekBar.Progress = currentPageIndex;
                 SeekBar.Max = maxValue;
+                SeekBar.Progress = currentPageIndex;
             }
         }
 
@@ -862,6 +862,7 @@ namespace Client.UI.Android.Views
             ViewModel.Selections.CollectionChanged -= OnSelectionsChanged;
             ViewModel.NewSelectionCleared -= OnNewSelectionCleared;
             ViewModel.ActiveSelectionChanged -= OnActiveSelectionChanged;
+            ViewModel.CurrentPageChanged -= OnCurrentPageChanged;
 
             // Event handlers are detached before the view model stops, so late events do not reach
             // this view.

@@ -25,7 +25,7 @@ namespace Client.UI.Android.Classes.Converters
 
 		public object Convert (object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			var s = value.ToString ();
+			var s = value != null ? value.ToString () : string.Empty;
             s = Regex.Replace(s, ReUrl, "<a href='$1'>$1</a>");
 			ISpanned spanned = Html.FromHtml (s);
 			var strBuilder = new SpannableStringBuilder (spanned);
