@@ -63,9 +63,9 @@ namespace Client.UI.Android
 	    {
             base.RegisterCommonServices();
             Mvx.LazyConstructAndRegisterSingleton<IFileManager, FileManager>();
-		    var val = Mvx.IocConstruct<UserCredentialsManager>();
-		    Mvx.RegisterSingleton<IUserCredentialsProvider>(val);
-		    Mvx.RegisterSingleton<IUserCredentialsManager>(val);
+		    var userCredentialsManager = Mvx.IocConstruct<UserCredentialsManager>();
+		    Mvx.RegisterSingleton<IUserCredentialsProvider>(userCredentialsManager);
+		    Mvx.RegisterSingleton<IUserCredentialsManager>(userCredentialsManager);
             Mvx.LazyConstructAndRegisterSingleton<IUserInteractionService, AndroidUserInteractionService>();
 			RegisterCacheServices();
 	    }

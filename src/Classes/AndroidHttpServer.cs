@@ -36,7 +36,7 @@ namespace Client.UI.Android.Classes
 
 			    var dataStream = source;
 
-				Response responce;
+				Response response;
 
 				var rx = new Regex("bytes=(?<from>\\d*)-(?<to>\\d*)");
 				if (session.Headers.ContainsKey("range") && session.Headers["range"] != null && rx.IsMatch(session.Headers["range"]))
@@ -64,12 +64,11 @@ namespace Client.UI.Android.Classes
 						return new Response(Response.Status.RangeNotSatisfiable, "", "");
 					}
 
-					long seek = startFrom;
 					var buffer = new byte[65536];
 					var seekLength = 0;
-					while (seekLength < seek)
+					while (seekLength < startFrom)
 					{
-						var read = source.Read(buffer, 0, (int)Math.Min(buffer.Length, seek - seekLength));
+						var read = source.Read(buffer, 0, (int)Math.Min(buffer.Length, startFrom - seekLength));
 						if (read == 0)
 						{
 							throw new EndOfStreamException();
@@ -92,8 +91,8 @@ namespace Client.UI.Android.Classes
 
 					dataStream = new MemoryStream(rangeData);
 
-					responce = new Response(Response.Status.PartialContent, mimeType, dataStream);
-					responce.AddHeader("content-range", string.Format("bytes {0}-{1}/{2}", startFrom, endAt, contentLength));
+					response = new Response(Response.Status.PartialContent, mimeType, dataStream);
+					response.AddHeader("content-range", string.Format("bytes {0}-{1}/{2}", startFrom, endAt, contentLength));
 
 				}
 				else
@@ -104,15 +103,15 @@ namespace Client.UI.Android.Classes
 						dataStream.SetLength(contentLength);
 					}
 
-					responce = new Response(Response.Status.Ok, mimeType, dataStream);
+					response = new Response(Response.Status.Ok, mimeType, dataStream);
 
 				}
 
 
-				responce.AddHeader("Content-Length", dataStream.Length.ToString(CultureInfo.InvariantCulture));
-				responce.AddHeader("Connection", "close");
+				response.AddHeader("Content-Length", dataStream.Length.ToString(CultureInfo.InvariantCulture));
+				response.AddHeader("Connection", "close");
 
-				return responce;
+				return response;
 
 			}
 			catch (Exception )

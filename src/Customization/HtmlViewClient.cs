@@ -142,8 +142,7 @@ namespace Client.UI.Android.Customization
                     // The stream is cut or padded to the reported size before it is handed to the
                     // web view.
                     stream.SetLength(contentLength);
-                    Stream outputStream = stream;
-                    return new WebResourceResponse(mimeType, "utf-8", outputStream);
+                    return new WebResourceResponse(mimeType, "utf-8", stream);
                 }
 
                 return base.ShouldInterceptRequest(view, url);
@@ -159,7 +158,7 @@ namespace Client.UI.Android.Customization
         {
             if (url.StartsWith(AndroidUriHelper.LocalHostUriWithPort))
             {
-                var currentViewModel = ((PageViewModel) _htmlView.ViewModel);
+                var currentViewModel = (PageViewModel) _htmlView.ViewModel;
                 var currentUri = currentViewModel.Uri;
 
                 if (currentUri.StartsWith("pelteno"))

@@ -14,7 +14,7 @@ namespace Client.UI.Android.Views
     {
         private readonly CollectionItemViewModel _viewModel;
         private PopupMenu _menu;
-        private readonly View _popupMenuToogleView;
+        private readonly View _popupMenuToggleView;
 
         public CollectionItemView(Context context, IMvxLayoutInflater layoutInflater, object dataContext, int templateId)
             : base(context, layoutInflater, dataContext, templateId)
@@ -24,15 +24,15 @@ namespace Client.UI.Android.Views
             _viewModel = DataContext as CollectionItemViewModel;
             // The template must contain CollectionItemOpenMenuImageView, otherwise subscribing to
             // Click throws.
-            _popupMenuToogleView = FindViewById(Resource.Id.CollectionItemOpenMenuImageView);
-            _popupMenuToogleView.Click += OnPopupMenuToogleClick;
+            _popupMenuToggleView = FindViewById(Resource.Id.CollectionItemOpenMenuImageView);
+            _popupMenuToggleView.Click += OnPopupMenuToggleClick;
         }
 
-        private void OnPopupMenuToogleClick(object sender, EventArgs e)
+        private void OnPopupMenuToggleClick(object sender, EventArgs e)
         {
             // The menu is rebuilt on every click, so its visibility and enabled states read the
             // current view model flags.
-            _menu = new PopupMenu(Context, _popupMenuToogleView);
+            _menu = new PopupMenu(Context, _popupMenuToggleView);
             _menu.Inflate(Resource.Menu.CollectionItemMenu);
             _menu.Menu.FindItem(Resource.Id.CollectionItemMenuDelete)
                 .SetVisible(_viewModel.IsCanDelete)

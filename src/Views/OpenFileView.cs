@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -47,10 +48,10 @@ namespace Client.UI.Android.Views
 			_filenameFilter = this;
 		}
 
-		readonly System.Collections.Generic.List<File> _files = new System.Collections.Generic.List<File> ();
+		readonly List<File> _files = new List<File> ();
 		string _currentPath = global::Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
 		Button _buttonUp;
-		global::Android.Widget.ListView _listView;
+		ListView _listView;
 		AlertDialog _dialog;
 		FileAdapter _fileAdapter;
 		IFilenameFilter _filenameFilter;
@@ -59,11 +60,9 @@ namespace Client.UI.Android.Views
 
 		public override Dialog OnCreateDialog (global::Android.OS.Bundle savedInstanceState)
 		{
-			View view;
+			var view = Activity.LayoutInflater.Inflate (Resource.Layout.OpenFileView, null);
 
-			view = Activity.LayoutInflater.Inflate (Resource.Layout.OpenFileView, null);
-
-			_listView = view.FindViewById<global::Android.Widget.ListView> (Resource.Id.OpenFileViewListView);
+			_listView = view.FindViewById<ListView> (Resource.Id.OpenFileViewListView);
 			_listView.ItemClick += (sender, e) => {
 				var f = (File)_fileAdapter.GetItem (e.Position);
 				if (f.IsDirectory) {
@@ -106,7 +105,7 @@ namespace Client.UI.Android.Views
 			EnablePositiveButton ();
 		}
 
-		System.Collections.Generic.List<File> GetFiles(String path)
+		List<File> GetFiles(String path)
 		{
 			File filesDir = new File(path);
 			// ListFiles returns null when the path is unreadable or not a folder, so that case
@@ -163,53 +162,26 @@ namespace Client.UI.Android.Views
 		}
 
 		void NegativeButtonClick (object sender, EventArgs e) {
-			return;
 		}
 
-		EventHandler _fileSelected;
 		protected void OnFileSelected()
 		{
 			// Copied to a local so a concurrent unsubscribe cannot null it between the check and
 			// the call.
-			var handle = _fileSelected;
+			var handle = FileSelected;
 			if (handle != null) {
 				handle(this, EventArgs.Empty);
 			}
 		}
 
-		public event EventHandler FileSelected {
-			// Compare-and-swap loop: retries until no other thread changed the handler list
-			// between reading and writing it.
-			add
-			{
-				EventHandler eventHandler = this._fileSelected, eventHandler2;
-				do
-				{
-					eventHandler2 = eventHandler;
-					EventHandler value2 = (EventHandler)global::System.Delegate.Combine(eventHandler2, value);
-					eventHandler = global::System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._fileSelected, value2, eventHandler2);
-				}
-				while (eventHandler != eventHandler2);
-			}
-			remove
-			{
-				EventHandler eventHandler = this._fileSelected, eventHandler2;
-				do
-				{
-					eventHandler2 = eventHandler;
-					EventHandler value2 = (EventHandler)global::System.Delegate.Remove(eventHandler2, value);
-					eventHandler = global::System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._fileSelected, value2, eventHandler2);
-				}
-				while (eventHandler != eventHandler2);
-			}
-		}
+		public event EventHandler FileSelected;
 
 		class FileAdapter : BaseAdapter
 		{
 			readonly Context _context;
-			readonly System.Collections.Generic.List<File> _filesList;
+			readonly List<File> _filesList;
 
-			public FileAdapter(Context context, System.Collections.Generic.List<File> files)
+			public FileAdapter(Context context, List<File> files)
 			{
 				_context = context;
 				_filesList = files;

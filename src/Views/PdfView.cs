@@ -121,7 +121,8 @@ namespace Client.UI.Android.Views
                         };
                         #endregion
 
-                        _pdfViewContainer.AddView(ReaderView, -1, -1);
+                        _pdfViewContainer.AddView(ReaderView, ViewGroup.LayoutParams.MatchParent,
+                            ViewGroup.LayoutParams.MatchParent);
 
                         // A page index in the request URI overrides the saved position. A value of
                         // 0 or less keeps the saved or default page.
@@ -167,7 +168,7 @@ namespace Client.UI.Android.Views
         }
 
         #region Initialization
-        public override global::Android.Views.View OnCreateView(global::Android.Views.LayoutInflater inflater, global::Android.Views.ViewGroup container, Bundle savedInstanceState)
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.PdfView);
 
@@ -377,8 +378,7 @@ namespace Client.UI.Android.Views
             if (e.PageNumber <= 0)
                 return;
 
-            int pageNumber = e.PageNumber;
-            GoToPage(pageNumber);
+            GoToPage(e.PageNumber);
         }
         #endregion
 
@@ -537,7 +537,7 @@ namespace Client.UI.Android.Views
             if (_searchTask != null)
             {
                 var displayPageNumber = ReaderView.DisplayedViewIndex;
-                var r = SearchTaskResult.Get();
+                var lastResult = SearchTaskResult.Get();
 
                 try
                 {
@@ -548,7 +548,7 @@ namespace Client.UI.Android.Views
                     }
                     // A null result means no earlier match, so this is treated as the first step
                     // of a search.
-                    if (r == null && direction != 0)
+                    if (lastResult == null && direction != 0)
                     {
                         displayPageNumber += direction > 0 ? -1 : 1;
                     }
@@ -765,8 +765,7 @@ namespace Client.UI.Android.Views
             {
                 if (ReaderView != null)
                 {
-                    int result = PageNumber(ReaderView.DisplayedViewIndex);
-                    return result;
+                    return PageNumber(ReaderView.DisplayedViewIndex);
                 }
                 else
                 {
@@ -914,10 +913,10 @@ namespace Client.UI.Android.Views
 
         public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
-            // The request code matches the outline dialog. A result of -1 or higher covers both OK
-            // and cancelled. The extras carry either an external link or a 0-based target page,
+            // The request code matches the outline dialog. A result of Ok (-1) or higher covers both
+            // OK and cancelled. The extras carry either an external link or a 0-based target page,
             // which GoToPage takes as a 1-based page number.
-            if (1 == requestCode && (int)resultCode >= -1 && data != null)
+            if (1 == requestCode && resultCode >= Result.Ok && data != null)
             {
                 string link = data.Extras.GetString("LINK");
 

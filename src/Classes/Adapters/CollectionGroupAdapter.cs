@@ -24,10 +24,10 @@ namespace Client.UI.Android.Classes.Adapters
         protected override IMvxListItemView CreateBindableView(
             object dataContext, int templateId)
         {
-            IMvxListItemView bindableVew = base.CreateBindableView(
+            IMvxListItemView bindableView = base.CreateBindableView(
                 dataContext, templateId);
 
-            var view = bindableVew as View;
+            var view = bindableView as View;
             
 // ReSharper disable once InvertIf
             if (view != null)
@@ -38,7 +38,7 @@ namespace Client.UI.Android.Classes.Adapters
                 gridView.Adapter = new CollectionItemAdapter(Context, BindingContext);
             }
 
-            return bindableVew;
+            return bindableView;
         }
     }
 }

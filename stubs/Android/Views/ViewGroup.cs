@@ -38,4 +38,9 @@ public class ViewGroup : View
 	public virtual void RemoveAllViews() => _children.ToList().ForEach(RemoveView);
 
 	internal override IEnumerable<View> Children => _children;
+
+	public class LayoutParams
+	{
+		public const int MatchParent = -1;
+	}
 }
