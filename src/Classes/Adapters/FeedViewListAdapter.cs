@@ -21,19 +21,19 @@ namespace Client.UI.Android.Classes.Adapters
 
         protected override IMvxListItemView CreateBindableView(object dataContext, int templateId)
         {
-            var rv = base.CreateBindableView(dataContext, templateId);
-            var view = rv as View;
+            var bindableView = base.CreateBindableView(dataContext, templateId);
+            var view = bindableView as View;
             if (view != null)
             {
-                var txv = view.FindViewById<TextView>(Resource.Id.ItemListFeedViewDataTextView);
-                txv.MovementMethod = LinkMovementMethod.Instance;
+                var textView = view.FindViewById<TextView>(Resource.Id.ItemListFeedViewDataTextView);
+                textView.MovementMethod = LinkMovementMethod.Instance;
 
                 var commentsListView = view.FindViewById<MvxListView>(Resource.Id.ItemListFeedViewCommentsListView);
 
                 commentsListView.Adapter = new PostCommentsAdapter(Context, BindingContext);
             }
 
-            return rv;
+            return bindableView;
         }
     }
 }

@@ -18,15 +18,15 @@ namespace Client.UI.Android.Classes.Adapters
 
         protected override IMvxListItemView CreateBindableView(object dataContext, int templateId)
         {
-            var v = base.CreateBindableView(dataContext, templateId);
-            var view = v as global::Android.Views.View;
+            var bindableView = base.CreateBindableView(dataContext, templateId);
+            var view = bindableView as global::Android.Views.View;
             if (view != null)
             {
-                var txv = view.FindViewById<TextView>(Resource.Id.ItemListPostCommentDataTextView);
-                txv.MovementMethod = LinkMovementMethod.Instance;
+                var textView = view.FindViewById<TextView>(Resource.Id.ItemListPostCommentDataTextView);
+                textView.MovementMethod = LinkMovementMethod.Instance;
             }
 
-            return v;
+            return bindableView;
         }
     }
 }

@@ -34,22 +34,20 @@ namespace Client.UI.Android.Classes.Adapters
                 templateId = Resource.Layout.PostCommentsListHeaderView;
             }
 
-            var v = GetBindableView(convertView, item, templateId);
-
-            return v;
+            return GetBindableView(convertView, item, templateId);
         }
 
         protected override IMvxListItemView CreateBindableView(object dataContext, int templateId)
         {
-            var v = base.CreateBindableView(dataContext, templateId);
-            var view = v as View;
+            var bindableView = base.CreateBindableView(dataContext, templateId);
+            var view = bindableView as View;
             if (view != null)
             {
-                var txv = view.FindViewById<TextView>(Resource.Id.ItemListPostCommentDataTextView);
-                txv.MovementMethod = LinkMovementMethod.Instance;
+                var textView = view.FindViewById<TextView>(Resource.Id.ItemListPostCommentDataTextView);
+                textView.MovementMethod = LinkMovementMethod.Instance;
             }
 
-            return v;
+            return bindableView;
         }
     }
 }
