@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Android.Host;
 using Android.Views;
 using Android.Webkit;
+using Client.UI.Android.Classes;
 using Client.UI.Android.Views;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
@@ -21,12 +22,12 @@ namespace Client.Tests
 		/// Writes the bundle b.pelteno into the folder.
 		private static void Bundle(string folder)
 		{
-			var b = new PdfDocumentBuilder();
-			var f = b.AddStandard14Font(Standard14Font.Helvetica);
-			b.AddPage(300, 400).AddText("hi", 12, new PdfPoint(20, 360), f);
+			var builder = new PdfDocumentBuilder();
+			var font = builder.AddStandard14Font(Standard14Font.Helvetica);
+			builder.AddPage(300, 400).AddText("hi", 12, new PdfPoint(20, 360), font);
 			Host.Bundle(folder, "b",
 				("index.html", "<p>Index</p><a href=\"page2.html\">2</a><a href=\"book.pdf\">b</a><img src=\"pic.png\">"u8.ToArray()),
-				("page2.html", "<p>Second</p>"u8.ToArray()), ("book.pdf", b.Build()), ("pic.png", Pic), ("note.txt", "n"u8.ToArray()));
+				("page2.html", "<p>Second</p>"u8.ToArray()), ("book.pdf", builder.Build()), ("pic.png", Pic), ("note.txt", "n"u8.ToArray()));
 		}
 
 		/// Launches the app, chooses b.pelteno in the open-file dialog and waits for its index page.
@@ -76,21 +77,21 @@ namespace Client.Tests
 			Bundle(Host.Bundles(Host.Launch()));
 			using (var http = new HttpClient())
 			{
-				const string url = "http://localhost:8080/b/pic.png";
+				var url = AndroidUriHelper.LocalHostUriWithPort + "b/pic.png";
 				var whole = Get(http, url, null);
 				Assert.Equal(HttpStatusCode.OK, whole.StatusCode);
 				Assert.Equal("image/png", whole.Content.Headers.ContentType.MediaType);
 				Assert.Equal(Pic, await whole.Content.ReadAsByteArrayAsync());
 				foreach (var (range, from, to) in new[] { ("2-5", 2, 5), ("-3", 97, 99) })
 				{
-					var r = Get(http, url, "bytes=" + range);
-					Assert.Equal(HttpStatusCode.PartialContent, r.StatusCode);
-					Assert.Equal($"bytes {from}-{to}/100", r.Content.Headers.ContentRange.ToString());
-					Assert.Equal(Pic[from..(to + 1)], await r.Content.ReadAsByteArrayAsync());
+					var rangeResponse = Get(http, url, "bytes=" + range);
+					Assert.Equal(HttpStatusCode.PartialContent, rangeResponse.StatusCode);
+					Assert.Equal($"bytes {from}-{to}/100", rangeResponse.Content.Headers.ContentRange.ToString());
+					Assert.Equal(Pic[from..(to + 1)], await rangeResponse.Content.ReadAsByteArrayAsync());
 				}
 				Assert.Equal(HttpStatusCode.RequestedRangeNotSatisfiable, Get(http, url, "bytes=100-").StatusCode);
-				Assert.Equal(HttpStatusCode.NotFound, Get(http, "http://localhost:8080/b/none.png", null).StatusCode);
-				Assert.Contains("Catalog list", await http.GetStringAsync("http://localhost:8080/catalog/list.html"));
+				Assert.Equal(HttpStatusCode.NotFound, Get(http, AndroidUriHelper.LocalHostUriWithPort + "b/none.png", null).StatusCode);
+				Assert.Contains("Catalog list", await http.GetStringAsync(AndroidUriHelper.LocalHostUriWithPort + "catalog/list.html"));
 			}
 		}
 

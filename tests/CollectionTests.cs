@@ -2,10 +2,12 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Android.App;
+using Android.Content;
 using Android.Host;
 using Android.Webkit;
 using Android.Widget;
 using Client.UI.Android;
+using Client.UI.Android.Classes;
 using Client.UI.Android.Views;
 using Xunit;
 
@@ -65,7 +67,7 @@ namespace Client.Tests
 				grid.PerformItemClick(grid.GetChildAt(1), 1, 1);
 			}
 			Host.Wait(() => Host.Page is HtmlView && Host.Descendants<WebView>(Host.Page.View).Single().PageText?.Contains("beta page") == true);
-			Assert.Equal("http://localhost:8080/beta/index.html", Host.Descendants<WebView>(Host.Page.View).Single().Url);
+			Assert.Equal(AndroidUriHelper.LocalHostUriWithPort + "beta/index.html", Host.Descendants<WebView>(Host.Page.View).Single().Url);
 		}
 
 		[Fact]
@@ -73,13 +75,13 @@ namespace Client.Tests
 		{
 			Popup(0, Resource.Id.CollectionItemMenuDelete);
 			Host.Wait(() => Dialog() != null);
-			Dialog().GetButton(-2).PerformClick();
+			Dialog().GetButton((int)DialogButtonType.Negative).PerformClick();
 			Assert.Equal("alpha beta", Titles());
 			Assert.True(File.Exists(Path.Combine(_bundles, "alpha.pelteno")));
 
 			Popup(0, Resource.Id.CollectionItemMenuDelete);
 			Host.Wait(() => Dialog() != null);
-			Dialog().GetButton(-1).PerformClick();
+			Dialog().GetButton((int)DialogButtonType.Positive).PerformClick();
 			Host.Wait(() => Titles() == "beta" && !File.Exists(Path.Combine(_bundles, "alpha.pelteno")));
 		}
 
@@ -88,7 +90,7 @@ namespace Client.Tests
 		{
 			Popup(1, Resource.Id.CollectionItemMenuBind);
 			Host.Wait(() => Dialog()?.Message == "The licence for this bundle cannot be granted to this device.");
-			Dialog().GetButton(-1).PerformClick();
+			Dialog().GetButton((int)DialogButtonType.Positive).PerformClick();
 			var menu = Popup(1);
 			Assert.True(menu.FindItem(Resource.Id.CollectionItemMenuBind).IsVisible);
 			Assert.False(menu.FindItem(Resource.Id.CollectionItemMenuUnbind).IsVisible);

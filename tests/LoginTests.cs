@@ -46,7 +46,7 @@ namespace Client.Tests
 				Assert.Equal("Wrong login or password.", dialog.Message);
 				Assert.IsType<LoginView>(Host.Page);
 				Assert.Null(Saved("Token"));
-				dialog.GetButton(-1).PerformClick();
+				dialog.GetButton((int)DialogButtonType.Positive).PerformClick();
 			}
 		}
 	}

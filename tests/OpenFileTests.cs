@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Android.App;
+using Android.Content;
 using Android.Host;
 using Android.Widget;
 using Client.UI.Android.Views;
@@ -43,7 +44,7 @@ namespace Client.Tests
 
 		private static Button Select()
 		{
-			return ((AlertDialog)Device.TopDialogs().Last()).GetButton(-1);
+			return ((AlertDialog)Device.TopDialogs().Last()).GetButton((int)DialogButtonType.Positive);
 		}
 
 		private static string Docs()

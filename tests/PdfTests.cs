@@ -4,6 +4,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Android.App;
 using Android.Graphics;
+using Android.Content;
 using Android.Host;
 using Android.Views;
 using Android.Webkit;
@@ -62,7 +63,7 @@ namespace Client.Tests
 			{
 				var list = (ListView)dialog.ContentView.FindViewById(Resource.Id.OpenFileViewListView);
 				list.PerformItemClick(list.GetChildAt(0), 0, 0);
-				dialog.GetButton(-1).PerformClick();
+				dialog.GetButton((int)DialogButtonType.Positive).PerformClick();
 			}
 			Host.Wait(() => Host.Page is PdfView && Reader != null);
 		}
@@ -165,7 +166,7 @@ namespace Client.Tests
 
 		/// A PDF of four pages; page 2 of a.pdf links to page 3 of b.pdf beside it. PdfPig writes GoTo links
 		/// only, so the link is turned into a GoToR one (PdfPig reads past the moved offsets).
-		private static byte[] LinkedPdf(bool a)
+		private static byte[] LinkedPdf(bool withLink)
 		{
 			var builder = new PdfDocumentBuilder();
 			var font = builder.AddStandard14Font(Standard14Font.Helvetica);
@@ -173,7 +174,7 @@ namespace Client.Tests
 			{
 				var page = builder.AddPage(300, 400);
 				page.AddText("page " + i, 12, new PdfPoint(20, 360), font);
-				if (a && i == 2)
+				if (withLink && i == 2)
 				{
 					page.AddLink(Dest(1), new PdfRectangle(20, 100, 120, 120));
 				}
@@ -227,8 +228,8 @@ namespace Client.Tests
 			Bar.Drag(0);
 			var page = Reader.LoadedPages[1];
 			Assert.Equal(new[] { page.SelectedId }, page.Rectangles.Select(r => r.Id));
-			var r = page.Rectangles[0].Rect;
-			Assert.Equal("10 10 50 40", r.Left + " " + r.Top + " " + r.Right + " " + r.Bottom);
+			var rect = page.Rectangles[0].Rect;
+			Assert.Equal("10 10 50 40", rect.Left + " " + rect.Top + " " + rect.Right + " " + rect.Bottom);
 			Assert.Contains("page 2 notes [", Device.Screen());
 			Assert.DoesNotContain("drawn", Device.Screen());
 			Assert.Contains("#pdfViewDrawNote", Device.Screen());

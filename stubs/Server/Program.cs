@@ -16,8 +16,8 @@ namespace Server
 	{
 		public static void Main(string[] args)
 		{
-			var urls = Array.IndexOf(args, "--urls");
-			var app = Start(args[0], urls >= 0 ? args[urls + 1] : "http://127.0.0.1:5080");
+			var urlsIndex = Array.IndexOf(args, "--urls");
+			var app = Start(args[0], urlsIndex >= 0 ? args[urlsIndex + 1] : "http://127.0.0.1:5080");
 			Console.WriteLine("Bookshop API server on " + app.Urls.First());
 			app.WaitForShutdown();
 		}

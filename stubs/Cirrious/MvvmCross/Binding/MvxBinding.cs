@@ -15,7 +15,7 @@ namespace Cirrious.MvvmCross.Binding
 {
 	public class MvxBinding : IDisposable
 	{
-		private const StringSplitOptions Trim = StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries;
+		private const StringSplitOptions SplitOptions = StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries;
 		private readonly object _target;
 		private readonly PropertyInfo _property;
 		private readonly EventInfo _event;
@@ -33,7 +33,7 @@ namespace Cirrious.MvvmCross.Binding
 		{
 			_target = target;
 			_property = member as PropertyInfo;
-			_path = (path ?? "").Split('.', Trim);
+			_path = (path ?? "").Split('.', SplitOptions);
 			_converter = converter == null ? null : Mvx.Resolve<MvxValueConverterRegistry>()[converter];
 			_parameter = parameter;
 			var twoWay = target is EditText && member.Name == "Text" ? "TextChanged" : null;
@@ -47,11 +47,11 @@ namespace Cirrious.MvvmCross.Binding
 
 		public static IEnumerable<MvxBinding> Parse(object target, string text)
 		{
-			foreach (var part in text.Split(';', Trim))
+			foreach (var part in text.Split(';', SplitOptions))
 			{
-				var pieces = part.Split(',', Trim);
-				var words = pieces[0].Split(' ', 2, Trim);
-				var options = pieces.Skip(1).Select(p => p.Split('=', Trim)).ToDictionary(p => p[0], p => p[1].Trim('\'', '"'));
+				var pieces = part.Split(',', SplitOptions);
+				var words = pieces[0].Split(' ', 2, SplitOptions);
+				var options = pieces.Skip(1).Select(p => p.Split('=', SplitOptions)).ToDictionary(p => p[0], p => p[1].Trim('\'', '"'));
 				yield return new MvxBinding(target, FindMember(target.GetType(), words[0]), words.ElementAtOrDefault(1), options.GetValueOrDefault("Converter"), options.GetValueOrDefault("ConverterParameter"));
 			}
 		}
